@@ -363,7 +363,7 @@ public class AmNetwork
 
 
     //-----------------------------------------------------  SetCurrentPacket( AmPack       pPacket  )
-    public bool SetCurrentPacket(AmPack       pPacket , Boolean pWillRemoveCurrentPacketAndSet)
+    public bool SetCurrentPacket(AmPack       pPacket , Boolean pWillRemoveCurrentPacketAndSet = false)
     {
         Ag.LogNewLine(2);
 

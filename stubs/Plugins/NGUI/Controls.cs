@@ -1,0 +1,36 @@
+// Stand-in for the NGUI plug-in (not its code): the input controls, holding what is set.
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+    [SerializeField] string mText = "";
+    public int maxChars;
+
+    public string text
+    {
+        get { return mText; }
+        set { mText = value ?? ""; }
+    }
+}
+
+public class UICheckbox : MonoBehaviour
+{
+    [SerializeField] bool mChecked;
+
+    public bool isChecked
+    {
+        get { return mChecked; }
+        set { mChecked = value; }
+    }
+}
+
+public class UISlider : MonoBehaviour
+{
+    [SerializeField] float mValue = 1f;
+
+    public float sliderValue
+    {
+        get { return mValue; }
+        set { mValue = Mathf.Clamp01(value); }
+    }
+}

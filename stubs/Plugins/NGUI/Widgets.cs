@@ -1,0 +1,70 @@
+// Stand-in for the NGUI plug-in (not its code): the widgets the scripts use, holding what is set.
+using UnityEngine;
+
+// Base of the drawn widgets; nothing is drawn.
+public class UIWidget : MonoBehaviour
+{
+    [SerializeField] Color mColor = Color.white;
+    [SerializeField] int mDepth;
+
+    public Color color
+    {
+        get { return mColor; }
+        set { mColor = value; }
+    }
+
+    public int depth
+    {
+        get { return mDepth; }
+        set { mDepth = value; }
+    }
+
+    public void MarkAsChanged()
+    {
+    }
+}
+
+public class UILabel : UIWidget
+{
+    [SerializeField] string mText = "";
+
+    public string text
+    {
+        get { return mText; }
+        set { mText = value ?? ""; }
+    }
+}
+
+public class UISprite : UIWidget
+{
+    [SerializeField] string mSpriteName = "";
+
+    public string spriteName
+    {
+        get { return mSpriteName; }
+        set { mSpriteName = value; }
+    }
+}
+
+// Its material exists from the first read; mainTexture is what it shows.
+public class UITexture : UIWidget
+{
+    [SerializeField] Material mMaterial;
+
+    public Material material
+    {
+        get
+        {
+            if (mMaterial is null)
+                mMaterial = new Material { name = name };
+            return mMaterial;
+        }
+        set { mMaterial = value; }
+    }
+
+    public Texture mainTexture
+    {
+        get { return material.mainTexture; }
+        set { material.mainTexture = value; }
+    }
+}

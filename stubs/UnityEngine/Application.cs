@@ -1,0 +1,235 @@
+// Stand-in for the Unity engine (not Unity's code): Application, Screen, Time and Debug.
+using System;
+using System.Diagnostics;
+using System.Threading;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4,
+        WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+    }
+
+    public static class Application
+    {
+        // Host setting (rule 12).
+        public static RuntimePlatform platform = RuntimePlatform.Android;
+        public static bool runInBackground;
+        public static int targetFrameRate = -1;
+
+        public static string loadedLevelName { get { return Engine.mLoadedLevel; } }
+        public static int loadedLevel { get { return 0; } }
+        public static bool isLoadingLevel { get { return !(Engine.mPendingLevel is null); } }
+        public static bool isPlaying { get { return true; } }
+        public static bool isEditor { get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor; } }
+        public static string dataPath { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+        public static string persistentDataPath { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+        public static string temporaryCachePath { get { return System.IO.Path.GetTempPath(); } }
+        public static string unityVersion { get { return "3.5.7f6"; } }
+
+        // The switch happens at the end of the frame (rule 8).
+        public static void LoadLevel(string name)
+        {
+            Engine.RequestLevel(name);
+        }
+
+        public static AsyncOperation LoadLevelAsync(string levelName)
+        {
+            return Engine.RequestLevel(levelName);
+        }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL " + url);
+        }
+
+        public static void Quit()
+        {
+            Debug.Log("Application.Quit");
+        }
+    }
+
+    public static class Screen
+    {
+        // Host settings (rule 12).
+        public static int width = 1024;
+        public static int height = 768;
+        public static float dpi = 160f;
+        public static bool fullScreen = true;
+        public static int sleepTimeout;
+        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
+    }
+
+    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4 }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+
+    // Rule 7: game time follows the real clock times timeScale. On the thread that runs the
+    // frames, time stands still within a frame (as in Unity); other threads read the live clock.
+    public static class Time
+    {
+        static readonly object mLock = new object();
+        static readonly Stopwatch mClock = Stopwatch.StartNew();
+        static double mGameBase;        // game time at mRealBase
+        static double mRealBase;
+        static float mScale = 1f;
+        static double mFrameTime;       // game time at the start of this frame
+        static double mLevelStart;
+        static float mDelta;
+        static int mFrameCount;
+        internal static int mMainThread = -1;
+
+        static double Real()
+        {
+            return mClock.Elapsed.TotalSeconds;
+        }
+
+        // The live game clock.
+        internal static double Now()
+        {
+            lock (mLock) return mGameBase + (Real() - mRealBase) * mScale;
+        }
+
+        static bool OnMainThread
+        {
+            get { return Thread.CurrentThread.ManagedThreadId == mMainThread; }
+        }
+
+        // Game time as the calling thread sees it.
+        internal static double GameTime
+        {
+            get { return OnMainThread ? mFrameTime : Now(); }
+        }
+
+        internal static void BeginFrame()
+        {
+            double now = Now();
+            mDelta = (float)(now - mFrameTime);
+            if (mDelta < 0)
+                mDelta = 0;
+            mFrameTime = now;
+            mFrameCount++;
+        }
+
+        internal static void LevelLoaded()
+        {
+            mFrameTime = Now();
+            mLevelStart = mFrameTime;
+        }
+
+        internal static void Reset()
+        {
+            lock (mLock)
+            {
+                mGameBase = 0;
+                mRealBase = Real();
+                mScale = 1f;
+            }
+            mFrameTime = 0;
+            mLevelStart = 0;
+            mDelta = 0;
+            mFrameCount = 0;
+        }
+
+        public static float time { get { return (float)GameTime; } }
+        public static float timeSinceLevelLoad { get { return (float)(GameTime - mLevelStart); } }
+        public static float deltaTime { get { return mDelta; } }
+        public static float smoothDeltaTime { get { return mDelta; } }
+        public static float fixedDeltaTime = 0.02f;
+        public static float maximumDeltaTime = 0.3333333f;
+        public static int frameCount { get { return mFrameCount; } }
+        public static float realtimeSinceStartup { get { return (float)Real(); } }
+
+        // Host setting: changing it keeps the game time reached so far.
+        public static float timeScale
+        {
+            get { return mScale; }
+            set
+            {
+                lock (mLock)
+                {
+                    double real = Real();
+                    mGameBase = mGameBase + (real - mRealBase) * mScale;
+                    mRealBase = real;
+                    mScale = value < 0 ? 0 : value;
+                }
+            }
+        }
+    }
+
+    // One line per message to Host.Output (standard output by default); safe from any thread.
+    public static class Debug
+    {
+        static readonly object mLock = new object();
+        public static bool isDebugBuild { get { return true; } }
+
+        internal static void Write(string line)
+        {
+            lock (mLock)
+            {
+                Action<string> output = Host.Output;
+                if (output is null)
+                    Console.WriteLine(line);
+                else
+                    output(line);
+            }
+        }
+
+        static string Text(object message)
+        {
+            return message is null ? "Null" : message.ToString();
+        }
+
+        public static void Log(object message)
+        {
+            Write(Text(message));
+        }
+
+        public static void Log(object message, Object context)
+        {
+            Log(message);
+        }
+
+        public static void LogWarning(object message)
+        {
+            Write("WARNING: " + Text(message));
+        }
+
+        public static void LogWarning(object message, Object context)
+        {
+            LogWarning(message);
+        }
+
+        public static void LogError(object message)
+        {
+            Write("ERROR: " + Text(message));
+        }
+
+        public static void LogError(object message, Object context)
+        {
+            LogError(message);
+        }
+
+        public static void LogException(Exception exception)
+        {
+            Write("ERROR: " + exception);
+        }
+
+        public static void DrawLine(Vector3 start, Vector3 end)
+        {
+        }
+
+        public static void DrawRay(Vector3 start, Vector3 dir)
+        {
+        }
+
+        public static void Break()
+        {
+        }
+    }
+}

@@ -1,0 +1,222 @@
+// Stand-in for the Unity engine (not Unity's code): GameObject, the node of the scene tree.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> mComponents = new List<Component>();
+        internal readonly Transform mTransform;
+        internal bool mActive = true;
+        internal bool mInWorld;     // false for prefabs (and their children) until instantiated
+        internal bool mKeepOnLoad;  // DontDestroyOnLoad
+
+        public string tag = "Untagged";
+        public int layer;
+
+        public GameObject() : this("New Game Object")
+        {
+        }
+
+        public GameObject(string name) : this(name, true, null)
+        {
+        }
+
+        public GameObject(string name, params Type[] components) : this(name, true, null)
+        {
+            foreach (Type t in components)
+                AddComponent(t);
+        }
+
+        // A new object, in the world (as a root unless a parent is given) or not (prefab side).
+        internal GameObject(string name, bool inWorld, Transform parent)
+        {
+            this.name = name;
+            mInWorld = inWorld;
+            mTransform = new Transform();
+            mTransform.mGameObject = this;
+            mComponents.Add(mTransform);
+            if (!(parent is null))
+            {
+                mTransform.mParent = parent;
+                parent.mChildren.Add(mTransform);
+            }
+            else if (inWorld)
+                Engine.AddRoot(this);
+        }
+
+        public GameObject gameObject { get { return this; } }
+        public Transform transform { get { return mTransform; } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Animation animation { get { return GetComponent<Animation>(); } }
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
+
+        // Unity 3 style: the object's own flag; behaviours of an inactive object get no Update/OnGUI.
+        public bool active
+        {
+            get { return mActive; }
+            set
+            {
+                if (mActive == value)
+                    return;
+                mActive = value;
+                Engine.OnActiveChanged(this, value);
+            }
+        }
+
+        public bool activeSelf { get { return mActive; } }
+
+        public void SetActive(bool value)
+        {
+            active = value;
+        }
+
+        public void SetActiveRecursively(bool state)
+        {
+            active = state;
+            foreach (Transform child in mTransform.mChildren.ToArray())
+                child.gameObject.SetActiveRecursively(state);
+        }
+
+        // Rule 1: the object at that path, created blank (with missing parents) when there is none.
+        public static GameObject Find(string name)
+        {
+            return Engine.Find(name);
+        }
+
+        // Rule 2: the component assignable to T, a blank one added when there is none.
+        public T GetComponent<T>() where T : Component
+        {
+            return (T)GetComponent(typeof(T));
+        }
+
+        public Component GetComponent(Type type)
+        {
+            Component c = FindComponent(type);
+            if (!(c is null))
+                return c;
+            if (!Engine.CanAdd(type))
+                return null;
+            return AddComponent(type);
+        }
+
+        // Like GetComponent, but never adds one.
+        public bool TryGetComponent<T>(out T component) where T : Component
+        {
+            component = (T)FindComponent(typeof(T));
+            return !(component is null);
+        }
+
+        internal Component FindComponent(Type type)
+        {
+            foreach (Component c in mComponents)
+                if (type.IsInstanceOfType(c) && !c.mDestroyed)
+                    return c;
+            return null;
+        }
+
+        public T[] GetComponents<T>() where T : Component
+        {
+            List<T> list = new List<T>();
+            foreach (Component c in mComponents)
+                if (c is T t && !c.mDestroyed)
+                    list.Add(t);
+            return list.ToArray();
+        }
+
+        public Component[] GetComponents(Type type)
+        {
+            List<Component> list = new List<Component>();
+            foreach (Component c in mComponents)
+                if (type.IsInstanceOfType(c) && !c.mDestroyed)
+                    list.Add(c);
+            return list.ToArray();
+        }
+
+        // Searches this object and its children (breadth-first); never adds.
+        public T GetComponentInChildren<T>() where T : Component
+        {
+            Queue<GameObject> queue = new Queue<GameObject>();
+            queue.Enqueue(this);
+            while (queue.Count > 0)
+            {
+                GameObject go = queue.Dequeue();
+                if (go.FindComponent(typeof(T)) is T found)
+                    return found;
+                foreach (Transform child in go.mTransform.mChildren)
+                    queue.Enqueue(child.gameObject);
+            }
+            return null;
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            List<T> list = new List<T>();
+            foreach (GameObject go in Engine.Tree(this))
+                list.AddRange(go.GetComponents<T>());
+            return list.ToArray();
+        }
+
+        public T AddComponent<T>() where T : Component
+        {
+            return (T)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(Type componentType)
+        {
+            return Engine.Attach(this, componentType);
+        }
+
+        // Rule 9: calls the method of that name (any access) on each component that has one.
+        public void SendMessage(string methodName)
+        {
+            Messages.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            Messages.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            Messages.Send(this, methodName, value, true, options);
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            Messages.Send(this, methodName, null, false, options);
+        }
+
+        public void BroadcastMessage(string methodName)
+        {
+            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName, object value)
+        {
+            BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool any = false;
+            foreach (GameObject go in Engine.Tree(this))
+                any |= Messages.Send(go, methodName, value, value != null, SendMessageOptions.DontRequireReceiver);
+            if (!any && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+        }
+
+        public bool CompareTag(string t)
+        {
+            return tag == t;
+        }
+    }
+}

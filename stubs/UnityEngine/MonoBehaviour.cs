@@ -1,0 +1,235 @@
+// Stand-in for the Unity engine (not Unity's code): MonoBehaviour, coroutines and what they wait for.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    // A script. Its messages (Awake, Start, Update, OnGUI, ...) are found by name, any access.
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool mRegistered;  // attached to an object in the world
+        internal bool mAwoken;
+        internal bool mStarted;
+
+        public bool useGUILayout = true;
+
+        // Runs the routine at once up to its first yield, then resumes it in the frame loop.
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine is null)
+                throw new ArgumentNullException(nameof(routine));
+            return Engine.StartCoroutine(this, routine, null);
+        }
+
+        public Coroutine StartCoroutine_Auto(IEnumerator routine)
+        {
+            return StartCoroutine(routine);
+        }
+
+        // Invokes the named method (any access) of this behaviour as a coroutine.
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine(methodName, null, false);
+        }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            return StartCoroutine(methodName, value, true);
+        }
+
+        Coroutine StartCoroutine(string methodName, object value, bool hasValue)
+        {
+            MethodInfo m = Messages.FindMethod(GetType(), methodName, hasValue);
+            if (m is null)
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started: no such method in " + GetType().Name);
+                return null;
+            }
+            object result;
+            try
+            {
+                result = m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { value } : new object[0]);
+            }
+            catch (TargetInvocationException e)
+            {
+                Messages.LogException(e.InnerException ?? e, GetType().Name + "." + methodName);
+                return null;
+            }
+            if (result is IEnumerator routine)
+                return Engine.StartCoroutine(this, routine, methodName);
+            return null;
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            Engine.StopCoroutines(this, methodName);
+        }
+
+        public void StopAllCoroutines()
+        {
+            Engine.StopCoroutines(this, null);
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            StartCoroutine(InvokeLater(methodName, time, -1f));
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            StartCoroutine(InvokeLater(methodName, time, repeatRate));
+        }
+
+        public void CancelInvoke()
+        {
+            Engine.StopCoroutines(this, "\0invoke");
+        }
+
+        IEnumerator InvokeLater(string methodName, float time, float repeatRate)
+        {
+            Engine.TagCurrentCoroutine("\0invoke");
+            if (time > 0)
+                yield return new WaitForSeconds(time);
+            else
+                yield return null;
+            while (true)
+            {
+                Messages.Call(this, methodName);
+                if (repeatRate < 0)
+                    yield break;
+                yield return new WaitForSeconds(repeatRate);
+            }
+        }
+
+        public static void print(object message)
+        {
+            Debug.Log(message);
+        }
+
+        internal override Component CloneFor(GameObject owner)
+        {
+            return Cloner.CloneBehaviour(this, owner);
+        }
+    }
+
+    public class YieldInstruction
+    {
+    }
+
+    // What StartCoroutine returns; yielding it waits until that coroutine ends.
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour mOwner;
+        internal readonly Stack<IEnumerator> mStack = new Stack<IEnumerator>();
+        internal object mWaitFor;           // what the last yield returned
+        internal double mWaitUntil;         // for WaitForSeconds (game time)
+        internal int mLastStepFrame = -1;
+        internal bool mDone;
+        internal string mMethodName;
+
+        internal Coroutine()
+        {
+        }
+
+        public bool isDone { get { return mDone; } }
+    }
+
+    // Waits that many seconds of game time.
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float mSeconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            mSeconds = seconds;
+        }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+
+    public sealed class WaitForFixedUpdate : YieldInstruction
+    {
+    }
+
+    // A level load in progress (LoadLevelAsync) or an unload; done once the work is done.
+    public class AsyncOperation : YieldInstruction
+    {
+        internal bool mIsDone;
+
+        public bool isDone { get { return mIsDone; } }
+        public float progress { get { return mIsDone ? 1f : 0f; } }
+        public int priority;
+        public bool allowSceneActivation = true;
+    }
+
+    // No network here: done at once, with a blank texture named after its URL.
+    public sealed class WWW : IDisposable
+    {
+        readonly string mUrl;
+        Texture2D mTexture;
+
+        public WWW(string url)
+        {
+            mUrl = url;
+        }
+
+        public WWW(string url, WWWForm form) : this(url)
+        {
+        }
+
+        public WWW(string url, byte[] postData) : this(url)
+        {
+        }
+
+        public string url { get { return mUrl; } }
+        public bool isDone { get { return true; } }
+        public float progress { get { return 1f; } }
+        public string error { get { return null; } }
+        public string text { get { return ""; } }
+        public byte[] bytes { get { return new byte[0]; } }
+
+        public Texture2D texture
+        {
+            get
+            {
+                if (mTexture is null)
+                    mTexture = new Texture2D { name = mUrl };
+                return mTexture;
+            }
+        }
+
+        public void LoadImageIntoTexture(Texture2D tex)
+        {
+            if (!(tex is null))
+                tex.name = mUrl;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public sealed class WWWForm
+    {
+        public readonly Dictionary<string, object> fields = new Dictionary<string, object>();
+
+        public void AddField(string fieldName, string value)
+        {
+            fields[fieldName] = value;
+        }
+
+        public void AddField(string fieldName, int i)
+        {
+            fields[fieldName] = i;
+        }
+
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+        {
+            fields[fieldName] = contents;
+        }
+    }
+}

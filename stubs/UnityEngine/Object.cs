@@ -1,0 +1,125 @@
+// Stand-in for the Unity engine (not Unity's code): the base of every engine object.
+using System;
+
+namespace UnityEngine
+{
+    // Base of GameObject, components and assets. A destroyed object compares equal to null, as in Unity.
+    public class Object
+    {
+        string mName = "";
+        internal bool mDestroyed;
+
+        public Object()
+        {
+        }
+
+        public virtual string name
+        {
+            get { return mName; }
+            set { mName = value ?? ""; }
+        }
+
+        public override string ToString()
+        {
+            return name + " (" + GetType().FullName + ")";
+        }
+
+        public override bool Equals(object other)
+        {
+            return base.Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        static bool IsNull(Object o)
+        {
+            return o is null || o.mDestroyed;
+        }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = IsNull(a), bNull = IsNull(b);
+            if (aNull || bNull)
+                return aNull && bNull;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        public static implicit operator bool(Object o)
+        {
+            return !IsNull(o);
+        }
+
+        // Copies a GameObject with its children and components (or a component's object, or an asset).
+        public static Object Instantiate(Object original)
+        {
+            if (original is null)
+                throw new ArgumentException("The Object you want to instantiate is null.");
+            return Cloner.Instantiate(original);
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Object copy = Instantiate(original);
+            Transform t = copy is GameObject go ? go.transform : (copy as Component)?.transform;
+            if (!(t is null))
+            {
+                t.position = position;
+                t.rotation = rotation;
+            }
+            return copy;
+        }
+
+        // Removed at the end of the frame (at once outside a frame).
+        public static void Destroy(Object obj)
+        {
+            Engine.RequestDestroy(obj, 0f);
+        }
+
+        public static void Destroy(Object obj, float t)
+        {
+            Engine.RequestDestroy(obj, t);
+        }
+
+        public static void DestroyObject(Object obj)
+        {
+            Engine.RequestDestroy(obj, 0f);
+        }
+
+        public static void DestroyObject(Object obj, float t)
+        {
+            Engine.RequestDestroy(obj, t);
+        }
+
+        public static void DestroyImmediate(Object obj)
+        {
+            Engine.DestroyNow(obj);
+        }
+
+        // Keeps the object's root (with its children) through level loads.
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (!(go is null))
+                go.mKeepOnLoad = true;
+        }
+
+        public static Object FindObjectOfType(Type type)
+        {
+            Object[] all = FindObjectsOfType(type);
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            return Engine.FindObjectsOfType(type);
+        }
+    }
+}

@@ -1,0 +1,244 @@
+// Stand-in for the Unity engine (not Unity's code): Transform (place in the tree, position, rotation).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space { World = 0, Self = 1 }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform mParent;
+        internal readonly List<Transform> mChildren = new List<Transform>();
+        Vector3 mLocalPosition;
+        Vector3 mLocalEuler;            // kept as set (0..360), the rotation is derived from it
+        Vector3 mLocalScale = new Vector3(1, 1, 1);
+
+        internal Transform()
+        {
+        }
+
+        // Children, for `foreach (Transform child in transform)`.
+        public IEnumerator GetEnumerator()
+        {
+            return mChildren.ToArray().GetEnumerator();
+        }
+
+        public int childCount { get { return mChildren.Count; } }
+
+        public Transform GetChild(int index)
+        {
+            return mChildren[index];
+        }
+
+        public Transform root
+        {
+            get
+            {
+                Transform t = this;
+                while (!(t.mParent is null))
+                    t = t.mParent;
+                return t;
+            }
+        }
+
+        // Setting the parent keeps the world position, as Unity does.
+        public Transform parent
+        {
+            get { return mParent; }
+            set { SetParent(value, true); }
+        }
+
+        public void SetParent(Transform newParent, bool worldPositionStays)
+        {
+            if (ReferenceEquals(newParent, mParent))
+                return;
+            for (Transform t = newParent; !(t is null); t = t.mParent)
+                if (ReferenceEquals(t, this))
+                    throw new InvalidOperationException("Cannot make a transform its own ancestor.");
+            Vector3 pos = position;
+            Quaternion rot = rotation;
+            if (!(mParent is null))
+                mParent.mChildren.Remove(this);
+            else
+                Engine.RemoveRoot(mGameObject);
+            mParent = newParent;
+            if (!(newParent is null))
+            {
+                newParent.mChildren.Add(this);
+                Engine.SetInWorld(mGameObject, newParent.mGameObject.mInWorld);
+            }
+            else if (mGameObject.mInWorld)
+                Engine.AddRoot(mGameObject);
+            if (worldPositionStays)
+            {
+                position = pos;
+                rotation = rot;
+            }
+        }
+
+        public bool IsChildOf(Transform other)
+        {
+            for (Transform t = this; !(t is null); t = t.mParent)
+                if (ReferenceEquals(t, other))
+                    return true;
+            return false;
+        }
+
+        // Rule 1 under this transform: '/'-paths, a single name matches any descendant (nearest first),
+        // and a missing object is created blank.
+        public Transform FindChild(string name)
+        {
+            return Engine.FindUnder(this, name).transform;
+        }
+
+        public Transform Find(string name)
+        {
+            return FindChild(name);
+        }
+
+        // ---- position, rotation, scale ----
+
+        public Vector3 localPosition
+        {
+            get { return mLocalPosition; }
+            set { mLocalPosition = value; }
+        }
+
+        public Vector3 localScale
+        {
+            get { return mLocalScale; }
+            set { mLocalScale = value; }
+        }
+
+        public Vector3 lossyScale
+        {
+            get
+            {
+                if (mParent is null)
+                    return mLocalScale;
+                return Vector3.Scale(mParent.lossyScale, mLocalScale);
+            }
+        }
+
+        public Vector3 localEulerAngles
+        {
+            get { return mLocalEuler; }
+            set { mLocalEuler = Quaternion.NormalizeAngles(value); }
+        }
+
+        public Quaternion localRotation
+        {
+            get { return Quaternion.Euler(mLocalEuler); }
+            set { mLocalEuler = value.eulerAngles; }
+        }
+
+        public Quaternion rotation
+        {
+            get
+            {
+                if (mParent is null)
+                    return localRotation;
+                return mParent.rotation * localRotation;
+            }
+            set
+            {
+                if (mParent is null)
+                    localRotation = value;
+                else
+                    localRotation = Quaternion.Inverse(mParent.rotation) * value;
+            }
+        }
+
+        public Vector3 eulerAngles
+        {
+            get { return mParent is null ? mLocalEuler : rotation.eulerAngles; }
+            set
+            {
+                if (mParent is null)
+                    localEulerAngles = value;
+                else
+                    rotation = Quaternion.Euler(value);
+            }
+        }
+
+        public Vector3 position
+        {
+            get
+            {
+                if (mParent is null)
+                    return mLocalPosition;
+                return mParent.position + mParent.rotation * Vector3.Scale(mParent.lossyScale, mLocalPosition);
+            }
+            set
+            {
+                if (mParent is null)
+                {
+                    mLocalPosition = value;
+                    return;
+                }
+                Vector3 local = Quaternion.Inverse(mParent.rotation) * (value - mParent.position);
+                Vector3 s = mParent.lossyScale;
+                mLocalPosition = new Vector3(
+                    s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
+            }
+        }
+
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
+
+        public void Rotate(float xAngle, float yAngle, float zAngle)
+        {
+            Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
+        }
+
+        public void Rotate(Vector3 eulerAngles)
+        {
+            Rotate(eulerAngles, Space.Self);
+        }
+
+        public void Rotate(Vector3 eulerAngles, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(eulerAngles);
+            if (relativeTo == Space.Self)
+                localRotation = localRotation * q;
+            else
+                rotation = q * rotation;
+        }
+
+        public void Translate(float x, float y, float z)
+        {
+            Translate(new Vector3(x, y, z));
+        }
+
+        public void Translate(Vector3 translation)
+        {
+            position = position + rotation * translation;
+        }
+
+        public void LookAt(Transform target)
+        {
+            LookAt(target.position);
+        }
+
+        // Turns so that forward (z) points at the point, with no roll.
+        public void LookAt(Vector3 worldPosition)
+        {
+            Vector3 d = worldPosition - position;
+            if (d.x == 0 && d.y == 0 && d.z == 0)
+                return;
+            float yaw = (float)(Math.Atan2(d.x, d.z) * 180.0 / Math.PI);
+            float pitch = (float)(-Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)) * 180.0 / Math.PI);
+            rotation = Quaternion.Euler(pitch, yaw, 0);
+        }
+
+        internal void CopyLocalFrom(Transform other)
+        {
+            mLocalPosition = other.mLocalPosition;
+            mLocalEuler = other.mLocalEuler;
+            mLocalScale = other.mLocalScale;
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The game's state is static: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A Player run driven by a test: the same Game class, scene table and commands.</summary>
+public sealed class Run : IDisposable
+{
+    readonly StringWriter mLog = new StringWriter();
+    public readonly Game mGame;
+
+    public Run(params string[] pArgs)
+    {
+        mGame = new Game(pArgs, mLog);
+    }
+
+    public string Log { get { lock (mLog) return mLog.ToString(); } }
+
+    public Run Do(params string[] pLines)
+    {
+        foreach (string aLine in pLines)
+            mGame.Do(aLine);
+        return this;
+    }
+
+    /// <summary>Runs frames until the condition holds; fails after pSeconds of real time.</summary>
+    public Run Until(Func<bool> pCondition, float pSeconds = 20)
+    {
+        DateTime aEnd = DateTime.Now.AddSeconds(pSeconds);
+        while (!pCondition())
+        {
+            Assert.True(DateTime.Now < aEnd, "timed out; log tail:\n" + Tail());
+            Host.Frame();
+        }
+        return this;
+    }
+
+    public string Tail()
+    {
+        string aLog = Log;
+        return aLog.Length > 4000 ? aLog.Substring(aLog.Length - 4000) : aLog;
+    }
+
+    public void Dispose()
+    {
+        mGame.Quit();
+    }
+}
