@@ -114,6 +114,7 @@ public class Game
                 case "gui": foreach (string aDraw in Host.GuiRecord.ToArray()) Say("  " + aDraw); return true;
                 case "pause": Host.Pause(true); break;
                 case "resume": Host.Pause(false); break;
+                case "silent": mServer.SilentOnce++; return true;
                 case "quit": Quit(); return false;
                 default: Say("unknown command: " + aArg[0]); return true;
             }

@@ -58,10 +58,11 @@ public static class Scenes
     static void BuildTitle()
     {
         Put<Title>("Title");
-        Put<DontDestory>("DontDestory");
-        Put<TestTest>("TestTest");
+        // Before DontDestory, whose Awake keeps the FaceBookObj it finds.
         GameObject aFaceBook = Put<AgNet4EveryScene>("FaceBookObj").gameObject;
         aFaceBook.transform.FindChild("LodingBar/Texture").gameObject.AddComponent<MnetWorkBar>();
+        Put<DontDestory>("DontDestory");
+        Put<TestTest>("TestTest");
     }
 
     static void BuildMenu()
