@@ -405,7 +405,8 @@ public class AmNetwork
         }
 
 
-        JustREQuested();
+        // Only a new head is armed; an appended packet waits for its turn.
+        if (mCurPacket == pPacket) JustREQuested();
 
 
         return true;
