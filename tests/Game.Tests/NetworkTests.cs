@@ -1,0 +1,307 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The network layer (issue 11): recovery, pause and resume, the remaining requests and
+/// AmNetwork's chain rules, through the Player's Game class against the server stand-in.</summary>
+public class NetworkTests
+{
+    // The server stand-in's log lines from now on.
+    static List<string> Listen(Run pRun)
+    {
+        List<string> aLines = new List<string>();
+        pRun.mGame.mServer.Log = s => { lock (aLines) aLines.Add(s); };
+        return aLines;
+    }
+
+    // PIDs the server received, in order, keep-alives left out.
+    static List<int> Pids(List<string> pLines)
+    {
+        lock (pLines)
+            return pLines.Select(l => Regex.Match(l, @"<- PID (\d+)")).Where(m => m.Success)
+                .Select(m => int.Parse(m.Groups[1].Value)).Where(p => p != 2).ToList();
+    }
+
+    // Boot until the login screen has settled.
+    static void Settle(Run pRun, string pFBState)
+    {
+        pRun.Until(() => Application.loadedLevelName == "menu" && Ag.mFBState == pFBState && Ag.net.IsNetworkIdle());
+    }
+
+    // A request through Ac, then frames until its chain is done.
+    static void Ask(Run pRun, System.Func<bool> pRequest)
+    {
+        Assert.True(pRequest());
+        pRun.Until(() => Ag.net.IsNetworkIdle());
+    }
+
+    // Signed in at start: register a new account from the login screen (job of the accounts issue).
+    static void SignUp(Run pRun)
+    {
+        Settle(pRun, "SvrNoRegister");
+        pRun.Do("tap Login");
+        pRun.Until(() => Ag.mLoginPhase == "RegisterUserEdit");
+        pRun.Do("text InputNick kimchi", "send Register NicknameCheck");
+        pRun.Until(() => GameObject.Find("UI Root/Anchor/Panel/ContryMenu").active);
+        pRun.Do("send CountryDataBase SouthKorea", "send Register CountryOk");
+        pRun.Until(() => GameObject.Find("UI Root/Anchor/Panel/Menu_Addition_Info").active);
+        pRun.Do("send Register Menu_Addition_Ok");
+        pRun.Until(() => Ag.mFBState == "Ready" && Ag.mgServerLoggedIn && Ag.net.IsNetworkIdle());
+    }
+
+    [Fact]
+    public void NoReplyDropsTheHeadAndAutoRestartLogsInAgain()
+    {
+        using (Run aRun = new Run("--speed", "4", "--fb-signed-in"))
+        {
+            SignUp(aRun);
+            List<string> aHeard = Listen(aRun);
+            // Real time from here: the reconnect must beat ThreadStart's 5 s limit.
+            Time.timeScale = 1;
+            aRun.Do("silent", "touch");
+            aRun.Until(() => aRun.Log.Contains("Receive Limit Over"), 15);
+            Assert.False(Ag.mgServerLoggedIn);
+            aRun.Until(() => Ag.mFBState == "Nothing");
+            aRun.Until(() => Ag.mFBState == "Ready" && Ag.net.IsNetworkIdle());
+            Assert.True(Ag.mgServerLoggedIn);
+            Assert.Equal("NetOn", Ag.GetWorldState());
+            // MyRank went unanswered and was dropped; the new connection replaced the rest of the
+            // menu chain; then Login and ReadUserInfo (UserInfo, MyRank).
+            Assert.Equal(new[] { 200, 10, 26, 200 }, Pids(aHeard));
+            Assert.Contains("Unwanted network problem", aRun.Log);
+        }
+    }
+
+    [Fact]
+    public void ThreadWatchRestartsTheEndedThreadAndDebugLogsOutOfSignIn()
+    {
+        using (Run aRun = new Run("--speed", "4", "--debug", "--fb-signed-in"))
+        {
+            List<string> aHeard = Listen(aRun);
+            aRun.Do("wait 1", "key D");
+            Assert.Equal("NetOff", Ag.GetWorldState());
+            aRun.Until(() => aRun.Log.Contains("Thread Watch Error"));
+            aRun.Until(() => aRun.Log.Contains("Thread is NULL >> Create & Start Thread"));
+            aRun.Until(() => Ag.GetWorldState() == "NetOn");
+            lock (aHeard) Assert.Contains(aHeard, l => l.EndsWith("connected, version 1.1 sent"));
+            // The debug GUI's FB Log Out button, cell (1,13) of a 4x17 grid.
+            aRun.Do("click 384 610");
+            Assert.False(Prime31.FacebookAndroid.isSessionValid());
+        }
+    }
+
+    [Fact]
+    public void PauseShowsResumeAndItsClickReconnectsToMenu()
+    {
+        using (Run aRun = new Run("--speed", "4"))
+        {
+            Settle(aRun, "NotValid");
+            Register aRegister = GameObject.Find("Register").GetComponent<Register>();
+            aRun.Do("pause");
+            Assert.Equal("NetOff", Ag.GetWorldState());
+            Assert.Contains("Texture (184.54,236.4,654.93,295.2) 100Total/Logout", Host.GuiRecord);
+            Time.timeScale = 1;
+            aRun.Do("resume", "click 512 384");
+            Assert.Contains("ExceptionProcess >>>  Resume", aRun.Log);
+            aRun.Until(() => Ag.mFBState == "LogInFail" && Ag.GetWorldState() == "NetOn");
+            Assert.Equal("menu", Application.loadedLevelName);
+            Assert.NotSame(aRegister, GameObject.Find("Register").GetComponent<Register>());
+            Assert.DoesNotContain("100Total/Logout", string.Join("\n", Host.GuiRecord));
+        }
+    }
+
+    [Fact]
+    public void PauseIsIgnoredOnOsxAndWhenMeant()
+    {
+        using (Run aRun = new Run("--speed", "4", "--platform", "OSX"))
+        {
+            Settle(aRun, "Valid");
+            aRun.Do("pause");
+            Assert.Equal("NetOn", Ag.GetWorldState());
+            Assert.DoesNotContain("100Total/Logout", string.Join("\n", Host.GuiRecord));
+        }
+        using (Run aRun = new Run("--speed", "4"))
+        {
+            Settle(aRun, "NotValid");
+            // Registration's sign-in step marks the coming pause as meant.
+            aRun.Do("tap Login");
+            aRun.Until(() => Ag.mIsSuspendOnPurpose);
+            aRun.Do("pause");
+            Assert.Equal("NetOn", Ag.GetWorldState());
+            Assert.DoesNotContain("100Total/Logout", string.Join("\n", Host.GuiRecord));
+        }
+    }
+
+    [Fact]
+    public void RemainingRequestsReadTheServersAnswersIntoAg()
+    {
+        using (Run aRun = new Run("--speed", "4"))
+        {
+            Settle(aRun, "NotValid");
+            aRun.Do("tap Guest");
+            aRun.Until(() => Ag.mgServerLoggedIn && Ag.net.IsNetworkIdle());
+            Ask(aRun, Ac.Guest);                      // a second account, now the session's
+            List<string> aHeard = Listen(aRun);
+            AmUser aMe = Ag.mySelf;
+
+            // ranks: the world list with nicks, a slice of it, own rank and the ranking list
+            Ask(aRun, Ac.ReadWorldUserRankings);
+            Assert.Equal(new[] { "GUEST1", "GUEST2" }, Ag.arrUserRank.Select(x => x.mNick));
+            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackUserRank(1, 1)));
+            Assert.Equal("GUEST2", Ag.arrUserRank.Single().mNick);
+            aMe.mRankObj.mRank = 0;
+            Ask(aRun, Ac.UserRank);
+            Assert.Equal(1, aMe.mRankObj.mRank);
+            Assert.Equal(2, Ag.arrRankList.Count);
+            Ask(aRun, Ac.RankingList);
+            Assert.Equal(new[] { 1, 1 }, Ag.arrRankList.Cast<Rank>().Select(x => x.mRank));
+            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackCountryRank()));
+            Assert.Contains("Parsed  PID 205 (PackCountryRank)", aRun.Log);
+
+            // user: training counted (send-only), info, name check, kit
+            Assert.True(Ag.net.SetCurrentPacket(new PackTrainingUp()));
+            Ask(aRun, Ac.ReadUserInfo);
+            Assert.Equal(1u, aMe.mTrainCnt);
+            Ask(aRun, Ac.UserCheckWithFBUserName);
+            Assert.True(Ag.mUserCheckOK);
+            aMe.mShirt.mR = 9;
+            Ask(aRun, Ac.ReadMyselfTexture);
+            Assert.Equal(1, aMe.mShirt.mR);
+
+            // potions: none to use gives 0; bought ones are used and counted
+            aMe.mPorsion = 9;
+            Ask(aRun, Ac.PotionCount);
+            Assert.Equal(0u, aMe.mPorsion);
+            Ask(aRun, Ac.DoPorsionUse);
+            Assert.False(Ag.mgIsThePacketSent2theServer);
+            Ask(aRun, () => Ac.DoPorsionPurchase(5));
+            Ask(aRun, Ac.DoPorsionUse);
+            Assert.True(Ag.mgIsThePacketSent2theServer);
+            Assert.Equal(4u, aMe.mPorsion);
+
+            // players: the market, the squad, a new lineup stored and read back
+            Ask(aRun, Ac.PlayerAvailable);
+            Assert.Equal(new[] { 4, 5, 6, 7, 8, 102 }, Ag.arrPlayerAvailable.Select(x => x.mPlayerUNO));
+            Assert.Equal(525, Ag.arrPlayerAvailable[0].mPrice);
+            Assert.False(Ag.arrPlayerAvailable[5].mIsKicker);
+            Ask(aRun, Ac.ReadPlayerList);
+            Assert.Equal(new[] { 1, 2, 3 }, aMe.arrKicker.Select(x => x.mPlayerUNO));
+            aMe.arrKicker.Reverse();
+            aMe.ReArrangeOrder();
+            aMe.arrKicker[0].mBackNo = 77;
+            Ask(aRun, Ac.UpdateLineup);
+            Assert.True(Ag.mgIsThePacketSent2theServer);
+            Ask(aRun, Ac.ReadPlayerList);
+            Assert.Equal(new[] { 3, 2, 1 }, aMe.arrKicker.Select(x => x.mPlayerUNO));
+            Assert.Equal(77, aMe.arrKicker[0].mBackNo);
+
+            // items: one bought, given to kicker 3 (send-only), read back with its receipt
+            Ask(aRun, () => Ac.PurchaseItem(4));
+            Assert.True(Ac.AssignItem2Player(4, 3));
+            Assert.True(Ac.ApplyItemAssign2Server());
+            Ask(aRun, Ac.ReadUserInfoAndItems);
+            Assert.Equal(aMe.arrKicker[0].mSerialNo, aMe.arrItem.Single().mUserPlayerUNO);
+            Assert.Equal(500u, aMe.mGold);
+            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackMyPreciousItem()));
+            AmItem aReceipt = (AmItem)aMe.arrItemReceit.Cast<object>().Single();
+            Assert.Equal(4, aReceipt.mItemUNO);
+            Assert.InRange(System.DateTime.UtcNow - aReceipt.mBuyTimeObj.ToUniversalTime(), System.TimeSpan.Zero, System.TimeSpan.FromMinutes(1));
+
+            // the rest: no-return, busy or free, game stats, a match apply cancelled (send-only)
+            Assert.True(Ac.IsNetworkFree());
+            Assert.True(Ac.NoReturn());
+            Assert.False(Ac.IsNetworkFree());
+            aRun.Until(() => Ac.IsNetworkFree());
+            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackGameStat()));
+            Assert.Equal(1, Ag.mgUserNum);
+            Assert.Equal(0, Ag.mgGameRoomNum);
+            Assert.True(Ac.GameMatchApply(false));
+            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackMatchCancel()));
+            Assert.Equal(Ag.WorkState.INIT, Ag.mgWorkState);
+            lock (aHeard) Assert.Contains(aHeard, l => l.EndsWith("leaves the queue (match cancel 0)"));
+            Assert.Equal("NetOn", Ag.GetWorldState());
+        }
+    }
+
+    // A request's bytes: the header (u16 size, u16 PID, u32 UNO 0x01020304) and the body.
+    static byte[] Wire(int pPid, params byte[] pBody)
+    {
+        int aSize = 8 + pBody.Length;
+        return new byte[] { (byte)aSize, (byte)(aSize >> 8), (byte)pPid, (byte)(pPid >> 8), 4, 3, 2, 1 }.Concat(pBody).ToArray();
+    }
+
+    static byte[] Le(int pValue)
+    {
+        return System.BitConverter.GetBytes(pValue);
+    }
+
+    [Fact]
+    public void RemainingRequestsHaveTheirWireLayout()
+    {
+        Ag.mySelf = new AmUser { mUNO = 0x01020304 };
+        Ag.mgMatchUNO = 9;
+        Ag.mySelf.arrKicker.Add(new AmPlayer { mSerialNo = 11, mPlayerUNO = 1, mIsKicker = true, mOrder = 1, mBackNo = 7 });
+        Ag.mySelf.arrGlKper.Add(new AmPlayer { mSerialNo = 12, mPlayerUNO = 101, mOrder = 1, mBackNo = 1 });
+        Ag.mySelf.arrItem.Add(new AmItem { mServerUNO = 5, mItemUNO = 4, mUserPlayerUNO = 11, mBuyTime = 1000 });
+
+        Assert.Equal(Wire(202, Le(3).Concat(new byte[] { 5 }).ToArray()), new PackUserRank(3, 5).mSendPack.GetWrappedBytes());
+        Assert.Equal(Wire(206, Le(3).Concat(new byte[] { 5 }).ToArray()), new PackRankingList(3, 5).mSendPack.GetWrappedBytes());
+        Assert.Equal(Wire(162, new byte[] { 2 }.Concat(Le(11)).Concat(Le(1)).Concat(new byte[] { 1, 1, 7 })
+            .Concat(Le(12)).Concat(Le(101)).Concat(new byte[] { 2, 1, 1 }).ToArray()), new PackPlayerLineupUpdate().mSendPack.GetWrappedBytes());
+        PackPayedItemApply aApply = new PackPayedItemApply();
+        Assert.Equal(Wire(167, new byte[] { 1 }.Concat(Le(5)).Concat(Le(4)).Concat(Le(11)).Concat(Le(1000)).ToArray()), aApply.mSendPack.GetWrappedBytes());
+        PackMatchCancel aCancel = new PackMatchCancel();
+        Assert.Equal(Wire(107, Le(9)), aCancel.mSendPack.GetWrappedBytes());
+        Assert.True(aApply.mIsSendOnly && aCancel.mIsSendOnly);
+
+        // header-only requests: PID and send-only
+        var aBare = new (AmPack, int, bool)[]
+        {
+            (new PackGameStat(), 120, false), (new PackTrainingUp(), 88, true), (new PackCountryRank(), 204, false),
+            (new PackMyPreciousItem(), 38, false), (new PackNoReturn(), 4, false), (new PackPorsionCount(), 54, false),
+            (new PackPorsionUse(), 52, false), (new PackPlayerAvailable(), 58, false), (new PackPlayerList(), 150, false),
+            (new PackTextureRead(), 155, false), (new PackUserInfo(), 26, false), (new PackMyRank(), 200, false),
+        };
+        foreach (var (aPack, aPid, aSendOnly) in aBare)
+        {
+            Assert.Equal(Wire(aPid), aPack.mSendPack.GetWrappedBytes());
+            Assert.Equal(aSendOnly, aPack.mIsSendOnly);
+        }
+    }
+
+    [Fact]
+    public void ChainAppendsSendOnlyMovesOnAndAnotherPidIsSkipped()
+    {
+        using (Run aRun = new Run("--speed", "4"))
+        {
+            Settle(aRun, "NotValid");
+            List<string> aHeard = Listen(aRun);
+
+            // appended while the head waits for its reply: sent after the chain, the head once
+            Assert.True(Ac.UserRank());
+            aRun.Until(() => Pids(aHeard).Count > 0);
+            Ask(aRun, Ac.PotionCount);
+            Assert.Equal(new[] { 200, 206, 54 }, Pids(aHeard));
+
+            // a send-only head: the next request goes out without waiting for a reply
+            Ask(aRun, Ac.ApplyLineupItem2Svr);
+            Assert.Equal(new[] { 167, 162 }, Pids(aHeard).Skip(3));
+            Assert.Contains("PackPlayerLineupUpdate", aRun.Log);
+            Assert.Equal("NetOn", Ag.GetWorldState());
+
+            // a reply read with another PID is skipped, and the chain goes on
+            PackPorsionCount aOdd = new PackPorsionCount();
+            aOdd.mSendPack = new PackRequest(200);
+            aOdd.mSendPack.Rapping();
+            aOdd.mNextPacket = new PackMyRank();
+            Ag.mySelf.mPorsion = 7;
+            Ag.mySelf.mRankObj.mRank = 5;
+            Ask(aRun, () => Ag.net.SetCurrentPacket(aOdd));
+            Assert.Equal(7u, Ag.mySelf.mPorsion);
+            Assert.Equal(0, Ag.mySelf.mRankObj.mRank);
+            Assert.Equal(new[] { 200, 200 }, Pids(aHeard).Skip(5));
+        }
+    }
+}
