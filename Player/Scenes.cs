@@ -1,6 +1,7 @@
 extern alias UnityScript;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -66,11 +67,18 @@ public static class Scenes
 
     static void BuildMenu()
     {
-        Put<Menu>("stadium_last04/MenuCamera/LoginMenu");
+        // The login menu's buttons are its Guest, Login, Start and Playeredit children; the music
+        // object it keeps across scenes is the root "Sound".
+        Transform aLoginMenu = GameObject.Find("stadium_last04/MenuCamera/LoginMenu").transform;
+        Host.Attach<Menu>(aLoginMenu.gameObject, m =>
+        {
+            m.arrButton = new[] { "Guest", "Login", "Start", "Playeredit" }.Select(n => aLoginMenu.FindChild(n).gameObject).ToArray();
+            m.Sound = new GameObject("Sound");
+        });
         Put<Register>("Register");
         Put<CountryDataBase>("CountryDataBase");
         GameObject.Find("sball001").AddComponent<UnityScript::RotObject>();
-        Put<UnityScript::SoundPlay>("SoundPlay");
+        Host.Attach<UnityScript::SoundPlay>(new GameObject("SoundPlay"), p => p.zz = new GameObject("zz"));
         Put<UnityScript::FPS>("FPS");
         Put<UnityScript::Crowd>("Crowd");
         Put<Time1>("Time1");

@@ -229,7 +229,7 @@ namespace UnityEngine
                 && type != typeof(Transform) && !type.ContainsGenericParameters;
         }
 
-        internal static Component Attach(GameObject go, Type type)
+        internal static Component Attach(GameObject go, Type type, Action<Component> inspector = null)
         {
             if (type == typeof(Transform))
                 return go.mTransform;
@@ -241,6 +241,8 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 Inspector.Fill(mb);
+                if (inspector != null)
+                    inspector(mb);
                 if (go.mInWorld && !go.mDestroyed)
                     Register(mb);
             }

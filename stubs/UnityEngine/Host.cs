@@ -63,6 +63,12 @@ namespace UnityEngine
         }
 
         // Input for a coming frame; each frame takes one queued event.
+        /// <summary>Attaches a script as a scene does: the inspector values are set before its Awake.</summary>
+        public static T Attach<T>(GameObject go, Action<T> inspector) where T : MonoBehaviour
+        {
+            return (T)Engine.Attach(go, typeof(T), c => inspector((T)c));
+        }
+
         public static void Tap(string objectName)
         {
             Input.Enqueue(new Input.Event { kind = Input.Kind.Tap, name = objectName });

@@ -151,7 +151,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             Transform t = Input.mTapTarget;
-            if (t is null || t.mDestroyed || t.gameObject.mDestroyed)
+            if (t is null || t.mDestroyed || t.gameObject.mDestroyed || !t.gameObject.active)
                 return false;
             hitInfo.mTransform = t;
             hitInfo.point = t.position;

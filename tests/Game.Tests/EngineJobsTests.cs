@@ -16,4 +16,11 @@ public class EngineJobsTests
             Assert.Equal("Title", Application.loadedLevelName);
         }
     }
+
+    [Fact]
+    public void GuestReachesTheStartMenu()
+    {
+        using (Run aRun = Run.GuestInStartMenu("--speed", "3"))
+            Assert.StartsWith("GUEST", Ag.mySelf.mNick);
+    }
 }

@@ -39,6 +39,23 @@ public sealed class Run : IDisposable
         return this;
     }
 
+    /// <summary>Runs until the named scene is loaded.</summary>
+    public Run Reach(string pScene, float pSeconds = 30)
+    {
+        return Until(() => Application.loadedLevelName == pScene, pSeconds);
+    }
+
+    /// <summary>A new guest, as a user plays one: login screen, Guest, a touch to enter, Start.</summary>
+    public static Run GuestInStartMenu(params string[] pArgs)
+    {
+        Run aRun = new Run(pArgs);
+        aRun.Reach("menu").Do("tap Guest");
+        aRun.Until(() => Ag.mgServerLoggedIn && Ag.net.IsNetworkIdle()).Do("touch");
+        aRun.Until(() => Ag.mGameStartAlready && Ag.net.IsNetworkIdle() && Ag.mySelf.arrKicker.Count > 0);
+        aRun.Do("wait 0.5", "tap Start").Reach("StartMenu");
+        return aRun;
+    }
+
     public string Tail()
     {
         string aLog = Log;
