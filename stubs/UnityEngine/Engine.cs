@@ -252,6 +252,12 @@ namespace UnityEngine
         // The behaviour is live: Awake, then OnEnable when active and enabled. Start comes later.
         internal static void Register(MonoBehaviour mb)
         {
+            // While a scene is built, its scripts wake only once all its objects exist, as in Unity.
+            if (!(mSceneScripts is null))
+            {
+                mSceneScripts.Add(mb);
+                return;
+            }
             if (mb.mRegistered)
                 return;
             mb.mRegistered = true;
@@ -600,6 +606,8 @@ namespace UnityEngine
             return op;
         }
 
+        static List<MonoBehaviour> mSceneScripts;
+
         static bool Kept(GameObject root)
         {
             foreach (GameObject go in Tree(root))
@@ -632,12 +640,21 @@ namespace UnityEngine
             try
             {
                 Func<string, string> builder = Host.SceneBuilder;
+                mSceneScripts = new List<MonoBehaviour>();
                 canonical = builder is null ? name : builder(name);
             }
             catch (Exception e)
             {
                 Messages.LogException(e, "building scene " + name);
                 canonical = null;
+            }
+            finally
+            {
+                List<MonoBehaviour> built = mSceneScripts;
+                mSceneScripts = null;
+                foreach (MonoBehaviour mb in built)
+                    if (!mb.mDestroyed && mb.mGameObject.mInWorld)
+                        Register(mb);
             }
             AsyncOperation[] ops;
             lock (mPendingLock)
