@@ -76,6 +76,7 @@ public class EngineJobsTests
             Assert.Contains(Host.Roots, r => r.name == "zz");
             Assert.Contains(Host.Roots, r => r.name == "Sound");
             UITexture aAni = GameObject.Find("Axis/Camera/Menu_Back_Help/UI Root/ani1").GetComponent<UITexture>();
+            aRun.Do("wait 0.1");
             string aFrame = aAni.material.mainTexture.name;
             aRun.Do("wait 0.3");
             Assert.NotEqual(aFrame, aAni.material.mainTexture.name);
