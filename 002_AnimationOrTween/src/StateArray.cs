@@ -165,11 +165,12 @@ public class StateArray
 				throw new InvalidOperationException("StateArray: no current member (SetStateWithNameOf was never called)");
 			}
 
+			// The entry runs alone: the exit test starts at the next DoAction, once the scene has
+			// seen what the entry did (AgNet4EveryScene's ThreadStart reads the world state in OnGUI).
 			if (mEntryPending)
 			{
 				Enter();
-				// The entry switched again: that entry runs at the next DoAction.
-				if (mEntryPending) return;
+				return;
 			}
 
 			AgStateMember aCur = mCurState;

@@ -16,6 +16,8 @@ public sealed class Run : IDisposable
     public Run(params string[] pArgs)
     {
         mGame = new Game(pArgs, mLog);
+        // The first frame starts AgInit, so Ag holds this run's state, not the last one's.
+        Host.Frame();
     }
 
     public string Log { get { lock (mLog) return mLog.ToString(); } }
