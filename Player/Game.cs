@@ -174,7 +174,9 @@ public class Game
     // Prints what a user would see of an object.
     void Show(GameObject pObj)
     {
-        Say("  " + pObj.name + " active=" + pObj.active + " position=" + pObj.transform.position);
+        Vector3 aAngles = pObj.transform.eulerAngles;
+        Say("  " + pObj.name + " active=" + pObj.active + " position=" + pObj.transform.position +
+            (aAngles.x != 0 || aAngles.y != 0 || aAngles.z != 0 ? " angles=" + aAngles : ""));
         foreach (Component aComp in pObj.GetComponents<Component>())
         {
             string aText = null;
@@ -185,6 +187,8 @@ public class Game
             else if (aComp is UITexture) aText = "texture=" + NameOf(((UITexture)aComp).material.mainTexture) + " enabled=" + ((UITexture)aComp).enabled;
             else if (aComp is GUITexture) aText = "texture=" + NameOf(((GUITexture)aComp).texture);
             else if (aComp is Renderer) aText = "enabled=" + ((Renderer)aComp).enabled + " textures=" + string.Join(",", ((Renderer)aComp).materials.Select(m => NameOf(m.mainTexture)));
+            else if (aComp is Rigidbody) aText = "force=" + ((Rigidbody)aComp).force + " useGravity=" + ((Rigidbody)aComp).useGravity;
+            else if (aComp is Collider) aText = "isTrigger=" + ((Collider)aComp).isTrigger;
             else if (aComp is Animation) aText = "playing=" + (((Animation)aComp).isPlaying ? ((Animation)aComp).playingClip : "none");
             else if (aComp is Behaviour) aText = "enabled=" + ((Behaviour)aComp).enabled;
             if (aText != null)

@@ -58,11 +58,12 @@ public static class Scenes
 
     static void BuildTitle()
     {
+        // FaceBookObj first: DontDestory's Awake keeps the object of that name.
+        GameObject aFaceBook = Put<AgNet4EveryScene>("FaceBookObj").gameObject;
+        aFaceBook.transform.FindChild("LodingBar/Texture").gameObject.AddComponent<MnetWorkBar>();
         Put<Title>("Title");
         Put<DontDestory>("DontDestory");
         Put<TestTest>("TestTest");
-        GameObject aFaceBook = Put<AgNet4EveryScene>("FaceBookObj").gameObject;
-        aFaceBook.transform.FindChild("LodingBar/Texture").gameObject.AddComponent<MnetWorkBar>();
     }
 
     static void BuildMenu()
@@ -140,6 +141,10 @@ public static class Scenes
     {
         Put<MainRpsMatch>("MainControllView");
         PutTriggers(true);
+        // The bones CerCamera follows: the keeper on the goal line, the kicker at the spot, a
+        // little to the right (placeholder positions).
+        GameObject.Find("keeper/Bip001").transform.position = new Vector3(0f, 0f, 0f);
+        GameObject.Find("kicker/Bip001").transform.position = new Vector3(1f, 0f, 11f);
         Put<CerCamera>("CerCamera");
         Put<Crowd>("Crowd");
     }
