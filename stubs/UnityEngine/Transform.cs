@@ -138,9 +138,9 @@ namespace UnityEngine
         {
             get
             {
-                if (mParent is null)
-                    return localRotation;
-                return mParent.rotation * localRotation;
+                Quaternion q = mParent is null ? localRotation : mParent.rotation * localRotation;
+                // With w >= 0, as Unity's LookAt gives it (q and -q are the same rotation).
+                return q.w < 0 ? new Quaternion(-q.x, -q.y, -q.z, -q.w) : q;
             }
             set
             {
