@@ -242,11 +242,12 @@ namespace GameServer
 
 		/// <summary>150 → 151: u8 n, n×48 B {i32 serial, i32 uno, i32 bio, i32 bioPos, i32 bioPeriod,
 		/// i32 talent, u8 kicker, u8 order, u8 backNo, u8 itemCount, 5×i32 item codes}; kickers in
-		/// lineup order, then keepers.</summary>
+		/// lineup order, then keepers by model number (LineUp draws keeper 101 in the first keeper
+		/// row whatever its order, LineUp.SelectKeeperOrder).</summary>
 		byte[] PlayerList(Connection c)
 		{
 			Account a = c.User;
-			List<OwnedPlayer> all = a == null ? new List<OwnedPlayer>() : a.Kickers.Concat(a.Keepers).Take(21).ToList();
+			List<OwnedPlayer> all = a == null ? new List<OwnedPlayer>() : a.Kickers.Concat(a.Keepers.OrderBy(p => p.Uno)).Take(21).ToList();
 			PacketWriter w = Reply(c, Pid.PlayerListResp).U8(all.Count);
 			foreach (OwnedPlayer p in all)
 			{
