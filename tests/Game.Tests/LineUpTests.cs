@@ -60,11 +60,12 @@ public class LineUpTests
             Assert.Equal("compete_Bar G_donbuy", Sprite(Rows + "KeeperPlayer1/Background"));
             Assert.Equal("900", Label(Rows + "KeeperPlayer1/PlayerPrice"));
 
-            // The first kicker is selected: its bar highlighted and its model standing ready.
+            // The first kicker is selected: its bar highlighted and its model in the team kit.
             Assert.Equal(0.67f, GameObject.Find(Rows + "Kicker_Player1/Background").GetComponent<UISprite>().color.g, 3);
             Assert.Equal(1f, GameObject.Find(Rows + "Kicker_Player2/Background").GetComponent<UISprite>().color.g, 3);
             GameObject aModel = Host.Lookup("Kicker(Clone)");
-            Assert.Equal("Kick_Ready", aModel.animation.playingClip);
+            Assert.Equal("UIsource/ClothTexture/Kicker/Shirt/Texture_Shirt 1_1_1",
+                aModel.transform.FindChild("shirt005").renderer.sharedMaterials[0].mainTexture.name);
             Assert.False(aModel.transform.FindChild("deleveryBall").gameObject.active);
             Assert.Equal(aFirst.mPlayerUNO, Screen.ArrPlayerUno);
         }
