@@ -1,6 +1,7 @@
 extern alias UnityScript;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -57,21 +58,28 @@ public static class Scenes
 
     static void BuildTitle()
     {
-        Put<Title>("Title");
-        // Before DontDestory, whose Awake keeps the FaceBookObj it finds.
+        // FaceBookObj first: DontDestory's Awake keeps the object of that name.
         GameObject aFaceBook = Put<AgNet4EveryScene>("FaceBookObj").gameObject;
         aFaceBook.transform.FindChild("LodingBar/Texture").gameObject.AddComponent<MnetWorkBar>();
+        Put<Title>("Title");
         Put<DontDestory>("DontDestory");
         Put<TestTest>("TestTest");
     }
 
     static void BuildMenu()
     {
-        Put<Menu>("stadium_last04/MenuCamera/LoginMenu");
+        // The login menu's buttons are its Guest, Login, Start and Playeredit children; the music
+        // object it keeps across scenes is the root "Sound".
+        Transform aLoginMenu = GameObject.Find("stadium_last04/MenuCamera/LoginMenu").transform;
+        Host.Attach<Menu>(aLoginMenu.gameObject, m =>
+        {
+            m.arrButton = new[] { "Guest", "Login", "Start", "Playeredit" }.Select(n => aLoginMenu.FindChild(n).gameObject).ToArray();
+            m.Sound = new GameObject("Sound");
+        });
         Put<Register>("Register");
         Put<CountryDataBase>("CountryDataBase");
         GameObject.Find("sball001").AddComponent<UnityScript::RotObject>();
-        Put<UnityScript::SoundPlay>("SoundPlay");
+        Host.Attach<UnityScript::SoundPlay>(new GameObject("SoundPlay"), p => p.zz = new GameObject("zz"));
         Put<UnityScript::FPS>("FPS");
         Put<UnityScript::Crowd>("Crowd");
         Put<Time1>("Time1");
@@ -133,6 +141,10 @@ public static class Scenes
     {
         Put<MainRpsMatch>("MainControllView");
         PutTriggers(true);
+        // The bones CerCamera follows: the keeper on the goal line, the kicker at the spot, a
+        // little to the right (placeholder positions).
+        GameObject.Find("keeper/Bip001").transform.position = new Vector3(0f, 0f, 0f);
+        GameObject.Find("kicker/Bip001").transform.position = new Vector3(1f, 0f, 11f);
         Put<CerCamera>("CerCamera");
         Put<Crowd>("Crowd");
     }
