@@ -101,9 +101,13 @@ public class NetworkTests
             Register aRegister = GameObject.Find("Register").GetComponent<Register>();
             aRun.Do("pause");
             Assert.Equal("NetOff", Ag.GetWorldState());
+            Assert.False(Ag.mgServerLoggedIn);
+            // After the resume: the frame after the pause itself may still see the old state name
+            // (AgNet4EveryScene reads it from OnGUI) and restart on its own.
+            aRun.Do("resume");
             Assert.Contains("Texture (184.54,236.4,654.93,295.2) 100Total/Logout", Host.GuiRecord);
             Time.timeScale = 1;
-            aRun.Do("resume", "click 512 384");
+            aRun.Do("click 512 384");
             Assert.Contains("ExceptionProcess >>>  Resume", aRun.Log);
             aRun.Until(() => Ag.mFBState == "LogInFail" && Ag.GetWorldState() == "NetOn");
             Assert.Equal("menu", Application.loadedLevelName);
