@@ -85,7 +85,7 @@ public class NetworkTests
             aRun.Until(() => aRun.Log.Contains("Thread Watch Error"));
             aRun.Until(() => aRun.Log.Contains("Thread is NULL >> Create & Start Thread"));
             aRun.Until(() => Ag.GetWorldState() == "NetOn");
-            lock (aHeard) Assert.Contains(aHeard, l => l.EndsWith("connected, version 1.1 sent"));
+            lock (aHeard) Assert.Contains("#2 connected, version 1.1 sent", aHeard);
             // The debug GUI's FB Log Out button, cell (1,13) of a 4x17 grid.
             aRun.Do("click 384 610");
             Assert.False(Prime31.FacebookAndroid.isSessionValid());
