@@ -181,10 +181,12 @@ public class Game
             if (aComp is UILabel) aText = "text=\"" + ((UILabel)aComp).text + "\" enabled=" + ((UILabel)aComp).enabled;
             else if (aComp is TextMesh) aText = "text=\"" + ((TextMesh)aComp).text + "\"";
             else if (aComp is UIInput) aText = "text=\"" + ((UIInput)aComp).text + "\"";
-            else if (aComp is UISprite) aText = "sprite=" + ((UISprite)aComp).spriteName;
+            else if (aComp is UISprite) aText = "sprite=" + ((UISprite)aComp).spriteName + " color=" + ((UISprite)aComp).color;
             else if (aComp is UITexture) aText = "texture=" + NameOf(((UITexture)aComp).material.mainTexture) + " enabled=" + ((UITexture)aComp).enabled;
             else if (aComp is GUITexture) aText = "texture=" + NameOf(((GUITexture)aComp).texture);
             else if (aComp is Renderer) aText = "enabled=" + ((Renderer)aComp).enabled + " textures=" + string.Join(",", ((Renderer)aComp).materials.Select(m => NameOf(m.mainTexture)));
+            else if (aComp is Rigidbody) aText = "force=" + ((Rigidbody)aComp).force + " useGravity=" + ((Rigidbody)aComp).useGravity;
+            else if (aComp is Collider) aText = "isTrigger=" + ((Collider)aComp).isTrigger;
             else if (aComp is Animation) aText = "playing=" + (((Animation)aComp).isPlaying ? ((Animation)aComp).playingClip : "none");
             else if (aComp is Behaviour) aText = "enabled=" + ((Behaviour)aComp).enabled;
             if (aText != null)

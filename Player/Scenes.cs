@@ -126,6 +126,8 @@ public static class Scenes
         Put<RightAddforce>("RightAddforce");
         Put<HandAddforce>("HandAddforce");
         Put<LodingBar>("LodingBar");
+        // The jingle ShowResult plays after the fifth kick.
+        Put<AudioSource>("SoundWin").clip = new AudioClip { name = "SoundWin" };
     }
 
     static void BuildTutorial()
