@@ -41,6 +41,7 @@ public class Game
                 case "--fb-signed-in": Prime31.FacebookAndroid.SignedIn = true; break;
                 case "--fb-offline": Prime31.FacebookAndroid.Offline = true; break;
                 case "--debug": Ag.mIsDebug = true; break;
+                case "--load-time": Host.AsyncLoadSeconds = float.Parse(pArgs[++i], CultureInfo.InvariantCulture); break;
                 default: throw new ArgumentException("unknown option " + pArgs[i]);
             }
         }

@@ -28,7 +28,7 @@ namespace UnityEngine
         public static string temporaryCachePath { get { return System.IO.Path.GetTempPath(); } }
         public static string unityVersion { get { return "3.5.7f6"; } }
 
-        // The switch happens at the end of the frame (rule 8).
+        // The switch happens at the end of the frame (rule 8); an async one once its loading time is over.
         public static void LoadLevel(string name)
         {
             Engine.RequestLevel(name);
@@ -36,7 +36,7 @@ namespace UnityEngine
 
         public static AsyncOperation LoadLevelAsync(string levelName)
         {
-            return Engine.RequestLevel(levelName);
+            return Engine.RequestLevel(levelName, true);
         }
 
         public static void OpenURL(string url)

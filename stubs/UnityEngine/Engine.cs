@@ -20,6 +20,7 @@ namespace UnityEngine
         internal static bool mInFrame;
         internal static int mFrame;
         internal static string mPendingLevel;
+        static float mPendingDue;       // real time (realtimeSinceStartup) the pending load is done
         internal static string mLoadedLevel = "";
 
         // ---- the tree ----
@@ -585,8 +586,9 @@ namespace UnityEngine
             string level;
             lock (mPendingLock)
             {
-                level = mPendingLevel;
-                mPendingLevel = null;
+                level = Time.realtimeSinceStartup < mPendingDue ? null : mPendingLevel;
+                if (!(level is null))
+                    mPendingLevel = null;
             }
             if (!(level is null))
                 SwitchLevel(level);
@@ -595,13 +597,15 @@ namespace UnityEngine
 
         // ---- levels ----
 
-        internal static AsyncOperation RequestLevel(string name)
+        // An async load takes Host.AsyncLoadSeconds of real time, as a device's loading does.
+        internal static AsyncOperation RequestLevel(string name, bool async = false)
         {
             AsyncOperation op = new AsyncOperation();
             lock (mPendingLock)
             {
                 mPendingOps.Add(op);
                 mPendingLevel = name;   // the last request of a frame wins
+                mPendingDue = async ? Time.realtimeSinceStartup + Host.AsyncLoadSeconds : 0;
             }
             return op;
         }

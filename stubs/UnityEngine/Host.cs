@@ -20,6 +20,10 @@ namespace UnityEngine
         // Real milliseconds slept after each frame.
         public static int FrameSleepMs = 10;
 
+        // Real seconds a LoadLevelAsync takes before the switch (0: at the end of the frame); the old
+        // scene runs meanwhile, as on a device.
+        public static float AsyncLoadSeconds = 0;
+
         // Destroys every object (no messages), stops coroutines, clears input, the GUI record and
         // pending loads; game time back to 0, timeScale 1, loadedLevelName "".
         public static void Reset()
@@ -30,6 +34,7 @@ namespace UnityEngine
             GUI.Reset();
             Resources.Reset();
             Time.Reset();
+            AsyncLoadSeconds = 0;
             mGuiRecord = new List<string>();
         }
 
