@@ -270,6 +270,11 @@ public class Tutorial : MonoBehaviour
 				}//if click
 			
 			}else{
+				// The keeper's drag in GameDir: press and release positions feed DirectionDrag.
+				if(Input.GetMouseButtonDown(0) && arrState.GetCurStateName() == "GameDir")
+				{	mVecInit = Input.mousePosition; mDidDragStarted = true; }
+				if(Input.GetMouseButtonUp(0) && mDidDragStarted)
+				{	mVecFin = Input.mousePosition; DirectionDrag(); }
 				if(Input.GetMouseButtonDown(0))
 				{
 
