@@ -41,6 +41,7 @@ public class Game
                 case "--fb-signed-in": Prime31.FacebookAndroid.SignedIn = true; break;
                 case "--fb-offline": Prime31.FacebookAndroid.Offline = true; break;
                 case "--debug": Ag.mIsDebug = true; break;
+                case "--load-time": Host.AsyncLoadSeconds = float.Parse(pArgs[++i], CultureInfo.InvariantCulture); break;
                 default: throw new ArgumentException("unknown option " + pArgs[i]);
             }
         }
@@ -184,7 +185,7 @@ public class Game
             if (aComp is UILabel) aText = "text=\"" + ((UILabel)aComp).text + "\" enabled=" + ((UILabel)aComp).enabled;
             else if (aComp is TextMesh) aText = "text=\"" + ((TextMesh)aComp).text + "\"";
             else if (aComp is UIInput) aText = "text=\"" + ((UIInput)aComp).text + "\"";
-            else if (aComp is UISprite) aText = "sprite=" + ((UISprite)aComp).spriteName;
+            else if (aComp is UISprite) aText = "sprite=" + ((UISprite)aComp).spriteName + " color=" + ((UISprite)aComp).color;
             else if (aComp is UITexture) aText = "texture=" + NameOf(((UITexture)aComp).material.mainTexture) + " enabled=" + ((UITexture)aComp).enabled;
             else if (aComp is GUITexture) aText = "texture=" + NameOf(((GUITexture)aComp).texture);
             else if (aComp is Renderer) aText = "enabled=" + ((Renderer)aComp).enabled + " textures=" + string.Join(",", ((Renderer)aComp).materials.Select(m => NameOf(m.mainTexture)));
