@@ -106,10 +106,10 @@ public class Game
                 case "key": Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), aArg[1], true)); break;
                 case "click": Host.Click(Number(aArg[1]), Number(aArg[2])); break;
                 case "drag": Drag(Number(aArg[1]), Number(aArg[2]), Number(aArg[3]), Number(aArg[4])); return true;
-                case "send": Send(aArg[1], aArg[2], aArg.Length > 3 ? Rest(aArg, 3) : null); break;
-                case "text": GameObject.Find(aArg[1]).GetComponent<UIInput>().text = aArg.Length > 2 ? Rest(aArg, 2) : ""; break;
-                case "check": GameObject.Find(aArg[1]).GetComponent<UICheckbox>().isChecked = true; break;
-                case "slider": GameObject.Find(aArg[1]).GetComponent<UISlider>().sliderValue = Number(aArg[2]); break;
+                case "send": { int e = PathEnd(aArg, 1); Send(Path(aArg, e), aArg[e], aArg.Length > e + 1 ? Rest(aArg, e + 1) : null); break; }
+                case "text": { int e = PathEnd(aArg, 0); GameObject.Find(Path(aArg, e)).GetComponent<UIInput>().text = aArg.Length > e ? Rest(aArg, e) : ""; break; }
+                case "check": GameObject.Find(Rest(aArg, 1)).GetComponent<UICheckbox>().isChecked = true; break;
+                case "slider": GameObject.Find(Path(aArg, aArg.Length - 1)).GetComponent<UISlider>().sliderValue = Number(aArg[aArg.Length - 1]); break;
                 case "show": Show(GameObject.Find(Rest(aArg, 1))); return true;
                 case "gui": foreach (string aDraw in Host.GuiRecord.ToArray()) Say("  " + aDraw); return true;
                 case "pause": Host.Pause(true); break;
@@ -135,6 +135,21 @@ public class Game
     static string Rest(string[] pArg, int pFrom)
     {
         return string.Join(" ", pArg.Skip(pFrom));
+    }
+
+    // A PATH may hold spaces ("UI Root/..."): it ends after the most words that name an existing
+    // object and leave pKeep words after it; else after the first word.
+    static int PathEnd(string[] pArg, int pKeep)
+    {
+        for (int e = pArg.Length - pKeep; e > 2; e--)
+            if (Host.Lookup(Path(pArg, e)) != null)
+                return e;
+        return 2;
+    }
+
+    static string Path(string[] pArg, int pEnd)
+    {
+        return string.Join(" ", pArg.Skip(1).Take(pEnd - 1));
     }
 
     // Press at the first point, release at the second a few frames later.
@@ -185,6 +200,7 @@ public class Game
             else if (aComp is UITexture) aText = "texture=" + NameOf(((UITexture)aComp).material.mainTexture) + " enabled=" + ((UITexture)aComp).enabled;
             else if (aComp is GUITexture) aText = "texture=" + NameOf(((GUITexture)aComp).texture);
             else if (aComp is Renderer) aText = "enabled=" + ((Renderer)aComp).enabled + " textures=" + string.Join(",", ((Renderer)aComp).materials.Select(m => NameOf(m.mainTexture)));
+            else if (aComp is AudioSource) aText = "volume=" + ((AudioSource)aComp).volume.ToString(CultureInfo.InvariantCulture);
             else if (aComp is Animation) aText = "playing=" + (((Animation)aComp).isPlaying ? ((Animation)aComp).playingClip : "none");
             else if (aComp is Behaviour) aText = "enabled=" + ((Behaviour)aComp).enabled;
             if (aText != null)
