@@ -59,10 +59,11 @@ public static class Scenes
     static void BuildTitle()
     {
         Put<Title>("Title");
-        Put<DontDestory>("DontDestory");
-        Put<TestTest>("TestTest");
+        // FaceBookObj first: DontDestory's Awake keeps the object it finds by that name.
         GameObject aFaceBook = Put<AgNet4EveryScene>("FaceBookObj").gameObject;
         aFaceBook.transform.FindChild("LodingBar/Texture").gameObject.AddComponent<MnetWorkBar>();
+        Put<DontDestory>("DontDestory");
+        Put<TestTest>("TestTest");
     }
 
     static void BuildMenu()
