@@ -150,7 +150,7 @@ namespace GameServer
 		byte[] NickCheck(Connection c, PacketReader r)
 		{
 			string nick = r.Fixed(50);
-			bool ok = nick.Length > 0 && !Acc.NickTaken(nick, c.User);
+			bool ok = !Acc.NickTaken(nick, c.User);
 			return Reply(c, Pid.NickCheckResp).I32(ok ? 1 : 0).ToArray();
 		}
 
