@@ -27,6 +27,7 @@ public class Game
         Time.timeScale = 1;
         Prime31.FacebookAndroid.SignedIn = false;
         Prime31.FacebookAndroid.Offline = false;
+        Prime31.FacebookAndroid.AccountId = "100000000000001";   // the default of --fb-id (README)
         Ag.mIsDebug = false;
         string aServer = null;
 
