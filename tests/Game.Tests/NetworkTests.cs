@@ -37,18 +37,12 @@ public class NetworkTests
         pRun.Until(() => Ag.net.IsNetworkIdle());
     }
 
-    // Signed in at start: register a new account from the login screen (job of the accounts issue).
+    // Signed in at start: a new account registered from the login screen (AccountTests).
     static void SignUp(Run pRun)
     {
         Settle(pRun, "SvrNoRegister");
-        pRun.Do("tap Login");
-        pRun.Until(() => Ag.mLoginPhase == "RegisterUserEdit");
-        pRun.Do("text InputNick kimchi", "send Register NicknameCheck");
-        pRun.Until(() => GameObject.Find("UI Root/Anchor/Panel/ContryMenu").active);
-        pRun.Do("send CountryDataBase SouthKorea", "send Register CountryOk");
-        pRun.Until(() => GameObject.Find("UI Root/Anchor/Panel/Menu_Addition_Info").active);
-        pRun.Do("send Register Menu_Addition_Ok");
-        pRun.Until(() => Ag.mFBState == "Ready" && Ag.mgServerLoggedIn && Ag.net.IsNetworkIdle());
+        AccountTests.SignUp(pRun.Do("tap Login"), "KIMCHI", "SouthKorea", "Age20");
+        Assert.True(Ag.mgServerLoggedIn);
     }
 
     [Fact]
