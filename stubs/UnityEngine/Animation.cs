@@ -1,12 +1,10 @@
 // Stand-in for the Unity engine (not Unity's code): Animation, played against game time only.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
     // One clip's state. Any clip name exists; it lasts 1 s of game time unless length is set.
     public class AnimationState
@@ -54,18 +52,6 @@ namespace UnityEngine
             set { mTime = value; mAnchor = Time.GameTime; }
         }
 
-        public float normalizedTime
-        {
-            get { return length > 0 ? time / length : 0; }
-            set { time = value * length; }
-        }
-
-        public bool enabled
-        {
-            get { return Playing; }
-            set { if (!value && Playing) mOwner.Stop(); }
-        }
-
         internal void Anchor()
         {
             mTime = time;
@@ -89,13 +75,11 @@ namespace UnityEngine
     }
 
     // Rule 5: Play(name) plays that clip honouring speed and time; isPlaying turns false at its end.
-    public class Animation : Behaviour, IEnumerable
+    public class Animation : Behaviour
     {
         Dictionary<string, AnimationState> mStates = new Dictionary<string, AnimationState>();
         internal AnimationState mPlaying;
         string mDefault;
-        public WrapMode wrapMode;
-        public bool playAutomatically = true;
 
         // The clip playing now (null when none), for the host.
         public string playingClip
@@ -132,18 +116,7 @@ namespace UnityEngine
             }
         }
 
-        public IEnumerator GetEnumerator()
-        {
-            return new List<AnimationState>(mStates.Values).GetEnumerator();
-        }
-
         public bool isPlaying { get { return !(PlayingState is null); } }
-
-        public bool IsPlaying(string name)
-        {
-            AnimationState s = PlayingState;
-            return !(s is null) && s.name == name;
-        }
 
         // Plays the default clip: the last one played, or "default".
         public bool Play()
@@ -168,58 +141,12 @@ namespace UnityEngine
             return true;
         }
 
-        public bool Play(string animation, PlayMode mode)
-        {
-            return Play(animation);
-        }
-
-        public bool Play(PlayMode mode)
-        {
-            return Play();
-        }
-
-        public void CrossFade(string animation)
-        {
-            Play(animation);
-        }
-
-        public void CrossFade(string animation, float fadeLength)
-        {
-            Play(animation);
-        }
-
-        public AnimationState PlayQueued(string animation)
-        {
-            Play(animation);
-            return this[animation];
-        }
-
         public void Stop()
         {
             AnimationState s = mPlaying;
             mPlaying = null;
             if (!(s is null))
                 s.Rewind();
-        }
-
-        public void Stop(string name)
-        {
-            if (!(mPlaying is null) && mPlaying.name == name)
-                Stop();
-        }
-
-        public void Rewind(string name)
-        {
-            this[name].time = 0;
-        }
-
-        public void Sample()
-        {
-        }
-
-        public int GetClipCount()
-        {
-            return mStates.Count;
         }
 
         internal override void AfterClone()

@@ -15,18 +15,8 @@ namespace UnityEngine
     {
         // Host setting (rule 12).
         public static RuntimePlatform platform = RuntimePlatform.Android;
-        public static bool runInBackground;
-        public static int targetFrameRate = -1;
 
         public static string loadedLevelName { get { return Engine.mLoadedLevel; } }
-        public static int loadedLevel { get { return 0; } }
-        public static bool isLoadingLevel { get { return !(Engine.mPendingLevel is null); } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor; } }
-        public static string dataPath { get { return AppDomain.CurrentDomain.BaseDirectory; } }
-        public static string persistentDataPath { get { return AppDomain.CurrentDomain.BaseDirectory; } }
-        public static string temporaryCachePath { get { return System.IO.Path.GetTempPath(); } }
-        public static string unityVersion { get { return "3.5.7f6"; } }
 
         // The switch happens at the end of the frame (rule 8); an async one once its loading time is over.
         public static void LoadLevel(string name)
@@ -43,11 +33,6 @@ namespace UnityEngine
         {
             Debug.Log("OpenURL " + url);
         }
-
-        public static void Quit()
-        {
-            Debug.Log("Application.Quit");
-        }
     }
 
     public static class Screen
@@ -55,18 +40,6 @@ namespace UnityEngine
         // Host settings (rule 12).
         public static int width = 1024;
         public static int height = 768;
-        public static float dpi = 160f;
-        public static bool fullScreen = true;
-        public static int sleepTimeout;
-        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-    }
-
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4 }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     // Rule 7: game time follows the real clock times timeScale. On the thread that runs the
@@ -81,7 +54,6 @@ namespace UnityEngine
         static double mFrameTime;       // game time at the start of this frame
         static double mLevelStart;
         static float mDelta;
-        static int mFrameCount;
         internal static int mMainThread = -1;
 
         static double Real()
@@ -113,7 +85,6 @@ namespace UnityEngine
             if (mDelta < 0)
                 mDelta = 0;
             mFrameTime = now;
-            mFrameCount++;
         }
 
         internal static void LevelLoaded()
@@ -133,16 +104,11 @@ namespace UnityEngine
             mFrameTime = 0;
             mLevelStart = 0;
             mDelta = 0;
-            mFrameCount = 0;
         }
 
         public static float time { get { return (float)GameTime; } }
         public static float timeSinceLevelLoad { get { return (float)(GameTime - mLevelStart); } }
-        public static float deltaTime { get { return mDelta; } }
         public static float smoothDeltaTime { get { return mDelta; } }
-        public static float fixedDeltaTime = 0.02f;
-        public static float maximumDeltaTime = 0.3333333f;
-        public static int frameCount { get { return mFrameCount; } }
         public static float realtimeSinceStartup { get { return (float)Real(); } }
 
         // Host setting: changing it keeps the game time reached so far.
@@ -166,7 +132,6 @@ namespace UnityEngine
     public static class Debug
     {
         static readonly object mLock = new object();
-        public static bool isDebugBuild { get { return true; } }
 
         internal static void Write(string line)
         {
@@ -190,46 +155,14 @@ namespace UnityEngine
             Write(Text(message));
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
         public static void LogWarning(object message)
         {
             Write("WARNING: " + Text(message));
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
         public static void LogError(object message)
         {
             Write("ERROR: " + Text(message));
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
-        }
-
-        public static void LogException(Exception exception)
-        {
-            Write("ERROR: " + exception);
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir)
-        {
-        }
-
-        public static void Break()
-        {
         }
     }
 }

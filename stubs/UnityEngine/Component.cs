@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not Unity's code): Component and Behaviour.
-using System;
 
 namespace UnityEngine
 {
@@ -12,10 +11,7 @@ namespace UnityEngine
         public Renderer renderer { get { return mGameObject?.renderer; } }
         public Animation animation { get { return mGameObject?.animation; } }
         public AudioSource audio { get { return mGameObject?.audio; } }
-        public Camera camera { get { return mGameObject?.camera; } }
         public Collider collider { get { return mGameObject?.collider; } }
-        public Rigidbody rigidbody { get { return mGameObject?.rigidbody; } }
-        public GUITexture guiTexture { get { return mGameObject?.guiTexture; } }
 
         // A component carries its object's name.
         public override string name
@@ -30,70 +26,9 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get { return mGameObject?.tag; }
-            set { mGameObject.tag = value; }
-        }
-
-        public bool CompareTag(string t)
-        {
-            return tag == t;
-        }
-
         public T GetComponent<T>() where T : Component
         {
             return mGameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return mGameObject.GetComponent(type);
-        }
-
-        public bool TryGetComponent<T>(out T component) where T : Component
-        {
-            return mGameObject.TryGetComponent(out component);
-        }
-
-        public T[] GetComponents<T>() where T : Component
-        {
-            return mGameObject.GetComponents<T>();
-        }
-
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            return mGameObject.GetComponentInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            return mGameObject.GetComponentsInChildren<T>();
-        }
-
-        public void SendMessage(string methodName)
-        {
-            mGameObject.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            mGameObject.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            mGameObject.SendMessage(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            mGameObject.BroadcastMessage(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object value)
-        {
-            mGameObject.BroadcastMessage(methodName, value);
         }
 
         // Copy for Instantiate: engine components copy field by field, then fix what they own.

@@ -52,37 +52,6 @@ namespace UnityEngine
             return list;
         }
 
-        // Moves a subtree into or out of the world; behaviours entering it get their life cycle.
-        internal static void SetInWorld(GameObject top, bool inWorld)
-        {
-            if (top.mInWorld == inWorld)
-                return;
-            foreach (GameObject go in Tree(top))
-            {
-                go.mInWorld = inWorld;
-                if (!inWorld)
-                    continue;
-                foreach (Component c in go.mComponents.ToArray())
-                    if (c is MonoBehaviour mb && !mb.mRegistered && !mb.mDestroyed)
-                        Register(mb);
-            }
-        }
-
-        internal static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> list = new List<Object>();
-            foreach (GameObject root in mRoots.ToArray())
-                foreach (GameObject go in Tree(root))
-                {
-                    if (type.IsInstanceOfType(go))
-                        list.Add(go);
-                    foreach (Component c in go.mComponents)
-                        if (type.IsInstanceOfType(c) && !c.mDestroyed)
-                            list.Add(c);
-                }
-            return list.ToArray();
-        }
-
         // ---- Find (rule 1) ----
 
         // Among the world's roots: see FindIn.
@@ -436,12 +405,6 @@ namespace UnityEngine
             mCoroutines.Add(co);
             Step(co);
             return co;
-        }
-
-        internal static void TagCurrentCoroutine(string tag)
-        {
-            if (!(mCurrentCoroutine is null))
-                mCurrentCoroutine.mMethodName = tag;
         }
 
         internal static void StopCoroutines(MonoBehaviour owner, string methodName)

@@ -17,18 +17,8 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true, null)
         {
-        }
-
-        public GameObject(string name, params Type[] components) : this(name, true, null)
-        {
-            foreach (Type t in components)
-                AddComponent(t);
         }
 
         // A new object, in the world (as a root unless a parent is given) or not (prefab side).
@@ -56,7 +46,6 @@ namespace UnityEngine
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
         // Unity 3 style: the object's own flag; behaviours of an inactive object get no Update/OnGUI.
         public bool active
@@ -69,13 +58,6 @@ namespace UnityEngine
                 mActive = value;
                 Engine.OnActiveChanged(this, value);
             }
-        }
-
-        public bool activeSelf { get { return mActive; } }
-
-        public void SetActive(bool value)
-        {
-            active = value;
         }
 
         public void SetActiveRecursively(bool state)
@@ -107,13 +89,6 @@ namespace UnityEngine
             return AddComponent(type);
         }
 
-        // Like GetComponent, but never adds one.
-        public bool TryGetComponent<T>(out T component) where T : Component
-        {
-            component = (T)FindComponent(typeof(T));
-            return !(component is null);
-        }
-
         internal Component FindComponent(Type type)
         {
             foreach (Component c in mComponents)
@@ -128,39 +103,6 @@ namespace UnityEngine
             foreach (Component c in mComponents)
                 if (c is T t && !c.mDestroyed)
                     list.Add(t);
-            return list.ToArray();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in mComponents)
-                if (type.IsInstanceOfType(c) && !c.mDestroyed)
-                    list.Add(c);
-            return list.ToArray();
-        }
-
-        // Searches this object and its children (breadth-first); never adds.
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            Queue<GameObject> queue = new Queue<GameObject>();
-            queue.Enqueue(this);
-            while (queue.Count > 0)
-            {
-                GameObject go = queue.Dequeue();
-                if (go.FindComponent(typeof(T)) is T found)
-                    return found;
-                foreach (Transform child in go.mTransform.mChildren)
-                    queue.Enqueue(child.gameObject);
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            List<T> list = new List<T>();
-            foreach (GameObject go in Engine.Tree(this))
-                list.AddRange(go.GetComponents<T>());
             return list.ToArray();
         }
 
@@ -183,40 +125,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             Messages.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            Messages.Send(this, methodName, value, true, options);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            Messages.Send(this, methodName, null, false, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object value)
-        {
-            BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool any = false;
-            foreach (GameObject go in Engine.Tree(this))
-                any |= Messages.Send(go, methodName, value, value != null, SendMessageOptions.DontRequireReceiver);
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        public bool CompareTag(string t)
-        {
-            return tag == t;
         }
     }
 }

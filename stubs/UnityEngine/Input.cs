@@ -1,19 +1,10 @@
 // Stand-in for the Unity engine (not Unity's code): Input and Physics.Raycast, fed by the host.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-
     public struct Touch
     {
-        public int fingerId;
-        public Vector2 position;
-        public Vector2 deltaPosition;
-        public float deltaTime;
-        public int tapCount;
-        public TouchPhase phase;
     }
 
     public enum KeyCode
@@ -46,7 +37,7 @@ namespace UnityEngine
         static readonly Queue<Event> mQueue = new Queue<Event>();
 
         // this frame's state
-        static bool mDown, mUp, mHeld;
+        static bool mDown, mUp;
         static Vector3 mMouse;
         static KeyCode mKey = KeyCode.None;
         static Touch[] mTouches = new Touch[0];
@@ -81,8 +72,7 @@ namespace UnityEngine
                     mMouse = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
                     break;
                 case Kind.Touch:
-                    mTouches = new[] { new Touch { fingerId = 0, phase = TouchPhase.Began, tapCount = 1,
-                        position = new Vector2(Screen.width / 2f, Screen.height / 2f) } };
+                    mTouches = new[] { new Touch() };
                     break;
                 case Kind.Key:
                     mKey = e.key;
@@ -93,12 +83,10 @@ namespace UnityEngine
                     break;
                 case Kind.Press:
                     mDown = true;
-                    mHeld = true;
                     mMouse = new Vector3(e.x, e.y, 0);
                     break;
                 case Kind.Release:
                     mUp = true;
-                    mHeld = false;
                     mMouse = new Vector3(e.x, e.y, 0);
                     break;
             }
@@ -118,35 +106,21 @@ namespace UnityEngine
         {
             lock (mLock) mQueue.Clear();
             EndFrame();
-            mHeld = false;
             mMouse = Vector3.zero;
         }
 
         public static bool GetKeyDown(KeyCode key) { return mKey != KeyCode.None && mKey == key; }
-        public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKeyDown(string name) { return mKey != KeyCode.None && string.Equals(mKey.ToString(), name, StringComparison.OrdinalIgnoreCase); }
-        public static bool anyKeyDown { get { return mKey != KeyCode.None || mDown; } }
-        public static bool anyKey { get { return mKey != KeyCode.None || mDown || mHeld; } }
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && mDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && mUp; }
-        public static bool GetMouseButton(int button) { return button == 0 && (mHeld || mDown); }
         public static Vector3 mousePosition { get { return mMouse; } }
 
         public static int touchCount { get { return mTouches.Length; } }
-        public static Touch[] touches { get { return (Touch[])mTouches.Clone(); } }
-        public static Touch GetTouch(int index) { return mTouches[index]; }
-        public static bool multiTouchEnabled = true;
-
-        public static Vector3 acceleration { get { return new Vector3(0, 0, -1); } }
     }
 
     // No physics here: a ray hits the object the host tapped this frame, and nothing else.
     public static class Physics
     {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = new RaycastHit();
@@ -154,35 +128,7 @@ namespace UnityEngine
             if (t is null || t.mDestroyed || t.gameObject.mDestroyed || !t.gameObject.active)
                 return false;
             hitInfo.mTransform = t;
-            hitInfo.point = t.position;
-            hitInfo.distance = Vector3.Distance(ray.origin, t.position);
             return true;
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-        {
-            return Raycast(ray, out hitInfo);
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            return Raycast(ray, out hitInfo);
-        }
-
-        public static bool Raycast(Ray ray)
-        {
-            RaycastHit hit;
-            return Raycast(ray, out hit);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo);
         }
     }
 }

@@ -9,32 +9,6 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class RequireComponent : Attribute
-    {
-        public RequireComponent(Type requiredComponent)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute
-    {
-    }
-
     // When a script is attached, each public field of an engine or script object type that is
     // still null gets a blank placeholder named after the field: a child GameObject (with the
     // component when the field is a component), a Texture2D, AudioClip, Material, GUISkin or

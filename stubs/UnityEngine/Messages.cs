@@ -50,11 +50,6 @@ namespace UnityEngine
             return Invoke(mb, m, new object[0], name);
         }
 
-        internal static bool Has(MonoBehaviour mb, string name)
-        {
-            return !(FindMethod(mb.GetType(), name, false) is null);
-        }
-
         internal static object Invoke(object target, MethodInfo m, object[] args, string what)
         {
             try

@@ -23,20 +23,10 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, routine, null);
         }
 
-        public Coroutine StartCoroutine_Auto(IEnumerator routine)
-        {
-            return StartCoroutine(routine);
-        }
-
         // Invokes the named method (any access) of this behaviour as a coroutine.
         public Coroutine StartCoroutine(string methodName)
         {
             return StartCoroutine(methodName, null, false);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            return StartCoroutine(methodName, value, true);
         }
 
         Coroutine StartCoroutine(string methodName, object value, bool hasValue)
@@ -60,47 +50,6 @@ namespace UnityEngine
             if (result is IEnumerator routine)
                 return Engine.StartCoroutine(this, routine, methodName);
             return null;
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            Engine.StopCoroutines(this, methodName);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this, null);
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            StartCoroutine(InvokeLater(methodName, time, -1f));
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            StartCoroutine(InvokeLater(methodName, time, repeatRate));
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.StopCoroutines(this, "\0invoke");
-        }
-
-        IEnumerator InvokeLater(string methodName, float time, float repeatRate)
-        {
-            Engine.TagCurrentCoroutine("\0invoke");
-            if (time > 0)
-                yield return new WaitForSeconds(time);
-            else
-                yield return null;
-            while (true)
-            {
-                Messages.Call(this, methodName);
-                if (repeatRate < 0)
-                    yield break;
-                yield return new WaitForSeconds(repeatRate);
-            }
         }
 
         public static void print(object message)
@@ -132,8 +81,6 @@ namespace UnityEngine
         internal Coroutine()
         {
         }
-
-        public bool isDone { get { return mDone; } }
     }
 
     // Waits that many seconds of game time.
@@ -147,27 +94,16 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     // A level load in progress (LoadLevelAsync) or an unload; done once the work is done.
     public class AsyncOperation : YieldInstruction
     {
         internal bool mIsDone;
 
         public bool isDone { get { return mIsDone; } }
-        public float progress { get { return mIsDone ? 1f : 0f; } }
-        public int priority;
-        public bool allowSceneActivation = true;
     }
 
     // No network here: done at once, with a blank texture named after its URL.
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         readonly string mUrl;
         Texture2D mTexture;
@@ -177,21 +113,6 @@ namespace UnityEngine
             mUrl = url;
         }
 
-        public WWW(string url, WWWForm form) : this(url)
-        {
-        }
-
-        public WWW(string url, byte[] postData) : this(url)
-        {
-        }
-
-        public string url { get { return mUrl; } }
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
-        public string error { get { return null; } }
-        public string text { get { return ""; } }
-        public byte[] bytes { get { return new byte[0]; } }
-
         public Texture2D texture
         {
             get
@@ -200,36 +121,6 @@ namespace UnityEngine
                     mTexture = new Texture2D { name = mUrl };
                 return mTexture;
             }
-        }
-
-        public void LoadImageIntoTexture(Texture2D tex)
-        {
-            if (!(tex is null))
-                tex.name = mUrl;
-        }
-
-        public void Dispose()
-        {
-        }
-    }
-
-    public sealed class WWWForm
-    {
-        public readonly Dictionary<string, object> fields = new Dictionary<string, object>();
-
-        public void AddField(string fieldName, string value)
-        {
-            fields[fieldName] = value;
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            fields[fieldName] = i;
-        }
-
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-        {
-            fields[fieldName] = contents;
         }
     }
 }

@@ -52,11 +52,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return !IsNull(o);
-        }
-
         // Copies a GameObject with its children and components (or a component's object, or an asset).
         public static Object Instantiate(Object original)
         {
@@ -65,42 +60,15 @@ namespace UnityEngine
             return Cloner.Instantiate(original);
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = Instantiate(original);
-            Transform t = copy is GameObject go ? go.transform : (copy as Component)?.transform;
-            if (!(t is null))
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return copy;
-        }
-
         // Removed at the end of the frame (at once outside a frame).
         public static void Destroy(Object obj)
         {
             Engine.RequestDestroy(obj, 0f);
         }
 
-        public static void Destroy(Object obj, float t)
-        {
-            Engine.RequestDestroy(obj, t);
-        }
-
         public static void DestroyObject(Object obj)
         {
             Engine.RequestDestroy(obj, 0f);
-        }
-
-        public static void DestroyObject(Object obj, float t)
-        {
-            Engine.RequestDestroy(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            Engine.DestroyNow(obj);
         }
 
         // Keeps the object's root (with its children) through level loads.
@@ -109,17 +77,6 @@ namespace UnityEngine
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (!(go is null))
                 go.mKeepOnLoad = true;
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return Engine.FindObjectsOfType(type);
         }
     }
 }

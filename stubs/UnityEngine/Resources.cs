@@ -43,18 +43,9 @@ namespace UnityEngine
             }
         }
 
-        public static Object[] LoadAll(string path)
-        {
-            return new Object[0];
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             return new AsyncOperation { mIsDone = true };
-        }
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
         }
 
         internal static void Reset()

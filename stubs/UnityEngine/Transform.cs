@@ -1,13 +1,12 @@
 // Stand-in for the Unity engine (not Unity's code): Transform (place in the tree, position, rotation).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World = 0, Self = 1 }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform mParent;
         internal readonly List<Transform> mChildren = new List<Transform>();
@@ -19,83 +18,11 @@ namespace UnityEngine
         {
         }
 
-        // Children, for `foreach (Transform child in transform)`.
-        public IEnumerator GetEnumerator()
-        {
-            return mChildren.ToArray().GetEnumerator();
-        }
-
-        public int childCount { get { return mChildren.Count; } }
-
-        public Transform GetChild(int index)
-        {
-            return mChildren[index];
-        }
-
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (!(t.mParent is null))
-                    t = t.mParent;
-                return t;
-            }
-        }
-
-        // Setting the parent keeps the world position, as Unity does.
-        public Transform parent
-        {
-            get { return mParent; }
-            set { SetParent(value, true); }
-        }
-
-        public void SetParent(Transform newParent, bool worldPositionStays)
-        {
-            if (ReferenceEquals(newParent, mParent))
-                return;
-            for (Transform t = newParent; !(t is null); t = t.mParent)
-                if (ReferenceEquals(t, this))
-                    throw new InvalidOperationException("Cannot make a transform its own ancestor.");
-            Vector3 pos = position;
-            Quaternion rot = rotation;
-            if (!(mParent is null))
-                mParent.mChildren.Remove(this);
-            else
-                Engine.RemoveRoot(mGameObject);
-            mParent = newParent;
-            if (!(newParent is null))
-            {
-                newParent.mChildren.Add(this);
-                Engine.SetInWorld(mGameObject, newParent.mGameObject.mInWorld);
-            }
-            else if (mGameObject.mInWorld)
-                Engine.AddRoot(mGameObject);
-            if (worldPositionStays)
-            {
-                position = pos;
-                rotation = rot;
-            }
-        }
-
-        public bool IsChildOf(Transform other)
-        {
-            for (Transform t = this; !(t is null); t = t.mParent)
-                if (ReferenceEquals(t, other))
-                    return true;
-            return false;
-        }
-
         // Rule 1 under this transform: '/'-paths, a single name matches any descendant (nearest first),
         // and a missing object is created blank.
         public Transform FindChild(string name)
         {
             return Engine.FindUnder(this, name).transform;
-        }
-
-        public Transform Find(string name)
-        {
-            return FindChild(name);
         }
 
         // ---- position, rotation, scale ----
@@ -186,17 +113,10 @@ namespace UnityEngine
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
             Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-        }
-
-        public void Rotate(Vector3 eulerAngles)
-        {
-            Rotate(eulerAngles, Space.Self);
         }
 
         public void Rotate(Vector3 eulerAngles, Space relativeTo)
@@ -206,21 +126,6 @@ namespace UnityEngine
                 localRotation = localRotation * q;
             else
                 rotation = q * rotation;
-        }
-
-        public void Translate(float x, float y, float z)
-        {
-            Translate(new Vector3(x, y, z));
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            position = position + rotation * translation;
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position);
         }
 
         // Turns so that forward (z) points at the point, with no roll.

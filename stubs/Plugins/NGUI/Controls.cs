@@ -4,7 +4,6 @@ using UnityEngine;
 public class UIInput : MonoBehaviour
 {
     [SerializeField] string mText = "";
-    public int maxChars;
 
     public string text
     {

@@ -5,22 +5,11 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     [SerializeField] Color mColor = Color.white;
-    [SerializeField] int mDepth;
 
     public Color color
     {
         get { return mColor; }
         set { mColor = value; }
-    }
-
-    public int depth
-    {
-        get { return mDepth; }
-        set { mDepth = value; }
-    }
-
-    public void MarkAsChanged()
-    {
     }
 }
 
@@ -60,11 +49,5 @@ public class UITexture : UIWidget
             return mMaterial;
         }
         set { mMaterial = value; }
-    }
-
-    public Texture mainTexture
-    {
-        get { return material.mainTexture; }
-        set { material.mainTexture = value; }
     }
 }

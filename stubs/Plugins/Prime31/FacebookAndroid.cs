@@ -13,12 +13,9 @@ namespace Prime31
 		public static bool SignedIn = false;
 		/// <summary>The network is off (Player --fb-offline): graph requests fail.</summary>
 		public static bool Offline = false;
-		/// <summary>The app id given to init, for logs.</summary>
-		public static string AppId;
 
 		public static void init(string appId)
 		{
-			AppId = appId;
 		}
 
 		public static bool isSessionValid()
