@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -176,7 +177,7 @@ public class AmUser
 	/// </summary>
 	public AmPlayer GetPlayerUNOof(int pUNO)
 	{
-		AmPlayer lOwned = FindOwned(pUNO);
+		AmPlayer lOwned = FindOwned(p => p.mPlayerUNO == pUNO);
 		if (lOwned != null) return lOwned;
 
 		AmPlayer lModel = CatalogueOf(pUNO);
@@ -203,7 +204,7 @@ public class AmUser
 
 	public bool IsThisPurchased(int pUNO)
 	{
-		return FindOwned(pUNO) != null;
+		return FindOwned(p => p.mPlayerUNO == pUNO) != null;
 	}
 
 	/// <summary>
@@ -315,30 +316,10 @@ public class AmUser
 		return false;
 	}
 
-	AmPlayer FindOwned(int pUNO)
+	// The owned kicker or keeper that matches, or null.
+	AmPlayer FindOwned(Predicate<AmPlayer> pMatch)
 	{
-		foreach (AmPlayer lPlayer in arrKicker)
-		{
-			if (lPlayer.mPlayerUNO == pUNO) return lPlayer;
-		}
-		foreach (AmPlayer lPlayer in arrGlKper)
-		{
-			if (lPlayer.mPlayerUNO == pUNO) return lPlayer;
-		}
-		return null;
-	}
-
-	AmPlayer FindOwnedSerial(int pSerial)
-	{
-		foreach (AmPlayer lPlayer in arrKicker)
-		{
-			if (lPlayer.mSerialNo == pSerial) return lPlayer;
-		}
-		foreach (AmPlayer lPlayer in arrGlKper)
-		{
-			if (lPlayer.mSerialNo == pSerial) return lPlayer;
-		}
-		return null;
+		return arrKicker.Find(pMatch) ?? arrGlKper.Find(pMatch);
 	}
 
 	#endregion
@@ -367,7 +348,7 @@ public class AmUser
 
 		if (pUserPlayerUNO == 0) return true;
 
-		AmPlayer lPlayer = FindOwnedSerial(pUserPlayerUNO);
+		AmPlayer lPlayer = FindOwned(p => p.mSerialNo == pUserPlayerUNO);
 		if (lPlayer == null)
 		{
 			// Kept with its holder's serial, so the next apply sends it back unchanged.
@@ -405,7 +386,7 @@ public class AmUser
 	/// </summary>
 	public AmItem GetItemOfNumNPler(int pPlayerUNO, int pItemNo)
 	{
-		AmPlayer lPlayer = FindOwned(pPlayerUNO);
+		AmPlayer lPlayer = FindOwned(p => p.mPlayerUNO == pPlayerUNO);
 		if (lPlayer == null) return null;
 		foreach (AmItem lItem in arrItem)
 		{
