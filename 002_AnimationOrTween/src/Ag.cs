@@ -94,18 +94,10 @@ public class Ag
 	//------------------------------------------------------------------------ Init()
 	/// <summary>
 	/// Resets every global except the host settings (mgIPAddr, mgPort, mIsDebug) and builds a fresh
-	/// network. Safe to call again in the same process: a previous network is shut down first.
+	/// network. The host ends a previous run's network before calling it again (Player/Game.cs).
 	/// </summary>
 	public static void Init()
 	{
-		// A run before this one (tests): stop its thread and connection on its own machine.
-		if (net != null)
-		{
-			try { net.OnApplicationQuit(); }
-			catch (Exception ex) { LogString("Ag.Init :: previous network :: " + ex.Message); }
-		}
-		net = null;
-
 		mNetworkStream = null;
 		recvBuffer = new byte[1024];
 		mThreadStopped = mNetPackWaiting = false;
