@@ -145,6 +145,9 @@ public class AmPlayer
 		mBioRythmStateBar = (Texture2D)Resources.Load("UIsource/LogIn/Manage_Stat_Arrow_" + mBio);
 	}
 
+	/// <summary>
+	/// Logs the direction layout the Ready2Go push brought and puts it on the direction bar.
+	/// </summary>
 	public void ShowAdvantage()
 	{
 		Ag.LogString("AmPlayer :: Advantage of " + mPlayerUNO + " " + mpName);
@@ -152,6 +155,7 @@ public class AmPlayer
 		{
 			Debug.Log("  Direction " + (i + 1) + "   Position " + mDirectObj.mPosition[i] + "   Width " + mDirectObj.mWidth[i]);
 		}
+		SetDirectionAreas();
 	}
 
 	/// <summary>

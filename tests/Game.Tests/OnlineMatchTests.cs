@@ -81,48 +81,44 @@ public class OnlineMatchTests
     }
 
     [Fact]
-    public void MatchPacketsBringTheRolesTheResultAndTheFinish()
+    public void AMatchIsPlayedRoundByRoundToItsEndAndBothGoBackToStartMenu()
     {
         using (Run aRun = Lobby(false))
         using (Peer aPeer = new Peer(aRun))
         {
-            Meet(aRun, aPeer);
-            aRun.Do("tap Menu_Ready");
-            aPeer.Send(105, Cat(Ag.mgMatchUNO));
-            aRun.Reach("310Game_2");
-            byte[] aWait = aPeer.Read(106);
-            uint aRoom = BitConverter.ToUInt32(aWait, 8);
-            // Nothing in these files sends the match packets: the test plays the match's part.
-            Ag.SetWorldState("Game");
+            uint aRoom = EnterMatch(aRun, aPeer);
+            // The peer wins each round, so the match is over after six.
+            byte[] aResult = null;
+            for (int i = 1; i <= 6; i++)
+            {
+                aResult = PlayRound(aRun, aPeer, aRoom);
+                Assert.Equal(aResult[10], Ag.mgSelfWinNo);   // the peer's counts, from its side
+                Assert.Equal(aResult[9], Ag.mgEnemWinNo);
+                Assert.Equal(i, Ag.mgStepSend);
+                Assert.Equal("Game", Ag.GetWorldState());
+            }
+            Assert.Equal(new byte[] { 1, 6, 0, 1 }, new[] { aResult[8], aResult[9], aResult[10], aResult[13] });
+            aRun.Until(() => Shown("UICamera/ResultText") != "");
+            Assert.Equal(new[] { "0", "6", "LOSE" }, new[] { Shown("UICamera/MyWinNo"), Shown("UICamera/EnemWinNo"), Shown("UICamera/ResultText") });
+            aRun.Reach("StartMenu");
+            Assert.Equal("NetOn", Ag.GetWorldState());
+            aPeer.Send(26);
+            Assert.Equal(10, BitConverter.ToInt32(aPeer.Read(27), 16));   // the winner's points
+        }
+    }
 
-            Ag.mgGamePackReceived = false;
-            Ac.GameReady2Go();
+    [Fact]
+    public void TheOtherPlayerLeavingMidMatchEndsItAsAWin()
+    {
+        using (Run aRun = Lobby(false))
+        using (Peer aPeer = new Peer(aRun))
+        {
+            uint aRoom = EnterMatch(aRun, aPeer);
             aPeer.Send(110, Cat(aRoom, (byte)0));
-            aRun.Until(() => Ag.mgGamePackReceived);
-            byte[] aReady = aPeer.Read(110);
-            Assert.Equal(aReady[9] == 2, Ag.mgIsKick);
-            AmUser aKicker = Ag.mgIsKick ? Ag.mySelf : Ag.myEnem, aKeeper = Ag.mgIsKick ? Ag.myEnem : Ag.mySelf;
-            Assert.Equal(BitConverter.ToInt32(aReady, 10), aKicker.mCurPlayer.mPlayerUNO);
-            Assert.Equal(BitConverter.ToInt32(aReady, 44), aKeeper.mCurPlayer.mPlayerUNO);
-            Assert.Equal(BitConverter.ToInt32(aReady, 78 + 28), aKicker.mCurPlayer.mDirectObj.mPosition[3]);
-
-            Ag.mgGamePackReceived = false;
-            Ag.mgDirection = 1;
-            Ag.mgSkill = 2;
-            Ac.GameResult();
-            aPeer.Send(112, Cat(aRoom, (byte)0, (byte)(aReady[9]), (byte)3, (byte)3));
-            aRun.Until(() => Ag.mgGamePackReceived);
-            byte[] aResult = aPeer.Read(113);
-            Assert.Equal(new byte[] { 1, 2 }, new[] { aResult[11], aResult[12] });   // ours, seen by the peer
-            Assert.Equal(3, Ag.mgEnemDirec);
-            Assert.Equal(2, Ag.mgEnemSkill);
-            Assert.Equal(aResult[10], Ag.mgSelfWinNo);
-            Assert.Equal(aResult[9], Ag.mgEnemWinNo);
-            Assert.Equal(1, Ag.mgSelfWinNo + Ag.mgEnemWinNo);
-            Assert.False(Ag.mgDidGameFinish);
-
+            aRun.Until(() => MatchState() == "GameDir");
             aPeer.Dispose();   // the partner leaves: GameFinish
-            aRun.Until(() => Ag.mgDidGameFinish);
+            aRun.Until(() => Shown("UICamera/ResultText") == "WIN").Reach("StartMenu");
+            Assert.Equal("NetOn", Ag.GetWorldState());
         }
     }
 
@@ -240,11 +236,49 @@ public class OnlineMatchTests
         return pPeer.Read(101);
     }
 
+    /// <summary>Both confirm the found match, the coin is tossed and 310Game_2 starts. The room.</summary>
+    static uint EnterMatch(Run pRun, Peer pPeer)
+    {
+        Meet(pRun, pPeer);
+        pRun.Do("tap Menu_Ready");
+        pPeer.Send(105, Cat(Ag.mgMatchUNO));
+        pRun.Reach("310Game_2");
+        return BitConverter.ToUInt32(pPeer.Read(106), 8);
+    }
+
+    /// <summary>One round: both are ready, the user gives the input for its role (a kicker taps the
+    /// bars, a keeper drags up-left, then taps the accuracy bar), and the peer chooses to win: a goal
+    /// past the keeper, or a save in the kick's corner. The peer's 113.</summary>
+    static byte[] PlayRound(Run pRun, Peer pPeer, uint pRoom)
+    {
+        pRun.Until(() => MatchState() == "Ready");
+        pPeer.Send(110, Cat(pRoom, (byte)0));
+        byte[] aReady = pPeer.Read(110);
+        pRun.Until(() => MatchState() == "GameDir");
+        Assert.Equal(aReady[9] == 2, Ag.mgIsKick);
+        pRun.Do(Ag.mgIsKick ? "touch" : "drag 600 300 400 500");
+        pRun.Until(() => MatchState() == "GameSkl").Do("touch").Until(() => MatchState() == "Result");
+        if (!Ag.mgIsKick) Assert.Equal(2, Ag.mgDirection);
+        pPeer.Send(112, Cat(pRoom, (byte)0, aReady[9], (byte)(Ag.mgIsKick ? Ag.mgDirection : 3), (byte)3));
+        pRun.Until(() => MatchState() == "AnimaPlay");
+        return pPeer.Read(113);
+    }
+
     static string State()
     {
-        GameObject aObj = Host.Lookup("PrepareGame");
+        return StateOf<PrepareGame>("PrepareGame");
+    }
+
+    static string MatchState()
+    {
+        return StateOf<MainRpsMatch>("MainControllView");
+    }
+
+    static string StateOf<T>(string pPath) where T : Component
+    {
+        GameObject aObj = Host.Lookup(pPath);
         if (aObj == null) return null;
-        object aState = typeof(PrepareGame).GetField("arrState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aObj.GetComponent<PrepareGame>());
+        object aState = typeof(T).GetField("arrState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aObj.GetComponent<T>());
         return aState == null ? null : ((StateArray)aState).GetCurStateName();
     }
 
