@@ -20,7 +20,7 @@ public class MainRpsMatch : MonoBehaviour
 
 	StateArray arrState;
 	AmStage mStage;
-	bool mResultAsked;			// the round's result is requested; a finish then comes with it
+	bool mResultDue;			// a result is asked for, or its end flag ended the match
 	bool mDidDragStarted;
 	Vector2 mVecInit;
 
@@ -52,8 +52,8 @@ public class MainRpsMatch : MonoBehaviour
 		string statename = arrState.GetCurStateName();
 		arrState.DoAction();
 
-		// GameFinish with no result asked for: the other player left.
-		if (Ag.mgDidGameFinish && !mResultAsked && statename != "Finish")
+		// A finish that no result brings is the GameFinish push: the other player left.
+		if (Ag.mgDidGameFinish && !mResultDue && statename != "Finish")
 		{
 			Ag.mgEnemGiveup = true;
 			arrState.SetStateWithNameOf("Finish");
@@ -121,7 +121,7 @@ public class MainRpsMatch : MonoBehaviour
 		// Ready: the round's step is sent and the Ready2Go push says who kicks.
 		arrState.AddAMember("Ready", 0, "Normal");
 		arrState.AddEntryAction(delegate() {
-			mResultAsked = false;
+			mResultDue = false;
 			Ag.mgStepSend++;
 			Ag.mgGamePackReceived = false;
 			Ac.GameReady2Go();
@@ -161,7 +161,7 @@ public class MainRpsMatch : MonoBehaviour
 		// Result: the choice is sent and the result push brings both win counts.
 		arrState.AddAMember("Result", 0, "Normal");
 		arrState.AddEntryAction(delegate() {
-			mResultAsked = true;
+			mResultDue = true;
 			Ag.mgGamePackReceived = false;
 			Ac.GameResult();
 		});
@@ -170,7 +170,11 @@ public class MainRpsMatch : MonoBehaviour
 		arrState.AddAMember("AnimaPlay", 3.7f, "Normal");
 		arrState.AddEntryAction(delegate() {
 			if (Ag.mgGamePackReceived)
+			{
+				// The flag is raised last, so the end flag is read whole here.
+				mResultDue = Ag.mgDidGameFinish;
 				GamePlayAni();
+			}
 		});
 
 		arrState.AddAMember("RoundEnd", 0.5f, "Normal");
