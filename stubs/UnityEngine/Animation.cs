@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-
     // One clip's state. Any clip name exists; it lasts 1 s of game time unless length is set.
     public class AnimationState
     {
@@ -17,8 +15,6 @@ namespace UnityEngine
         float mTime;          // time when last anchored
         double mAnchor;       // game time of that anchor (while playing)
         public float length = DefaultLength;
-        public float weight = 1f;
-        public WrapMode wrapMode;
 
         internal AnimationState(Animation owner, string name)
         {
@@ -32,8 +28,6 @@ namespace UnityEngine
             mTime = from.mTime;
             mAnchor = from.mAnchor;
             length = from.length;
-            weight = from.weight;
-            wrapMode = from.wrapMode;
         }
 
         public string name { get { return mName; } }
@@ -58,11 +52,9 @@ namespace UnityEngine
             mAnchor = Time.GameTime;
         }
 
-        // True when a once-clip has run past its end (or back past 0).
+        // True when the clip has run past its end (or back past 0).
         internal bool Ended()
         {
-            if (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever)
-                return false;
             float t = time;
             return mSpeed >= 0 ? t >= length : t <= 0;
         }

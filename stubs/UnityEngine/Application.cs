@@ -5,10 +5,10 @@ using System.Threading;
 
 namespace UnityEngine
 {
+    // The platforms the scripts tell apart.
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4,
-        WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+        OSXPlayer = 1, IPhonePlayer = 8, Android = 11
     }
 
     public static class Application

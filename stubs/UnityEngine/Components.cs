@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): renderers, camera, physics bodies, audio, text.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -60,18 +59,10 @@ namespace UnityEngine
     {
     }
 
-    public class Shader : Object
-    {
-    }
-
     // Keeps what is set; mainTexture is what a run can print.
     public class Material : Object
     {
-        readonly Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
-        public Color color = Color.white;
-        public Vector2 mainTextureOffset;
-        public Vector2 mainTextureScale = new Vector2(1, 1);
-        public Shader shader;
+        public Texture mainTexture;
 
         public Material()
         {
@@ -80,29 +71,7 @@ namespace UnityEngine
         public Material(Material source)
         {
             name = source.name;
-            color = source.color;
-            mainTextureOffset = source.mainTextureOffset;
-            mainTextureScale = source.mainTextureScale;
-            shader = source.shader;
-            foreach (KeyValuePair<string, Texture> kv in source.mTextures)
-                mTextures[kv.Key] = kv.Value;
-        }
-
-        public Texture mainTexture
-        {
-            get { return GetTexture("_MainTex"); }
-            set { SetTexture("_MainTex", value); }
-        }
-
-        public void SetTexture(string propertyName, Texture texture)
-        {
-            mTextures[propertyName] = texture;
-        }
-
-        public Texture GetTexture(string propertyName)
-        {
-            Texture t;
-            return mTextures.TryGetValue(propertyName, out t) ? t : null;
+            mainTexture = source.mainTexture;
         }
     }
 
@@ -144,10 +113,9 @@ namespace UnityEngine
         }
     }
 
-    // Keeps what is set; AddForce adds to velocity (mass 1) and to `force`.
+    // Keeps what is set; AddForce adds to `force`.
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
         public Vector3 force;
         public bool useGravity = true;
 
@@ -159,7 +127,6 @@ namespace UnityEngine
         public void AddForce(Vector3 f)
         {
             force = force + f;
-            velocity = velocity + f;
         }
     }
 

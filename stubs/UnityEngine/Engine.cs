@@ -13,10 +13,8 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> mBehaviours = new List<MonoBehaviour>();   // in attach order
         static readonly List<Coroutine> mCoroutines = new List<Coroutine>();
         static readonly List<Object> mPendingDestroy = new List<Object>();
-        static readonly List<KeyValuePair<Object, double>> mTimedDestroy = new List<KeyValuePair<Object, double>>();
         static readonly List<AsyncOperation> mPendingOps = new List<AsyncOperation>();
         static readonly object mPendingLock = new object();   // Destroy and LoadLevel may come from other threads
-        static Coroutine mCurrentCoroutine;
         internal static bool mInFrame;
         internal static int mFrame;
         internal static string mPendingLevel;
@@ -279,17 +277,12 @@ namespace UnityEngine
 
         // ---- destruction ----
 
-        internal static void RequestDestroy(Object obj, float delay)
+        internal static void RequestDestroy(Object obj)
         {
             if (obj is null || obj.mDestroyed)
                 return;
             lock (mPendingLock)
             {
-                if (delay > 0)
-                {
-                    mTimedDestroy.Add(new KeyValuePair<Object, double>(obj, Time.GameTime + delay));
-                    return;
-                }
                 if (mInFrame)
                 {
                     mPendingDestroy.Add(obj);
@@ -345,8 +338,6 @@ namespace UnityEngine
         {
             if (mb.mDestroyed)
                 return;
-            if (mb.mRegistered && mb.mAwoken)
-                Messages.Call(mb, "OnDestroy");
             StopCoroutines(mb, null);
             mb.mDestroyed = true;
             mb.mRegistered = false;
@@ -379,21 +370,6 @@ namespace UnityEngine
                 foreach (Object o in list)
                     DestroyNow(o);
             }
-            double now = Time.GameTime;
-            List<Object> due = new List<Object>();
-            lock (mPendingLock)
-            {
-                for (int i = mTimedDestroy.Count - 1; i >= 0; i--)
-                {
-                    if (mTimedDestroy[i].Value <= now)
-                    {
-                        due.Add(mTimedDestroy[i].Key);
-                        mTimedDestroy.RemoveAt(i);
-                    }
-                }
-            }
-            foreach (Object o in due)
-                DestroyNow(o);
         }
 
         // ---- coroutines ----
@@ -417,52 +393,43 @@ namespace UnityEngine
         // Runs the coroutine until it yields something to wait for, or ends.
         static void Step(Coroutine co)
         {
-            Coroutine saved = mCurrentCoroutine;
-            mCurrentCoroutine = co;
-            try
+            co.mLastStepFrame = mFrame;
+            co.mWaitFor = null;
+            while (!co.mDone && co.mStack.Count > 0)
             {
-                co.mLastStepFrame = mFrame;
-                co.mWaitFor = null;
-                while (!co.mDone && co.mStack.Count > 0)
+                IEnumerator top = co.mStack.Peek();
+                bool more;
+                try
                 {
-                    IEnumerator top = co.mStack.Peek();
-                    bool more;
-                    try
-                    {
-                        more = top.MoveNext();
-                    }
-                    catch (Exception e)
-                    {
-                        Messages.LogException(e, co.mOwner.GetType().Name + " coroutine");
-                        co.mDone = true;
-                        return;
-                    }
-                    if (co.mDone)
-                        return;     // stopped from inside
-                    if (!more)
-                    {
-                        co.mStack.Pop();
-                        continue;
-                    }
-                    object y = top.Current;
-                    if (y is IEnumerator nested)
-                    {
-                        co.mStack.Push(nested);
-                        continue;
-                    }
-                    if (y is Coroutine other && other.mDone)
-                        continue;
-                    if (y is WaitForSeconds w)
-                        co.mWaitUntil = Time.GameTime + w.mSeconds;
-                    co.mWaitFor = y;
+                    more = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Messages.LogException(e, co.mOwner.GetType().Name + " coroutine");
+                    co.mDone = true;
                     return;
                 }
-                co.mDone = true;
+                if (co.mDone)
+                    return;     // stopped from inside
+                if (!more)
+                {
+                    co.mStack.Pop();
+                    continue;
+                }
+                object y = top.Current;
+                if (y is IEnumerator nested)
+                {
+                    co.mStack.Push(nested);
+                    continue;
+                }
+                if (y is Coroutine other && other.mDone)
+                    continue;
+                if (y is WaitForSeconds w)
+                    co.mWaitUntil = Time.GameTime + w.mSeconds;
+                co.mWaitFor = y;
+                return;
             }
-            finally
-            {
-                mCurrentCoroutine = saved;
-            }
+            co.mDone = true;
         }
 
         static bool Ready(Coroutine co)
@@ -532,10 +499,8 @@ namespace UnityEngine
             try
             {
                 RunStarts();
-                CallAll("FixedUpdate", true);
                 CallAll("Update", true);
                 RunCoroutines();
-                CallAll("LateUpdate", true);
                 GUI.mDraws = new List<string>();
                 CallAll("OnGUI", true);
                 Host.mGuiRecord = GUI.mDraws;
@@ -584,7 +549,7 @@ namespace UnityEngine
         }
 
         // Objects not kept get OnDisable and leave the world, the host builds the scene, then they
-        // are destroyed. If the host does not know the scene, they come back (OnEnable) as they were.
+        // are destroyed.
         internal static void SwitchLevel(string name)
         {
             List<GameObject> doomed = new List<GameObject>();
@@ -629,27 +594,10 @@ namespace UnityEngine
                 ops = mPendingOps.ToArray();
                 mPendingOps.Clear();
             }
-            if (canonical is null)
-            {
-                Debug.LogError("Level '" + name + "' (or index '-1') couldn't be loaded because it has not been added to the build settings.");
-                foreach (GameObject root in doomed)
-                {
-                    AddRoot(root);
-                    foreach (GameObject go in Tree(root))
-                        go.mInWorld = true;
-                    foreach (GameObject go in Tree(root))
-                        foreach (Component c in go.mComponents.ToArray())
-                            if (c is MonoBehaviour mb && Live(mb) && IsActive(mb))
-                                Messages.Call(mb, "OnEnable");
-                }
-            }
-            else
-            {
-                foreach (GameObject root in doomed)
-                    foreach (GameObject go in Tree(root))
-                        Finish(go);
-                mLoadedLevel = canonical;
-            }
+            foreach (GameObject root in doomed)
+                foreach (GameObject go in Tree(root))
+                    Finish(go);
+            mLoadedLevel = canonical ?? name;
             foreach (AsyncOperation op in ops)
                 op.mIsDone = true;
             ProcessDestroys();
@@ -674,14 +622,12 @@ namespace UnityEngine
             lock (mPendingLock)
             {
                 mPendingDestroy.Clear();
-                mTimedDestroy.Clear();
                 mPendingOps.Clear();
                 mPendingLevel = null;
             }
             mLoadedLevel = "";
             mFrame = 0;
             mInFrame = false;
-            mCurrentCoroutine = null;
         }
     }
 }

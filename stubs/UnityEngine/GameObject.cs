@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> mComponents = new List<Component>();
@@ -13,9 +11,6 @@ namespace UnityEngine
         internal bool mActive = true;
         internal bool mInWorld;     // false for prefabs (and their children) until instantiated
         internal bool mKeepOnLoad;  // DontDestroyOnLoad
-
-        public string tag = "Untagged";
-        public int layer;
 
         public GameObject(string name) : this(name, true, null)
         {
@@ -119,12 +114,12 @@ namespace UnityEngine
         // Rule 9: calls the method of that name (any access) on each component that has one.
         public void SendMessage(string methodName)
         {
-            Messages.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+            Messages.Send(this, methodName, null, false);
         }
 
         public void SendMessage(string methodName, object value)
         {
-            Messages.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver);
+            Messages.Send(this, methodName, value, true);
         }
     }
 }

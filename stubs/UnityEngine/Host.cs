@@ -10,8 +10,7 @@ namespace UnityEngine
     {
         internal static List<string> mGuiRecord = new List<string>();
 
-        // Builds the named scene's objects and scripts; returns the scene's canonical name, or null
-        // when it knows no such scene (an error is logged and the current scene stays).
+        // Builds the named scene's objects and scripts; returns the scene's canonical name.
         public static Func<string, string> SceneBuilder;
 
         // Where Debug.Log lines go (standard output when null); called under a lock.
@@ -105,9 +104,6 @@ namespace UnityEngine
         {
             Input.Enqueue(new Input.Event { kind = Input.Kind.Release, x = x, y = y });
         }
-
-        // True while queued input waits for a frame.
-        public static bool InputPending { get { return Input.HasPending; } }
 
         // OnApplicationPause(paused) or OnApplicationPause() to every behaviour.
         public static void Pause(bool paused)

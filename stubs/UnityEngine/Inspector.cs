@@ -4,11 +4,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
     // When a script is attached, each public field of an engine or script object type that is
     // still null gets a blank placeholder named after the field: a child GameObject (with the
     // component when the field is a component), a Texture2D, AudioClip, Material, GUISkin or

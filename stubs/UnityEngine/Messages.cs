@@ -74,7 +74,7 @@ namespace UnityEngine
         }
 
         // One message to each component of the object that has the method; false if none had it.
-        internal static bool Send(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
+        internal static bool Send(GameObject go, string name, object value, bool hasValue)
         {
             bool any = false;
             foreach (Component c in go.mComponents.ToArray())
@@ -91,7 +91,7 @@ namespace UnityEngine
                     args = new[] { Convert(value, ps[0].ParameterType) };
                 Invoke(c, m, args, name);
             }
-            if (!any && options == SendMessageOptions.RequireReceiver)
+            if (!any)
                 Debug.LogError("SendMessage " + name + " has no receiver! (" + go.name + ")");
             return any;
         }

@@ -13,8 +13,6 @@ namespace UnityEngine
         internal bool mAwoken;
         internal bool mStarted;
 
-        public bool useGUILayout = true;
-
         // Runs the routine at once up to its first yield, then resumes it in the frame loop.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -55,11 +53,6 @@ namespace UnityEngine
         public static void print(object message)
         {
             Debug.Log(message);
-        }
-
-        internal override Component CloneFor(GameObject owner)
-        {
-            return Cloner.CloneBehaviour(this, owner);
         }
     }
 

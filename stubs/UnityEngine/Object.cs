@@ -52,7 +52,7 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        // Copies a GameObject with its children and components (or a component's object, or an asset).
+        // Copies a GameObject (a prefab, which holds no scripts) with its children and components.
         public static Object Instantiate(Object original)
         {
             if (original is null)
@@ -63,12 +63,12 @@ namespace UnityEngine
         // Removed at the end of the frame (at once outside a frame).
         public static void Destroy(Object obj)
         {
-            Engine.RequestDestroy(obj, 0f);
+            Engine.RequestDestroy(obj);
         }
 
         public static void DestroyObject(Object obj)
         {
-            Engine.RequestDestroy(obj, 0f);
+            Engine.RequestDestroy(obj);
         }
 
         // Keeps the object's root (with its children) through level loads.

@@ -5,12 +5,12 @@ using System.IO;
 
 namespace UnityEngine
 {
-    // Rule 6. A placeholder file `<ResourcesRoot>/<path>.<ext>` decides what Load(path) gives:
-    // .prefab a GameObject prefab (each non-empty line of the file not starting with '#' is a child
-    // path created under it), .guiskin a GUISkin, .mat a Material, .wav/.mp3/.ogg/.aif an AudioClip;
-    // any other path gives a blank Texture2D (missing art). Prefabs are named after the last part of
-    // the path, other assets after the whole path, so that a run can print what is shown or heard.
-    // The same path gives the same object until Host.Reset.
+    // Rule 6. A placeholder file `<ResourcesRoot>/<path>.prefab` makes Load(path) give a GameObject
+    // prefab (each non-empty line of the file not starting with '#' is a child path created under
+    // it); any other path gives a blank Texture2D (missing art), and Load(path, type) a blank object
+    // of that type. Prefabs are named after the last part of the path, other assets after the whole
+    // path, so that a run can print what is shown or heard. The same path gives the same object
+    // until Host.Reset.
     public static class Resources
     {
         public static string ResourcesRoot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources");
@@ -60,45 +60,23 @@ namespace UnityEngine
 
         static Object Make(string path, Type type)
         {
-            string name = path.Substring(path.LastIndexOf('/') + 1);
-            string file = FindFile(path);
-            string ext = file is null ? "" : Path.GetExtension(file).ToLowerInvariant();
-            if (type is null)
+            if (!(type is null))
             {
-                switch (ext)
-                {
-                    case ".prefab": return MakePrefab(name, file);
-                    case ".guiskin": return new GUISkin { name = path };
-                    case ".mat": return new Material { name = path };
-                    case ".wav": case ".mp3": case ".ogg": case ".aif": case ".aiff":
-                        return new AudioClip { name = path };
-                    default: return new Texture2D { name = path };
-                }
-            }
-            if (type == typeof(GameObject) || type == typeof(Object))
-                return ext == ".prefab" || type == typeof(GameObject) ? MakePrefab(name, file) : new Texture2D { name = path };
-            if (type == typeof(Texture))
-                return new Texture2D { name = path };
-            if (typeof(Component).IsAssignableFrom(type))
-            {
-                GameObject prefab = MakePrefab(name, file);
-                return prefab.GetComponent(type);
-            }
-            if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
-            {
+                // SoundManager's clips (typeof(AudioClip)): no placeholder file, a blank one
                 Object o = (Object)Activator.CreateInstance(type, true);
                 o.name = path;
                 return o;
             }
-            return null;
+            string file = FindFile(path);
+            if (!(file is null) && Path.GetExtension(file).ToLowerInvariant() == ".prefab")
+                return MakePrefab(path.Substring(path.LastIndexOf('/') + 1), file);
+            return new Texture2D { name = path };
         }
 
         // A prefab is outside the world: Find and the frame loop ignore it until it is instantiated.
         static GameObject MakePrefab(string name, string file)
         {
             GameObject prefab = new GameObject(name, false, null);
-            if (file is null)
-                return prefab;
             foreach (string raw in File.ReadAllLines(file))
             {
                 string line = raw.Trim();

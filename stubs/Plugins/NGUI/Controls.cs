@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-    [SerializeField] string mText = "";
+    string mText = "";
 
     public string text
     {
@@ -14,7 +14,7 @@ public class UIInput : MonoBehaviour
 
 public class UICheckbox : MonoBehaviour
 {
-    [SerializeField] bool mChecked;
+    bool mChecked;
 
     public bool isChecked
     {
@@ -25,7 +25,7 @@ public class UICheckbox : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-    [SerializeField] float mValue = 1f;
+    float mValue = 1f;
 
     public float sliderValue
     {

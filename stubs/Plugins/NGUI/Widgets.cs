@@ -4,7 +4,7 @@ using UnityEngine;
 // Base of the drawn widgets; nothing is drawn.
 public class UIWidget : MonoBehaviour
 {
-    [SerializeField] Color mColor = Color.white;
+    Color mColor = Color.white;
 
     public Color color
     {
@@ -15,7 +15,7 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-    [SerializeField] string mText = "";
+    string mText = "";
 
     public string text
     {
@@ -26,7 +26,7 @@ public class UILabel : UIWidget
 
 public class UISprite : UIWidget
 {
-    [SerializeField] string mSpriteName = "";
+    string mSpriteName = "";
 
     public string spriteName
     {
@@ -38,7 +38,7 @@ public class UISprite : UIWidget
 // Its material exists from the first read; mainTexture is what it shows.
 public class UITexture : UIWidget
 {
-    [SerializeField] Material mMaterial;
+    Material mMaterial;
 
     public Material material
     {
