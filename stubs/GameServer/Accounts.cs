@@ -156,7 +156,6 @@ namespace GameServer
 		int mNextReceipt = 1;
 		int mGuestCount = 0;
 
-		public int Count { get { return mByName.Count; } }
 		public IEnumerable<Account> All { get { return mByName.Values; } }
 
 		public Account Find(string name)

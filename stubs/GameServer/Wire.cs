@@ -76,11 +76,8 @@ namespace GameServer
 		readonly MemoryStream mStream = new MemoryStream();
 		readonly BinaryWriter mWriter;
 
-		public ushort PID { get; private set; }
-
 		public PacketWriter(ushort pPid, uint pUno)
 		{
-			PID = pPid;
 			mWriter = new BinaryWriter(mStream);      // BinaryWriter is little-endian
 			mWriter.Write((ushort)0);                 // size, set by ToArray
 			mWriter.Write(pPid);
@@ -103,11 +100,6 @@ namespace GameServer
 			return this;
 		}
 
-		/// <summary>Raw string bytes, no length and no terminator (the length goes elsewhere).</summary>
-		public PacketWriter Raw(string s) { mWriter.Write(Encoding.UTF8.GetBytes(s ?? "")); return this; }
-
-		public int Length { get { return (int)mStream.Length; } }
-
 		public byte[] ToArray()
 		{
 			mWriter.Flush();
@@ -128,7 +120,6 @@ namespace GameServer
 		public PacketReader(byte[] pBody) { mBody = pBody ?? new byte[0]; }
 
 		public int Length { get { return mBody.Length; } }
-		public int Remaining { get { return Math.Max(0, mBody.Length - mPos); } }
 
 		public byte U8()
 		{

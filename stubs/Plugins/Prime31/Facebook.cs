@@ -9,8 +9,6 @@ namespace Prime31
 	public enum HTTPVerb
 	{
 		GET,
-		POST,
-		DELETE,
 	}
 
 	public class Facebook
@@ -19,18 +17,16 @@ namespace Prime31
 
 		public static Facebook instance { get { return sInstance; } }
 
-		/// <summary>Calls back at once. "me" gives (null, Hashtable{"id", "name"}) for the test
-		/// account (signed in or not, as the design asks); with FacebookAndroid.Offline, or for any
-		/// other path, it gives (error text, null).</summary>
+		/// <summary>Calls back at once. "me" (the only path asked) gives (null, Hashtable{"id"}) for
+		/// the test account (signed in or not, as the design asks); with FacebookAndroid.Offline it
+		/// gives (error text, null).</summary>
 		public void graphRequest(string path, HTTPVerb verb, Action<string, object> completion)
 		{
 			if (completion == null) return;
 			if (FacebookAndroid.Offline) { completion("The Internet connection appears to be offline.", null); return; }
-			if (path != "me" && path != "/me") { completion("Unsupported graph path: " + path, null); return; }
 
 			Hashtable me = new Hashtable();
 			me["id"] = FacebookAndroid.AccountId;
-			me["name"] = FacebookAndroid.AccountName;
 			completion(null, me);
 		}
 	}

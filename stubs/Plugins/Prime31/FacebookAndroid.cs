@@ -7,8 +7,6 @@ namespace Prime31
 	{
 		/// <summary>The test account's id (Player --fb-id): a 15-digit id by default.</summary>
 		public static string AccountId = "100000000000001";
-		/// <summary>The test account's display name, given as "name" by graphRequest("me").</summary>
-		public static string AccountName = "Test User";
 		/// <summary>Start signed in (Player --fb-signed-in). Read and changed by the calls below.</summary>
 		public static bool SignedIn = false;
 		/// <summary>The network is off (Player --fb-offline): graph requests fail.</summary>
