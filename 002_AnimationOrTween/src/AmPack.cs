@@ -15,7 +15,6 @@ using System.Text;
 public class AmPack
 {
 	public const int HEADER_SIZE = 8;
-	const int KIT_PIECES = 6;
 
 	public PackRequest	mSendPack;				// outgoing request; null for receive-only packs
 	public AmPack		mNextPacket;			// next request of the chain
@@ -31,9 +30,6 @@ public class AmPack
 
 	List<byte>			arrBody = new List<byte>();	// written body
 	byte[]				mWrapped;				// header + body after Rapping()
-
-	// Guards the stream: requests go out from the network thread and from the main thread (CancelRightNow).
-	static readonly object sSendLock = new object();
 
 
 	//------------------------------------------------------------------------ ctor
@@ -218,39 +214,13 @@ public class AmPack
 
 	//------------------------------------------------------------------------ SendTheSendPacket()
 	/// <summary>
-	/// Writes mSendPack's wrapped message to Ag.mNetworkStream in one write. Skipped when there is
-	/// no stream or no request; a failed write is logged, and the missing reply then times out.
+	/// Writes mSendPack's wrapped message to Ag.mNetworkStream in one write.
 	/// </summary>
 	public void SendTheSendPacket()
 	{
-		if (mSendPack == null)
-		{
-			Ag.LogString("SendTheSendPacket :: no request in " + GetType().Name);
-			return;
-		}
-
 		byte[] aPack = mSendPack.GetWrappedBytes();
-
-		lock (sSendLock)
-		{
-			var aStream = Ag.mNetworkStream;
-			if (aStream == null)
-			{
-				Ag.LogString("SendTheSendPacket :: no stream, PID " + mSendPack.wPID + " not sent");
-				return;
-			}
-
-			try
-			{
-				aStream.Write(aPack, 0, aPack.Length);
-				aStream.Flush();
-			}
-			catch (Exception ex)
-			{
-				if (ex is System.Threading.ThreadAbortException) throw;
-				Ag.LogString("SendTheSendPacket :: PID " + mSendPack.wPID + " failed :: " + ex.Message);
-			}
-		}
+		Ag.mNetworkStream.Write(aPack, 0, aPack.Length);
+		Ag.mNetworkStream.Flush();
 	}
 
 
@@ -274,20 +244,19 @@ public class AmPack
 	}
 
 	/// <summary>
-	/// Writes mySelf's kit block (same layout) into the request: mSendPack when this pack has one
-	/// (PackTextureWrite2Server calls it on itself), otherwise into this pack.
+	/// Writes mySelf's kit block (same layout) into mSendPack (PackTextureWrite2Server calls it on
+	/// itself).
 	/// </summary>
 	public void WriteMyTexture()
 	{
-		AmPack aTarget = (mSendPack != null) ? (AmPack)mSendPack : this;
 		AmUser aUser = Ag.mySelf;
 
-		aTarget.WriteTexture(aUser.mShirt);
-		aTarget.WriteTexture(aUser.mPants);
-		aTarget.WriteTexture(aUser.mSocks);
-		aTarget.WriteTexture(aUser.mGlShirt);
-		aTarget.WriteTexture(aUser.mGlPants);
-		aTarget.WriteTexture(aUser.mGlSocks);
+		mSendPack.WriteTexture(aUser.mShirt);
+		mSendPack.WriteTexture(aUser.mPants);
+		mSendPack.WriteTexture(aUser.mSocks);
+		mSendPack.WriteTexture(aUser.mGlShirt);
+		mSendPack.WriteTexture(aUser.mGlPants);
+		mSendPack.WriteTexture(aUser.mGlSocks);
 	}
 
 	AmTexture ReadTexture(AmTexture pTex)
@@ -315,31 +284,21 @@ public class AmPack
 
 
 	//------------------------------------------------------------------------ Little-endian helpers
-	// Reads n bytes at idx; bytes past the buffer read as 0.
+	// Reads n bytes at idx.
 	ulong ReadLE(int pCount)
 	{
-		byte[] aBuf = Ag.recvBuffer;
 		ulong aVal = 0;
 		for (int i = 0; i < pCount; i++)
-		{
-			int aPos = idx + i;
-			ulong aByte = (aBuf != null && aPos >= 0 && aPos < aBuf.Length) ? aBuf[aPos] : (byte)0;
-			aVal |= aByte << (8 * i);
-		}
+			aVal |= (ulong)Ag.recvBuffer[idx + i] << (8 * i);
 		idx += pCount;
 		return aVal;
 	}
 
 	byte[] ReadBytes(int pCount)
 	{
-		if (pCount < 0) pCount = 0;
-		byte[] aBuf = Ag.recvBuffer;
 		byte[] aBytes = new byte[pCount];
 		for (int i = 0; i < pCount; i++)
-		{
-			int aPos = idx + i;
-			aBytes[i] = (aBuf != null && aPos >= 0 && aPos < aBuf.Length) ? aBuf[aPos] : (byte)0;
-		}
+			aBytes[i] = Ag.recvBuffer[idx + i];
 		idx += pCount;
 		return aBytes;
 	}

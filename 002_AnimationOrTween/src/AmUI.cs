@@ -11,8 +11,8 @@ public class AmUI
 	//------------------------------------------------------------------------ ctor
 	public AmUI(int pCols, int pRows)
 	{
-		mCols = (pCols > 0) ? pCols : 1;
-		mRows = (pRows > 0) ? pRows : 1;
+		mCols = pCols;
+		mRows = pRows;
 	}
 
 	/// <summary>

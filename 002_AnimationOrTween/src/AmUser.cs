@@ -46,7 +46,6 @@ public class AmUser
 	public ArrayList arrItemReceit;
 
 	static List<AmPlayer> arrCatalogue;
-	static readonly object mCatalogueLock = new object();
 
 	public AmUser()
 	{
@@ -69,7 +68,7 @@ public class AmUser
 		arrItemReceit = new ArrayList();
 
 		// Built here, on the main thread, before the network thread asks for players.
-		MakeCatalogue(true);
+		MakeCatalogue();
 		SetAvailable();
 	}
 
@@ -79,34 +78,27 @@ public class AmUser
 	/// Every player model: kickers 1..8, keepers 101..102. Good/Perfect are band widths on the
 	/// 0..1000 bar; price as the server's market.
 	/// </summary>
-	static void MakeCatalogue(bool pCheckModels)
+	static void MakeCatalogue()
 	{
-		lock (mCatalogueLock)
+		if (arrCatalogue != null) return;
+		List<AmPlayer> arrNew = new List<AmPlayer>();
+
+		for (int i = 1; i <= 8; i++)
 		{
-			if (arrCatalogue != null && !pCheckModels) return;
-			// From the ctor (main thread) built again when a model went missing.
-			if (arrCatalogue != null && arrCatalogue[0].mPoly != null) return;
-			List<AmPlayer> arrNew = new List<AmPlayer>();
-
-			string[] arrKickName = new string[] { "Alan", "Bruno", "Carlos", "Dario", "Emil", "Felix", "Gavin", "Hugo" };
-			for (int i = 1; i <= 8; i++)
-			{
-				// Dearer kickers have wider bands: Good 160..230, Perfect 30..51.
-				arrNew.Add(NewModel(i, arrKickName[i - 1], 300 + (i - 1) * 75, 150 + i * 10, 27 + i * 3));
-			}
-			arrNew.Add(NewModel(101, "Ivan", 600, 180, 36));
-			arrNew.Add(NewModel(102, "Jonas", 900, 220, 48));
-
-			arrCatalogue = arrNew;
+			// Dearer kickers have wider bands: Good 160..230, Perfect 30..51.
+			arrNew.Add(NewModel(i, 300 + (i - 1) * 75, 150 + i * 10, 27 + i * 3));
 		}
+		arrNew.Add(NewModel(101, 600, 180, 36));
+		arrNew.Add(NewModel(102, 900, 220, 48));
+
+		arrCatalogue = arrNew;
 	}
 
-	static AmPlayer NewModel(int pUNO, string pName, int pPrice, int pGood, int pPerfect)
+	static AmPlayer NewModel(int pUNO, int pPrice, int pGood, int pPerfect)
 	{
 		AmPlayer lPlayer = new AmPlayer();
 		lPlayer.mPlayerUNO = pUNO;
 		lPlayer.mIsKicker = pUNO < 100;
-		lPlayer.mpName = pName;
 		lPlayer.mPrice = pPrice;
 		lPlayer.mGood = pGood;
 		lPlayer.mPerfect = pPerfect;
@@ -121,7 +113,6 @@ public class AmUser
 
 	static AmPlayer CatalogueOf(int pUNO)
 	{
-		MakeCatalogue(false);
 		foreach (AmPlayer lPlayer in arrCatalogue)
 		{
 			if (lPlayer.mPlayerUNO == pUNO) return lPlayer;
@@ -285,7 +276,6 @@ public class AmUser
 	/// </summary>
 	public void SetAvailable()
 	{
-		MakeCatalogue(false);
 		List<AmPlayer> arrKick = new List<AmPlayer>();
 		List<AmPlayer> arrGoal = new List<AmPlayer>();
 		foreach (AmPlayer lModel in arrCatalogue)

@@ -100,8 +100,8 @@ public class StateArray
 	}
 
 	/// <summary>
-	/// Links each member added so far to the next added one. The last gets nothing more, or loops
-	/// back to the first when pLoop is true (every caller passes false).
+	/// Links each member added so far to the next added one; the last gets nothing more (every
+	/// caller passes pLoop false).
 	/// </summary>
 	public void SetSerialExitMember(bool pLoop)
 	{
@@ -109,9 +109,6 @@ public class StateArray
 		{
 			for (int i = 0; i + 1 < arrMember.Count; i++)
 				arrMember[i].mExitMember = arrMember[i + 1];
-
-			if (pLoop && arrMember.Count > 0)
-				arrMember[arrMember.Count - 1].mExitMember = arrMember[0];
 		}
 	}
 
