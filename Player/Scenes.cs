@@ -78,7 +78,7 @@ public static class Scenes
         });
         Put<Register>("Register");
         Put<CountryDataBase>("CountryDataBase");
-        GameObject.Find("sball001").AddComponent<UnityScript::RotObject>();
+        GameObject.Find("stadium_last04/sball001").AddComponent<UnityScript::RotObject>();
         Host.Attach<UnityScript::SoundPlay>(new GameObject("SoundPlay"), p => p.zz = new GameObject("zz"));
         Put<UnityScript::FPS>("FPS");
         Put<UnityScript::Crowd>("Crowd");

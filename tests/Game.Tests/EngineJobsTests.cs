@@ -29,10 +29,13 @@ public class EngineJobsTests
         using (Run aRun = new Run("--speed", "4"))
         {
             aRun.Reach("menu").Do("wait 0.2");
-            float aTurn = GameObject.Find("sball001").transform.eulerAngles.x;
+            // The ball Menu uses, under the stadium.
+            Transform aBall = Host.Lookup("stadium_last04/sball001").transform;
+            float aTurn = aBall.localEulerAngles.x;
             string aCrowd = Texture("Crowd");
             aRun.Do("wait 0.5");
-            Assert.NotEqual(aTurn, GameObject.Find("sball001").transform.eulerAngles.x);
+            Assert.NotEqual(aTurn, aBall.localEulerAngles.x);
+            Assert.DoesNotContain(Host.Roots, r => r.name == "sball001");
             Assert.NotEqual(aCrowd, Texture("Crowd"));
             Assert.DoesNotContain("WaitAndPrint", aRun.Log);
             aRun.Do("wait 3");
