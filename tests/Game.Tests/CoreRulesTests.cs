@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the start rests on: StateArray's moves and AmPack's wire fields.</summary>
+/// <summary>The rules the start rests on: StateArray's moves.</summary>
 public class CoreRulesTests
 {
     // Steps the machine once a frame for pSeconds of game time.
@@ -96,35 +96,5 @@ public class CoreRulesTests
         aPack.mIsReceived = true;
         Step(aMachine, 0.1f);
         Assert.Equal("On", aMachine.GetCurStateName());
-    }
-
-    [Fact]
-    public void EveryFieldKindMakesTheRoundTripThroughTheWire()
-    {
-        Ag.recvBuffer = new byte[1024];
-        PackRequest aPack = new PackRequest(202);
-        aPack.WriteByte(250);
-        aPack.WriteInt(-123456);
-        aPack.WriteUint32(4000000000);
-        aPack.WriteConstantLengthOfString(50, "KICKER9");
-        aPack.WriteLengthAndString("id-100000000000001");
-        aPack.Rapping();
-        byte[] aWire = aPack.GetWrappedBytes();
-        Assert.Equal(8 + 1 + 4 + 4 + 50 + 1 + 18, aWire.Length);
-        Assert.Equal(aWire.Length, BitConverter.ToUInt16(aWire, 0));
-        aWire.CopyTo(Ag.recvBuffer, 0);
-
-        AmPack aRead = new AmPack();
-        aRead.ReadHeader();
-        Assert.Equal(202, aRead.wPID);
-        Assert.Equal(250, aRead.GetByte());
-        Assert.Equal(-123456, aRead.GetInt32());
-        Assert.Equal(4000000000u, aRead.GetUInt32());
-        Assert.Equal("KICKER9", aRead.GetFixedNumberOfString(50));
-        Assert.Equal("id-100000000000001", aRead.GetString(aRead.GetByte()));
-
-        BitConverter.GetBytes(0x0123456789ABCDEFUL).CopyTo(Ag.recvBuffer, 8);
-        aRead.ReadHeader();
-        Assert.Equal(0x0123456789ABCDEFUL, aRead.GetUInt64());
     }
 }

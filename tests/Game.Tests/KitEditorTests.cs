@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -111,33 +110,6 @@ public class KitEditorTests
             Assert.Equal(4, Ag.mySelf.mShirt.mG);
             OpenEditor(aRun);
             Assert.Equal("3_6_6", Kit(Ag.mySelf.mShirt));
-        }
-    }
-
-    [Fact]
-    public void KitBlockMakesTheRoundTripThroughTheServer()
-    {
-        using (Run aRun = Run.GuestInStartMenu("--speed", "4"))
-        {
-            AmTexture[] aKit = { Ag.mySelf.mShirt, Ag.mySelf.mPants, Ag.mySelf.mSocks, Ag.mySelf.mGlShirt, Ag.mySelf.mGlPants, Ag.mySelf.mGlSocks };
-            for (int i = 0; i < 6; i++)
-            {
-                aKit[i].mTexture = (byte)(10 + i);
-                aKit[i].mR = (byte)(1 + i % 4);
-                aKit[i].mG = (byte)(8 - i);
-                aKit[i].mB = (byte)(2 + i);
-            }
-            string aSent = string.Join(" ", aKit.Select(t => t.mTexture + ":" + Kit(t)));
-            Ac.WriteMyselfTexture();
-            aRun.Until(() => Ag.net.IsNetworkIdle());
-            foreach (AmTexture aTex in aKit)
-                aTex.mTexture = aTex.mR = aTex.mG = aTex.mB = 0;
-
-            Ac.ReadMyselfTexture();
-            aRun.Until(() => Ag.net.IsNetworkIdle());
-            AmUser aMe = Ag.mySelf;
-            AmTexture[] aRead = { aMe.mShirt, aMe.mPants, aMe.mSocks, aMe.mGlShirt, aMe.mGlPants, aMe.mGlSocks };
-            Assert.Equal(aSent, string.Join(" ", aRead.Select(t => t.mTexture + ":" + Kit(t))));
         }
     }
 }

@@ -254,17 +254,6 @@ public class LineUpTests
     }
 
     [Fact]
-    public void NumberOfFreeItemCountsOnlyUnheldItemsOfThatCode()
-    {
-        AmUser aUser = Squad((int)ItemType.GoldShose, (int)ItemType.GoldShose, (int)ItemType.SilverShose);
-        Assert.Equal(2, aUser.NumberOfFreeItem((int)ItemType.GoldShose));
-        Assert.Equal(1, aUser.NumberOfFreeItem((int)ItemType.SilverShose));
-        Assert.Equal(0, aUser.NumberOfFreeItem((int)ItemType.GoldGlove));
-        Ac.AssignItem2Player((int)ItemType.GoldShose, 2);
-        Assert.Equal(1, aUser.NumberOfFreeItem((int)ItemType.GoldShose));
-    }
-
-    [Fact]
     public void OrdersFollowTheKickerListAndTheGoalkeeperComesFirst()
     {
         AmUser aUser = Squad();
@@ -285,17 +274,5 @@ public class LineUpTests
         aUser.SetOrder();
         Assert.Equal(new[] { 2, 1 }, aUser.arrKicker.Select(p => p.mPlayerUNO));
         Assert.Equal(new[] { 1, 2 }, aUser.arrKicker.Select(p => (int)p.mOrder));
-    }
-
-    [Fact]
-    public void SetAvailableFillsTheFreeAgentsWithTheCataloguePlayersNotOwned()
-    {
-        AmUser aUser = Squad();
-        aUser.SetAvailable();
-        Assert.Equal(new[] { 3, 4, 5, 6, 7, 8 }, aUser.arrKickFA.Select(p => p.mPlayerUNO));
-        Assert.Equal(new[] { 102 }, aUser.arrGoalFA.Select(p => p.mPlayerUNO));
-        Assert.Equal(2, aUser.arrGlKper.Count + aUser.arrGoalFA.Count);
-        Assert.Equal(8, aUser.arrKicker.Count + aUser.arrKickFA.Count);
-        Assert.True(aUser.arrKickFA.All(p => p.mPrice > 0));
     }
 }

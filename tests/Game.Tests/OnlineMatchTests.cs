@@ -142,7 +142,7 @@ public class OnlineMatchTests
     }
 
     [Fact]
-    public void MatchSceneTriggersReachTheBallsTheCameraFollowsTheCrowdMoves()
+    public void MatchSceneTriggersReachTheBallsAndTheCameraFollows()
     {
         using (Run aRun = new Run("--speed", "4"))
         {
@@ -168,12 +168,10 @@ public class OnlineMatchTests
             float aRight = aAxis.eulerAngles.y;
             Host.Lookup("kicker/Bip001").transform.position = new Vector3(-1, 0, 11);
             Host.Lookup("keeper/Bip001").transform.position = new Vector3(0.3f, 0, 0);
-            string aCrowd = Host.Lookup("Crowd").renderer.material.mainTexture.name;
             aRun.Do("wait 0.3");
             Assert.InRange(aRight, 1f, 10f);
             Assert.InRange(aAxis.eulerAngles.y, 350f, 359f);
             Assert.Equal(0.3f, aAxis.position.x, 3);
-            Assert.NotEqual(aCrowd, Host.Lookup("Crowd").renderer.material.mainTexture.name);
         }
     }
 

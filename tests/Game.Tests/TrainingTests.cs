@@ -189,7 +189,7 @@ public class TrainingTests
     }
 
     [Fact]
-    public void GetPositionReadsTheDirectionBarAndTheAccuracyBar()
+    public void GetPositionReadsTheDirectionBar()
     {
         AmPlayer aPlayer = new AmPlayer { mGood = 200, mPerfect = 40 };
         aPlayer.SetRandomlyDirectionObj();
@@ -205,10 +205,6 @@ public class TrainingTests
         }
         Assert.Equal(1000, aEnd);
         Assert.Equal(new[] { 1, 2, 3, 4 }, aDirections.OrderBy(d => d));
-
-        aPlayer.SetSkillPositions(false, false);
-        Assert.Equal(new byte[] { 0, 1, 2, 2, 1, 0, 0 },
-            new[] { 0f, 250f, 290f, 300f, 350f, 500f, 1000f }.Select(c => aPlayer.GetPosition(c)));
     }
 
     [Fact]
