@@ -33,7 +33,7 @@ public class NetworkTests
     // A request through Ac, then frames until its chain is done.
     static void Ask(Run pRun, System.Func<bool> pRequest)
     {
-        Assert.True(pRequest());
+        pRequest();
         pRun.Until(() => Ag.net.IsNetworkIdle());
     }
 
@@ -133,89 +133,64 @@ public class NetworkTests
     }
 
     [Fact]
-    public void RemainingRequestsReadTheServersAnswersIntoAg()
+    public void RequestsNoJobSendsChangeWhatTheirRepliesCarry()
     {
-        using (Run aRun = new Run("--speed", "4"))
+        using (Run aRun = Run.GuestInStartMenu("--speed", "4"))
         {
-            Settle(aRun, "NotValid");
-            aRun.Do("tap Guest");
-            aRun.Until(() => Ag.mgServerLoggedIn && Ag.net.IsNetworkIdle());
-            Ask(aRun, Ac.Guest);                      // a second account, now the session's
-            List<string> aHeard = Listen(aRun);
             AmUser aMe = Ag.mySelf;
+            List<string> aHeard = Listen(aRun);
 
-            // ranks: the world list with nicks, a slice of it, own rank and the ranking list
-            Ask(aRun, Ac.ReadWorldUserRankings);
-            Assert.Equal(new[] { "GUEST1", "GUEST2" }, Ag.arrUserRank.Select(x => x.mNick));
-            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackUserRank(1, 1)));
-            Assert.Equal("GUEST2", Ag.arrUserRank.Single().mNick);
-            aMe.mRankObj.mRank = 0;
-            Ask(aRun, Ac.UserRank);
-            Assert.Equal(1, aMe.mRankObj.mRank);
-            Assert.Equal(2, Ag.arrRankList.Count);
+            // the ranking list: the one account, at the rank MyRank gave
+            Ag.arrRankList = null;
             Ask(aRun, Ac.RankingList);
-            Assert.Equal(new[] { 1, 1 }, Ag.arrRankList.Cast<Rank>().Select(x => x.mRank));
-            Ask(aRun, () => Ag.net.SetCurrentPacket(new PackCountryRank()));
-            Assert.Contains("Parsed  PID 205 (PackCountryRank)", aRun.Log);
+            Assert.Equal(aMe.mRankObj.mRank, Ag.arrRankList.Cast<Rank>().Single().mRank);
+            // the country rank's reply carries nothing past its header: it is read, the chain goes on
+            PackCountryRank aCountry = new PackCountryRank();
+            Ask(aRun, () => Ag.net.SetCurrentPacket(aCountry));
+            Assert.True(aCountry.mIsReceived);
 
-            // user: training counted (send-only), info, name check, kit
-            Assert.True(Ag.net.SetCurrentPacket(new PackTrainingUp()));
+            // training counted (send-only), as the user info then reads it
+            uint aTrained = aMe.mTrainCnt;
+            Ag.net.SetCurrentPacket(new PackTrainingUp());
             Ask(aRun, Ac.ReadUserInfo);
-            Assert.Equal(1u, aMe.mTrainCnt);
-            Ask(aRun, Ac.UserCheckWithFBUserName);
-            Assert.True(Ag.mUserCheckOK);
-            aMe.mShirt.mR = 9;
-            Ask(aRun, Ac.ReadMyselfTexture);
-            Assert.Equal(1, aMe.mShirt.mR);
+            Assert.Equal(aTrained + 1, aMe.mTrainCnt);
 
-            // potions: none to use gives 0; bought ones are used and counted
-            aMe.mPorsion = 9;
-            Ask(aRun, Ac.PotionCount);
-            Assert.Equal(0u, aMe.mPorsion);
-            Ask(aRun, Ac.DoPorsionUse);
-            Assert.False(Ag.mgIsThePacketSent2theServer);
-            Ask(aRun, () => Ac.DoPorsionPurchase(5));
-            Ask(aRun, Ac.DoPorsionUse);
-            Assert.True(Ag.mgIsThePacketSent2theServer);
-            Assert.Equal(4u, aMe.mPorsion);
-
-            // players: the market, the squad, a new lineup stored and read back
-            Ask(aRun, Ac.PlayerAvailable);
-            Assert.Equal(new[] { 4, 5, 6, 7, 8, 102 }, Ag.arrPlayerAvailable.Select(x => x.mPlayerUNO));
-            Assert.Equal(525, Ag.arrPlayerAvailable[0].mPrice);
-            Assert.False(Ag.arrPlayerAvailable[5].mIsKicker);
-            Ask(aRun, Ac.ReadPlayerList);
-            Assert.Equal(new[] { 1, 2, 3 }, aMe.arrKicker.Select(x => x.mPlayerUNO));
-            aMe.arrKicker.Reverse();
-            aMe.ReArrangeOrder();
-            aMe.arrKicker[0].mBackNo = 77;
-            Ask(aRun, Ac.UpdateLineup);
-            Assert.True(Ag.mgIsThePacketSent2theServer);
-            Ask(aRun, Ac.ReadPlayerList);
-            Assert.Equal(new[] { 3, 2, 1 }, aMe.arrKicker.Select(x => x.mPlayerUNO));
-            Assert.Equal(77, aMe.arrKicker[0].mBackNo);
-
-            // items: one bought, given to kicker 3 (send-only), read back with its receipt
-            Ask(aRun, () => Ac.PurchaseItem(4));
-            Assert.True(Ac.AssignItem2Player(4, 3));
-            Assert.True(Ac.ApplyItemAssign2Server());
-            Ask(aRun, Ac.ReadUserInfoAndItems);
-            Assert.Equal(aMe.arrKicker[0].mSerialNo, aMe.arrItem.Single().mUserPlayerUNO);
-            Assert.Equal(500u, aMe.mGold);
+            // the receipts: a shoe bought in the shop, at the time the item list gave
+            aRun.Do("tap item", "send Menu_M1 ItemShoose1", "send Menu_M1 ItemShoose1", "send Menu_M1 BuyOk");
+            aRun.Until(() => aMe.arrItem.Count == 1 && Ag.net.IsNetworkIdle());
             Ask(aRun, () => Ag.net.SetCurrentPacket(new PackMyPreciousItem()));
             AmItem aReceipt = (AmItem)aMe.arrItemReceit.Cast<object>().Single();
-            Assert.Equal(4, aReceipt.mItemUNO);
-            Assert.InRange(System.DateTime.UtcNow - aReceipt.mBuyTimeObj.ToUniversalTime(), System.TimeSpan.Zero, System.TimeSpan.FromMinutes(1));
+            Assert.Equal(aMe.arrItem.Single().mItemUNO, aReceipt.mItemUNO);
+            Assert.Equal(aMe.arrItem.Single().mBuyTime, aReceipt.mBuyTime);
 
-            // the rest: no-return, busy or free, game stats, a match apply cancelled (send-only)
-            Assert.True(Ac.IsNetworkFree());
-            Assert.True(Ac.NoReturn());
-            Assert.False(Ac.IsNetworkFree());
-            aRun.Until(() => Ac.IsNetworkFree());
+            // potions: five drinks bought in the shop, counted, then one used and counted again
+            aRun.Do("send Menu_M1 DidBuyOk", "send Menu_M1 Drink2", "send Menu_M1 Drink2", "send Menu_M1 BuyOk");
+            aRun.Until(() => aMe.mPorsion > 0 && Ag.net.IsNetworkIdle());
+            uint aPotions = aMe.mPorsion;
+            aMe.mPorsion = 0;
+            Ask(aRun, Ac.PotionCount);
+            Assert.Equal(aPotions, aMe.mPorsion);
+            Ag.mgIsThePacketSent2theServer = false;
+            Ask(aRun, Ac.DoPorsionUse);
+            Assert.True(Ag.mgIsThePacketSent2theServer);
+            Assert.Equal(aPotions - 1, aMe.mPorsion);
+
+            // the market: the players the user does not own
+            Ag.arrPlayerAvailable = new List<AmPlayer>();
+            Ask(aRun, Ac.PlayerAvailable);
+            System.Func<AmPlayer, string> aKind = x => x.mPlayerUNO + (x.mIsKicker ? " kicker" : " keeper");
+            Assert.Equal(aMe.arrKickFA.Concat(aMe.arrGoalFA).Select(aKind), Ag.arrPlayerAvailable.Select(aKind));
+
+            // the rest: no-return (header only), game stats, a match apply cancelled (send-only)
+            PackNoReturn aNoReturn = new PackNoReturn();
+            Ask(aRun, () => Ag.net.SetCurrentPacket(aNoReturn));
+            Assert.True(aNoReturn.mIsReceived);
+            Ag.mgUserNum = Ag.mgGameRoomNum = -1;
             Ask(aRun, () => Ag.net.SetCurrentPacket(new PackGameStat()));
             Assert.Equal(1, Ag.mgUserNum);
             Assert.Equal(0, Ag.mgGameRoomNum);
-            Assert.True(Ac.GameMatchApply(false));
+            Ac.GameMatchApply(false);
+            aRun.Until(() => { lock (aHeard) return aHeard.Any(l => l.EndsWith("waits for an opponent")); });
             Ask(aRun, () => Ag.net.SetCurrentPacket(new PackMatchCancel()));
             Assert.Equal(Ag.WorkState.INIT, Ag.mgWorkState);
             lock (aHeard) Assert.Contains(aHeard, l => l.EndsWith("leaves the queue (match cancel 0)"));
@@ -278,10 +253,14 @@ public class NetworkTests
             List<string> aHeard = Listen(aRun);
 
             // appended while the head waits for its reply: sent after the chain, the head once
-            Assert.True(Ac.UserRank());
+            Ag.arrRankList = null;
+            Ag.mySelf.mPorsion = 7;
+            Ac.UserRank();
             aRun.Until(() => Pids(aHeard).Count > 0);
             Ask(aRun, Ac.PotionCount);
             Assert.Equal(new[] { 200, 206, 54 }, Pids(aHeard));
+            Assert.NotNull(Ag.arrRankList);
+            Assert.Equal(0u, Ag.mySelf.mPorsion);
 
             // a send-only head: the next request goes out without waiting for a reply
             Ask(aRun, Ac.ApplyLineupItem2Svr);

@@ -23,10 +23,16 @@ public class StartTests
     }
 
     [Fact]
-    public void IdleClientSendsTheHeartbeatAndLogsTheAnswer()
+    public void IdleClientSendsTheHeartbeatAndReadsTheAnswer()
     {
         using (Run aRun = new Run("--speed", "3"))
-            aRun.Until(() => aRun.Log.Contains("PackCheckConnect :: True"), 30);
+        {
+            aRun.Until(() => Ag.GetWorldState() == "NetOn" && Ag.net.IsNetworkIdle());
+            // Nothing else is sent while the client idles on the login screen.
+            Ag.mgIsThePacketSent2theServer = false;
+            aRun.Until(() => Ag.mgIsThePacketSent2theServer, 30);
+            Assert.Equal("NetOn", Ag.GetWorldState());
+        }
     }
 
     [Fact]
@@ -76,7 +82,7 @@ public class StartTests
         using (Run aRun = new Run("--speed", "3"))
         {
             aRun.Reach("Title").Do("wait 0.1");
-            Assert.Contains(Host.GuiRecord, l => l.StartsWith("Label (48,256,"));
+            Assert.Contains("Label (48,256,100,384) \"M:D asdlfksdf asf asdf saf as sd sd \"", Host.GuiRecord);
         }
     }
 
