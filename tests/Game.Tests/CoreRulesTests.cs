@@ -6,9 +6,11 @@ using Xunit;
 /// <summary>The rules the start rests on: StateArray's moves.</summary>
 public class CoreRulesTests
 {
-    // Steps the machine once a frame for pSeconds of game time.
+    // Steps the machine once a frame: a first frame (a pending entry runs alone), then pSeconds of
+    // game time, however long a frame takes.
     static void Step(StateArray pMachine, float pSeconds)
     {
+        Host.Frame(); pMachine.DoAction();
         float aEnd = Time.time + pSeconds;
         do { Host.Frame(); pMachine.DoAction(); } while (Time.time < aEnd);
     }
