@@ -577,7 +577,7 @@ private Rect		mAppleNo;
 			} ); 
 		mState.AddExitCondition ( delegate { return Ag.net.IsNetworkIdle();	} );
 		mState.AddExitAction (	
-				delegate{ Ag.net.UnPause(); Ag.mgFBphoto = mWWWobj.texture;  
+				delegate{ Ag.net.UnPause(); if (mWWWobj != null) Ag.mgFBphoto = mWWWobj.texture;  
 						if (Ag.mgServerLoggedIn) mState.SetStateWithNameOf("UserInfo");
 						else  mState.SetStateWithNameOf("LogInFail");
 						});

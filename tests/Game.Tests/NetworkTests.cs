@@ -37,10 +37,10 @@ public class NetworkTests
         pRun.Until(() => Ag.net.IsNetworkIdle());
     }
 
-    // Signed in at start: a new account registered from the login screen (AccountTests).
+    // Not signed in at start: a new account registered from the login screen (AccountTests).
     static void SignUp(Run pRun)
     {
-        Settle(pRun, "SvrNoRegister");
+        Settle(pRun, "NotValid");
         AccountTests.SignUp(pRun.Do("tap Login"), "KIMCHI", "SouthKorea", "Age20");
         Assert.True(Ag.mgServerLoggedIn);
     }
@@ -48,7 +48,7 @@ public class NetworkTests
     [Fact]
     public void NoReplyDropsTheHeadAndAutoRestartLogsInAgain()
     {
-        using (Run aRun = new Run("--speed", "4", "--fb-signed-in"))
+        using (Run aRun = new Run("--speed", "4"))
         {
             SignUp(aRun);
             List<string> aHeard = Listen(aRun);
