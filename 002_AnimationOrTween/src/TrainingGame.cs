@@ -1137,8 +1137,6 @@ void PlayerMiniItem()
 		}else
 		{ 
 		mPoint++;
-		// A Good resets the combo flag. A Perfect only reads it, so mCombo can grow only if
-		// mComboFlag is set to true outside these branches.
 		mComboFlag=false;
 		arrGameStatusBar[mNextTrun].transform.renderer.material.mainTexture=mGreenDot;
 		}
@@ -1146,7 +1144,7 @@ void PlayerMiniItem()
 	}else
 	{
 	mPerfect++;
-	if(mComboFlag){mCombo++;}
+	if(mComboFlag){mCombo++;} mComboFlag=true;
 		if(Ag.mgDirection==0)
 		{
 		arrGameStatusBar[mNextTrun].transform.renderer.material.mainTexture=mRedDot;

@@ -173,9 +173,9 @@ public class TrainingTests
     {
         using (Run aRun = InTraining(4))
         {
-            // skill, direction, dot, points after
+            // skill, direction, dot, points after; the Perfects in a row make a combo of 1
             object[][] aKicks = { new object[] { 0, 3, "Red", 0 }, new object[] { 1, 0, "Red", 0 },
-                new object[] { 2, 2, "Green", 1 }, new object[] { 1, 4, "Green", 2 } };
+                new object[] { 2, 2, "Green", 1 }, new object[] { 2, 0, "Red", 1 }, new object[] { 1, 4, "Green", 2 } };
             for (int k = 0; k < aKicks.Length; k++)
             {
                 Ag.mgSkill = (byte)(int)aKicks[k][0];
@@ -184,7 +184,7 @@ public class TrainingTests
                 Assert.Equal("UIsource/Point" + aKicks[k][2], Texture("UICamera/VsBarPlane/RedDot/RedDot" + (k + 1)));
                 Assert.Equal(aKicks[k][3].ToString(), Text("UICamera/ResultPoint"));
             }
-            Assert.Equal(new[] { 1, 2, 1, 4 }, new[] { Game().mMiss, Game().mGood, Game().mPerfect, Game().mNextTrun });
+            Assert.Equal(new[] { 1, 2, 2, 5, 1 }, new[] { Game().mMiss, Game().mGood, Game().mPerfect, Game().mNextTrun, Game().mCombo });
         }
     }
 
