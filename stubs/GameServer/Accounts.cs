@@ -87,7 +87,7 @@ namespace GameServer
 		public static readonly int[] KickerUnos = { 1, 2, 3, 4, 5, 6, 7, 8 };
 		public static readonly int[] KeeperUnos = { 101, 102 };
 		public static readonly int[] StartingSquad = { 1, 2, 3, 101 };
-		public const uint StartingGold = 1000;
+		public const uint StartingGold = 2000;	// the cheapest gloves (1500) and shoes (500) together
 		public const uint EventBonusGold = 100;
 
 		public static bool Exists(int uno) { return KickerUnos.Contains(uno) || KeeperUnos.Contains(uno); }

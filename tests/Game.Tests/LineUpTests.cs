@@ -8,14 +8,15 @@ public class LineUpTests
     const string Ui = "UI_camera/Menu_2";
     const string Rows = "BuildLineUPSubScroll/PlayerPanel/";
 
-    // A new guest (3 kickers, 1 keeper, 1000 gold) in LineUp, after buying a Gold shoe (500) when asked.
-    static Run InLineUp(bool pBuyShoe)
+    // A new guest (3 kickers, 1 keeper, 2000 gold) in LineUp, after buying the given shop products.
+    static Run InLineUp(params string[] pBuy)
     {
         Run aRun = Run.GuestInStartMenu("--speed", "4");
-        if (pBuyShoe)
+        foreach (string aItem in pBuy)
         {
-            aRun.Do("send Menu_M1 ItemShoose1", "send Menu_M1 ItemShoose1", "send Menu_M1 BuyOk");
-            aRun.Until(() => Ag.mySelf.arrItem.Count == 1 && Ag.net.IsNetworkIdle());
+            int aCount = Ag.mySelf.arrItem.Count + 1;
+            aRun.Do("send Menu_M1 " + aItem, "send Menu_M1 " + aItem, "send Menu_M1 BuyOk");
+            aRun.Until(() => Ag.mySelf.arrItem.Count == aCount && Ag.net.IsNetworkIdle()).Do("send Menu_M1 DidBuyOk");
         }
         aRun.Do("tap Build_LIneUP").Reach("LineUp").Do("wait 0.2");
         return aRun;
@@ -42,7 +43,7 @@ public class LineUpTests
     [Fact]
     public void ViewShowsOwnedRowsScoutableRowsAndTheFirstKicker()
     {
-        using (Run aRun = InLineUp(false))
+        using (Run aRun = InLineUp())
         {
             AmPlayer aFirst = Ag.mySelf.arrKicker[0];
             Assert.Equal("compete_Bar 1", Sprite(Rows + "Kicker_Player1/Background"));
@@ -74,7 +75,7 @@ public class LineUpTests
     [Fact]
     public void SelectingAPlayerFillsItsStatus()
     {
-        using (Run aRun = InLineUp(false))
+        using (Run aRun = InLineUp())
         {
             aRun.Do("send " + Ui + " PlayerKicker2");
             AmPlayer aKicker = Ag.mySelf.arrKicker[1];
@@ -99,7 +100,7 @@ public class LineUpTests
     [Fact]
     public void ReorderMovesAnOwnedKickerButNotPastTheEnds()
     {
-        using (Run aRun = InLineUp(false))
+        using (Run aRun = InLineUp())
         {
             aRun.Do("send " + Ui + " PlayerKicker2");
             Assert.True(GameObject.Find("BuildlineUPMainScroll/Camera/Anchor/Panel/ButtonUP").active);
@@ -115,9 +116,9 @@ public class LineUpTests
     }
 
     [Fact]
-    public void EquipAShoeOnAKickerRecallItAndAKeeperRefusesIt()
+    public void EquipAndRecallAShoeAndGlovesAndAKeeperRefusesTheShoe()
     {
-        using (Run aRun = InLineUp(true))
+        using (Run aRun = InLineUp("ItemShoose1", "ItemGlove1"))
         {
             Assert.Equal("1", Count("mGoldShose"));
             aRun.Do("send " + Ui + " PlayerKeeper1", "send " + Ui + " Shose1");
@@ -135,13 +136,21 @@ public class LineUpTests
             Assert.Equal("1", Count("mGoldShose"));
             Assert.Equal(0, Ag.mySelf.arrItem[0].mUserPlayerUNO);
             Assert.Equal(((int)(aKicker.mGood * (1.0f + aKicker.mBio * 0.05f))).ToString(), Label(Ui + "/Menu_KickerSkillGood_Cur"));
+
+            aRun.Do("send " + Ui + " PlayerKeeper1", "send " + Ui + " Glove1", "wait 0.1");
+            AmPlayer aKeeper = Ag.mySelf.arrGlKper[0];
+            Assert.Equal("0", Count("mGoldGlove"));
+            Assert.Equal(((int)(aKeeper.mGood * (1.0f + aKeeper.mBio * 0.05f) * 1.05f)).ToString(), Label(Ui + "/Menu_KickerSkillGood_Cur"));
+            Assert.Equal("UIsource/ItemImageFolder/Item_grove01_2", Tex(Ui + "/Item_Use_Slot"));
+            aRun.Do("send " + Ui + " ItemRecall", "wait 0.1");
+            Assert.Equal("1", Count("mGoldGlove"));
         }
     }
 
     [Fact]
     public void AnOwnedKeeperBecomesGoalkeeperAndStaysSoAfterTheServerReread()
     {
-        using (Run aRun = InLineUp(false))
+        using (Run aRun = InLineUp())
         {
             Scout(aRun, "PlayerKeeper2");
             aRun.Do("send " + Ui + " PlayerKeeper2");
@@ -163,16 +172,17 @@ public class LineUpTests
     [Fact]
     public void ScoutBuysAnAffordablePlayerAndRefusesADearOne()
     {
-        using (Run aRun = InLineUp(false))
+        using (Run aRun = InLineUp())
         {
             Scout(aRun, "PlayerKicker4");
-            Assert.Equal(475u, Ag.mySelf.mGold);
+            Scout(aRun, "PlayerKicker8");
+            Assert.Equal(650u, Ag.mySelf.mGold);
             Assert.True(Ag.mySelf.IsThisPurchased(4));
             Assert.Equal("compete_Bar 4", Sprite(Rows + "Kicker_Player4/Background"));
             Assert.False(GameObject.Find(Rows + "Kicker_Player4/PlayerPrice").GetComponent<UILabel>().enabled);
 
-            // Kicker 5 costs 600.
-            aRun.Do("send " + Ui + " PlayerKicker5", "send " + Ui + " ScoutSubMenu");
+            // Kicker 7 costs 750.
+            aRun.Do("send " + Ui + " PlayerKicker7", "send " + Ui + " ScoutSubMenu");
             GameObject aFailed = GameObject.Find("BuildLineUPSubScroll/Camera/Menu_Scout_Failed");
             Assert.True(aFailed.active);
             Assert.False(GameObject.Find("BuildLineUPSubScroll/Camera/Menu_Sub_Scout").active);
@@ -180,14 +190,14 @@ public class LineUpTests
             Assert.False(aFailed.active);
             aRun.Do("send " + Ui + " PlayerKicker1");
             Assert.Equal(Ag.mySelf.arrKicker[0].mPlayerUNO, Screen.ArrPlayerUno);
-            Assert.Equal(475u, Ag.mySelf.mGold);
+            Assert.Equal(650u, Ag.mySelf.mGold);
         }
     }
 
     [Fact]
     public void SaveSendsOrderAndItemsAndTheServerGivesThemBack()
     {
-        using (Run aRun = InLineUp(true))
+        using (Run aRun = InLineUp("ItemShoose1"))
         {
             aRun.Do("send " + Ui + " PlayerKicker3", "send " + Ui + " Shose1", "send " + Ui + " LineChangeUp", "send " + Ui + " LineChangeUp");
             aRun.Do("send " + Ui + " BackButton");

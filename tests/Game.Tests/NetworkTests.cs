@@ -201,7 +201,7 @@ public class NetworkTests
             Assert.True(Ac.ApplyItemAssign2Server());
             Ask(aRun, Ac.ReadUserInfoAndItems);
             Assert.Equal(aMe.arrKicker[0].mSerialNo, aMe.arrItem.Single().mUserPlayerUNO);
-            Assert.Equal(500u, aMe.mGold);
+            Assert.Equal(1500u, aMe.mGold);
             Ask(aRun, () => Ag.net.SetCurrentPacket(new PackMyPreciousItem()));
             AmItem aReceipt = (AmItem)aMe.arrItemReceit.Cast<object>().Single();
             Assert.Equal(4, aReceipt.mItemUNO);

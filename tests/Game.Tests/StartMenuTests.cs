@@ -16,7 +16,7 @@ public class StartMenuTests
         {
             Assert.Equal("1", Text("Menu_M1/mRanking"));
             Assert.Equal("0", Text("Menu_M1/mPoint"));
-            Assert.Equal("1000", Text("Menu_M1/mGold"));
+            Assert.Equal("2000", Text("Menu_M1/mGold"));
             Assert.Equal(Ag.mySelf.mNick.ToUpper(), Text("Menu_M1/mNick"));
             Assert.Equal("Kukki/0", TextureOf("Axis/Camera/Menu_Back_info/Text_VALUE_Kukki"));
             Material[] aKit = GameObject.Find("Kicker(Clone)/shirt005").renderer.materials;
@@ -109,17 +109,17 @@ public class StartMenuTests
             Assert.True(AccountTests.Shown(Popup + "Item_Buy_BackGround"));
             aRun.Do("send Menu_M1 BuyOk");
             Assert.True(AccountTests.Shown(Popup + "Item_Buy_BackGround2"));
-            aRun.Until(() => Ag.mySelf.mGold == 500 && Ag.net.IsNetworkIdle());
+            aRun.Until(() => Ag.mySelf.mGold == 1500 && Ag.net.IsNetworkIdle());
             Assert.Equal(new[] { 4 }, Ag.mySelf.arrItem.Select(i => i.mItemUNO));
             aRun.Do("send Menu_M1 DidBuyOk");
             Assert.False(AccountTests.Shown(Popup + "Item_Buy_BackGround2"));
 
             // A drink buys potions and is charged as the item of its slot, without a gear item.
             aRun.Do("send Menu_M1 Drink2", "send Menu_M1 Drink2", "send Menu_M1 BuyOk");
-            aRun.Until(() => Ag.mySelf.mGold == 375 && Ag.net.IsNetworkIdle());
+            aRun.Until(() => Ag.mySelf.mGold == 1375 && Ag.net.IsNetworkIdle());
             Assert.Equal(5u, Ag.mySelf.mPorsion);
             Assert.Single(Ag.mySelf.arrItem);
-            Assert.Equal("375", Text("Menu_M1/mGold"));
+            Assert.Equal("1375", Text("Menu_M1/mGold"));
         }
     }
 
@@ -137,15 +137,15 @@ public class StartMenuTests
             aRun.Do("send Menu_M1 BuyCancel");
             Assert.False(AccountTests.Shown(Popup + "Item_Buy_BackGround"));
 
-            aRun.Do("send Menu_M1 ItemGlove1", "send Menu_M1 ItemGlove1");     // 1500 > 1000 gold
+            aRun.Do("send Menu_M1 ItemGlove2", "send Menu_M1 ItemGlove2");     // 3000 > 2000 gold
             Assert.False(AccountTests.Shown(Popup + "Item_Buy_BackGround"));
             Assert.True(AccountTests.Shown(Popup + "Item_Buy_Failed"));
             Assert.Equal("200_Start/popup_coin", TextureOf(Popup + "Item_Buy_Failed"));
             aRun.Do("send Menu_M1 ItemShoose2");
-            Assert.Equal("ARES", GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_InfoName").GetComponent<UILabel>().text);
+            Assert.Equal("ATHENA", GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_InfoName").GetComponent<UILabel>().text);
             aRun.Do("send Menu_M1 CloseWindowsmFailed", "wait 2");
             Assert.False(AccountTests.Shown(Popup + "Item_Buy_Failed"));
-            Assert.Equal(1000u, Ag.mySelf.mGold);
+            Assert.Equal(2000u, Ag.mySelf.mGold);
             Assert.Empty(Ag.mySelf.arrItem);
         }
     }
@@ -162,7 +162,7 @@ public class StartMenuTests
             aRun.Do("send Menu_M1 BackButton").Reach("menu").Do("wait 0.5", "tap Start").Reach("StartMenu").Do("wait 0.1");
             Assert.False(AccountTests.Shown("Axis/Camera/BonusCoinButton1"));
             Assert.True(AccountTests.Shown("Axis/Camera/BonusCoinButton2"));
-            Assert.Equal("1100", Text("Menu_M1/mGold"));
+            Assert.Equal("2100", Text("Menu_M1/mGold"));
         }
     }
 
