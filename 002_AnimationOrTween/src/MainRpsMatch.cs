@@ -49,8 +49,9 @@ public class MainRpsMatch : MonoBehaviour
 
 	void Update()
 	{
-		string statename = arrState.GetCurStateName();
+		// The state is read after DoAction, so a touch in the frame a bar appears counts for it.
 		arrState.DoAction();
+		string statename = arrState.GetCurStateName();
 
 		// A finish that no result brings is the GameFinish push: the other player left.
 		if (Ag.mgDidGameFinish && !mResultDue && statename != "Finish")
