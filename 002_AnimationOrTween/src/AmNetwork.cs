@@ -72,6 +72,7 @@ public class AmNetwork
             {
                 Ag.LogString("Net Connect Stated");
 
+                if (mTcpClient != null) mTcpClient.Close();
                 mTcpClient = new TcpClient();
 
                 try
@@ -88,6 +89,7 @@ public class AmNetwork
                     // reports false.
                     Ag.SetWorldState("NetNoReply");
                     Ag.LogString("NetConnect:: Exception :: " + ex);
+                    mTcpClient.Close();
                     mTcpClient = null;
                     return;
                 }
@@ -228,7 +230,9 @@ public class AmNetwork
         {
             if (Ag.mThreadStopped == true)
             {
-                mThread.Start();
+                // A thread starts only once: the stopped worker is ended and a new one started.
+                mThread.Abort();
+                StartThread();
                 Ag.mThreadStopped = false;
                 Ag.LogString(" Thread is NOT NULL >> Just Re-Start Thread ");
             }
@@ -372,41 +376,45 @@ public class AmNetwork
         Ag.LogString("SetCurrentPacket ... With  " + pPacket.mSendPack.wPID);
         }
 
-        if (mCurPacket != null)
+        // The worker ends the chain in Received under the same lock, so an append is not lost.
+        lock (mMutex)
         {
-            if (pWillRemoveCurrentPacketAndSet == false)
+            if (mCurPacket != null)
             {
-                // Append To Chain !!!!
-                AmPack theLastPack = GetLastPacketOfCurPacket();
-
-
-                if (theLastPack == null)
+                if (pWillRemoveCurrentPacketAndSet == false)
                 {
-                    UnityEngine.Debug.Log("Curr  " + mCurPacket.wPID + "mCurPacket.mNextPacket = pPacket; <<<<<<< \n");
-                    mCurPacket.mNextPacket = pPacket;
+                    // Append To Chain !!!!
+                    AmPack theLastPack = GetLastPacketOfCurPacket();
+
+
+                    if (theLastPack == null)
+                    {
+                        UnityEngine.Debug.Log("Curr  " + mCurPacket.wPID + "mCurPacket.mNextPacket = pPacket; <<<<<<< \n");
+                        mCurPacket.mNextPacket = pPacket;
+                    }
+                    else
+                    {
+                        UnityEngine.Debug.Log("theLast.mNextPacket = pPacket; <<<<<<< \n");
+                        theLastPack.mNextPacket = pPacket;
+                    }
+
                 }
                 else
                 {
-                    UnityEngine.Debug.Log("theLast.mNextPacket = pPacket; <<<<<<< \n");
-                    theLastPack.mNextPacket = pPacket;
+                    UnityEngine.Debug.Log(" pWillRemoveCurrentPacketAndSet  is true  .Urgent Case  <<<<<<< \n");
+                    mCurPacket = pPacket;
                 }
-
             }
             else
             {
-                UnityEngine.Debug.Log(" pWillRemoveCurrentPacketAndSet  is true  .Urgent Case  <<<<<<< \n");
+                UnityEngine.Debug.Log(" mCurPacket is NULL  .....  Normal Case  <<<<<<< \n");
                 mCurPacket = pPacket;
             }
-        }
-        else
-        {
-            UnityEngine.Debug.Log(" mCurPacket is NULL  .....  Normal Case  <<<<<<< \n");
-            mCurPacket = pPacket;
-        }
 
 
-        // Only a new head is armed; an appended packet waits for its turn.
-        if (mCurPacket == pPacket) JustREQuested();
+            // Only a new head is armed; an appended packet waits for its turn.
+            if (mCurPacket == pPacket) JustREQuested();
+        }
 
 
         return true;
@@ -422,8 +430,9 @@ public class AmNetwork
         }
         catch (System.Exception ex)
         {
-            // Abort from OnSuspend, OnApplicationQuit or the finalizer is expected and stays
-            // silent; any other exception ends the thread.
+            // Abort from OnSuspend, OnApplicationQuit, ConnectNet or the finalizer is expected and
+            // stays silent, unless it lands in a stream read, which logs it wrapped in an
+            // IOException; any other exception ends the thread.
             if (!(ex is System.Threading.ThreadAbortException))
             {
                 Debug.LogError("Unexpected Death: " + ex);
@@ -501,8 +510,8 @@ public class AmNetwork
             //................... Beset of Nothing reply ~~~~ Fast Receive~~~~~
             if (mCurPacket == null)
             {
-                // With no request pending, Match and Game read data the server pushes, at most
-                // 1024 bytes into the shared buffer each pass.
+                // With no request pending, Match and Game read data the server pushes, one message
+                // into the shared buffer each pass.
                 if ((aStateName == "Match") || ( aStateName == "Game"))
                 {
                     if (Ag.mNetworkStream.DataAvailable)
@@ -510,7 +519,7 @@ public class AmNetwork
                         Ag.LogIntense(3, true);
                         Ag.LogString("Parsing <<<<<<  " + mEndLogSim);
 
-                        Ag.mNetworkStream.Read(Ag.recvBuffer, 0, 1024);
+                        ReadAMessage();
 
                         AmPack theNext;
                         if (aStateName == "Match")
@@ -591,7 +600,7 @@ public class AmNetwork
                 {
                     Ag.LogIntense(3, true);
                     Ag.LogString("Parsing <<<<<< " + mEndLogSim);
-                    Ag.mNetworkStream.Read(Ag.recvBuffer, 0, 1024);
+                    ReadAMessage();
 
                     mCurPacket.Parsing();
 
@@ -621,6 +630,22 @@ public class AmNetwork
             }
         } //------------end of while--------------
     } // ThreadWorker()
+
+
+    //---------------------------------------------------- ReadAMessage()
+    // Reads one whole message into Ag.recvBuffer: the header, then the rest of the size it gives
+    // (at most the buffer), so a split reply is read whole and the next one stays in the stream.
+    private void ReadAMessage()
+    {
+        int aSize = AmPack.HEADER_SIZE;
+        for (int aGot = 0, aRead; aGot < aSize; aGot += aRead)
+        {
+            aRead = Ag.mNetworkStream.Read(Ag.recvBuffer, aGot, aSize - aGot);
+            if (aRead <= 0) break;
+            if (aGot + aRead == AmPack.HEADER_SIZE)
+                aSize = Math.Min(Ag.recvBuffer[0] | (Ag.recvBuffer[1] << 8), Ag.recvBuffer.Length);
+        }
+    } // ReadAMessage
 
 
     //---------------------------------------------------- JustREQuested() 
@@ -653,17 +678,20 @@ public class AmNetwork
 
 
         //--- Chain check
-        if (mCurPacket.mNextPacket != null)
+        lock (mMutex)
         {
-            Ag.LogString("Received ::: mCurPacket = mCurPacket.mNextPacket;  ");
-            // The next packet in the chain is sent on the following pass.
-            mCurPacket = mCurPacket.mNextPacket;
+            if (mCurPacket.mNextPacket != null)
+            {
+                Ag.LogString("Received ::: mCurPacket = mCurPacket.mNextPacket;  ");
+                // The next packet in the chain is sent on the following pass.
+                mCurPacket = mCurPacket.mNextPacket;
 
-            JustREQuested();
-        }
-        else
-        {
-            mCurPacket = null;
+                JustREQuested();
+            }
+            else
+            {
+                mCurPacket = null;
+            }
         }
 
     } // Rceived()

@@ -214,13 +214,17 @@ public class AmPack
 
 	//------------------------------------------------------------------------ SendTheSendPacket()
 	/// <summary>
-	/// Writes mSendPack's wrapped message to Ag.mNetworkStream in one write.
+	/// Writes mSendPack's wrapped message to Ag.mNetworkStream in one write, under the stream's
+	/// lock, since CancelRightNow writes from the main thread while the worker writes the chain.
 	/// </summary>
 	public void SendTheSendPacket()
 	{
 		byte[] aPack = mSendPack.GetWrappedBytes();
-		Ag.mNetworkStream.Write(aPack, 0, aPack.Length);
-		Ag.mNetworkStream.Flush();
+		lock (Ag.mNetworkStream)
+		{
+			Ag.mNetworkStream.Write(aPack, 0, aPack.Length);
+			Ag.mNetworkStream.Flush();
+		}
 	}
 
 

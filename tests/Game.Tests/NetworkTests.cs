@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -84,6 +87,42 @@ public class NetworkTests
             aRun.Do("click 384 610");
             Assert.False(Prime31.FacebookAndroid.isSessionValid());
         }
+    }
+
+    [Fact]
+    public void ASplitReplyIsReadWholeAndAStuckThreadIsStartedAnew()
+    {
+        // The test's own server: its first hello comes in two parts, and its answer to the first
+        // request is a header alone, the rest never following; a second connection gets it whole.
+        TcpListener aListener = new TcpListener(IPAddress.Loopback, 0);
+        aListener.Start();
+        byte[] aHello = { 18, 0, 1, 0, 0, 0, 0, 0, 7, 0, 0, 0, 0, 0, 0, 0, 1, 1 };
+        int aAccepted = 0;
+        new Thread(() =>
+        {
+            try
+            {
+                for (Socket aSocket; (aSocket = aListener.AcceptSocket()) != null; )
+                {
+                    if (aAccepted++ > 0) { aSocket.Send(aHello); continue; }
+                    aSocket.Send(aHello, 9, SocketFlags.None);
+                    Thread.Sleep(300);
+                    aSocket.Send(aHello, 9, 9, SocketFlags.None);
+                    aSocket.Receive(new byte[1024]);
+                    aSocket.Send(new byte[] { 20, 0, 3, 0, 0, 0, 0, 0 });
+                }
+            }
+            catch (SocketException) { }
+        }) { IsBackground = true }.Start();
+        using (Run aRun = new Run("--server", "127.0.0.1:" + ((IPEndPoint)aListener.LocalEndpoint).Port))
+        {
+            aRun.Until(() => aRun.Log.Contains("Current Version"));
+            Assert.Contains("Current Version :: ___ 1.1 ___", aRun.Log);
+            aRun.Until(() => aRun.Log.Contains("Thread Watch Error"), 30);
+            aRun.Until(() => aAccepted == 2);
+            Assert.Contains("Thread is NOT NULL >> Just Re-Start Thread", aRun.Log);
+        }
+        aListener.Stop();
     }
 
     [Fact]
