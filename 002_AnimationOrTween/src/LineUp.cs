@@ -634,8 +634,8 @@ public class LineUp : MonoBehaviour
 
     void LineChangeUp()
     {
-        // Index 0 is already first; moving it would insert at -1.
-        if(mTouchN == 0)
+        // Index 0 is already first; moving it would insert at -1. A keeper row has no kicker place.
+        if(mTouchN == 0 || KeeperMode)
         {
             return;
         }
@@ -656,8 +656,8 @@ public class LineUp : MonoBehaviour
     {
         int siiiiz = Ag.mySelf.arrKicker.Count;
         // Stops at the last kicker, since ++mTouchN would go past the end of the list after
-        // RemoveAt.
-        if (mTouchN == siiiiz - 1)
+        // RemoveAt. A keeper row has no kicker place.
+        if (mTouchN == siiiiz - 1 || KeeperMode)
         {
             return;
         }
@@ -799,7 +799,7 @@ public class LineUp : MonoBehaviour
 			// them all.
 			SelectedAllrenderOff();
             // Keeper selections use mTouchN 8 and 9, which MiniItem maps back to arrPlayerObj[0]
-            // and [1]. LineChangeUp and LineChangeDown still index arrKicker with it.
+            // and [1]. LineChangeUp and LineChangeDown leave them, as KeeperMode is set.
             mTouchN = 8;
 		}
     }
@@ -1138,8 +1138,7 @@ public class LineUp : MonoBehaviour
         mBtnFlag = true;
         Ac.PurchasePlayer(ArrPlayerUno);
         mMenu_Sub_Scout.SetActiveRecursively(false);
-		// The purchase result is not awaited; the lists are rebuilt after a fixed 3.5 s, assuming
-		// the new player has arrived by then.
+		// The lists are rebuilt after 3.5 s, once the purchase chain has been answered.
 		StartCoroutine(WaitAndPrint(3.5f));
     }
     void CloseScoutWindow()
@@ -1151,6 +1150,7 @@ public class LineUp : MonoBehaviour
     IEnumerator WaitAndPrint(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
+        while (!Ag.net.IsNetworkIdle()) yield return null;
         	// Rebuilds the wrappers and re-reads every row, because a purchase can change the
         	// contents of the player lists.
         	SetPlayerList();
@@ -1204,9 +1204,8 @@ public class LineUp : MonoBehaviour
         // because the scene change removes it.
         AsyncOperation async = Application.LoadLevelAsync("Startmenu");
         mAdv3.animation.Stop();
-        // mKicker is only assigned by KickerProcess, which Start reaches through PlayerKicker1, so
-        // a kicker model exists whenever this runs from the save confirmation.
-        mKicker.animation.Stop();
+        // KeeperProcess destroys the kicker model when a keeper row was selected last.
+        if (mKicker != null) mKicker.animation.Stop();
         GameObject.Find("LodingBar").GetComponent<LodingBar>().mLodingActive = true;
         yield return async;
     }

@@ -76,6 +76,8 @@ namespace UnityEngine
 
         public Component GetComponent(Type type)
         {
+            if (mDestroyed)
+                throw new NullReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
             Component c = FindComponent(type);
             if (!(c is null))
                 return c;

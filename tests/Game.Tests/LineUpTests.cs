@@ -112,6 +112,10 @@ public class LineUpTests
 
             aRun.Do("send " + Ui + " LineChangeUp", "send " + Ui + " PlayerKicker3", "send " + Ui + " LineChangeDown");
             Assert.Equal(new[] { 2, 1, 3 }, Ag.mySelf.arrKicker.Select(p => p.mPlayerUNO));
+            // a keeper row moves no kicker
+            aRun.Do("send " + Ui + " PlayerKeeper1", "send " + Ui + " LineChangeUp", "send " + Ui + " LineChangeDown");
+            Assert.Equal(new[] { 2, 1, 3 }, Ag.mySelf.arrKicker.Select(p => p.mPlayerUNO));
+            Assert.DoesNotContain("in LineUp.LineChange", aRun.Log);
         }
     }
 
@@ -158,8 +162,10 @@ public class LineUpTests
             Assert.Equal("compete_Bar G_Select", Sprite(Rows + "KeeperPlayer1/Background"));
             Assert.Equal("compete_Bar G_NonSelect", Sprite(Rows + "KeeperPlayer0/Background"));
 
-            // Saved, then read back as a new login reads the squad (Ac.MenuProcess).
+            // Saved, then read back as a new login reads the squad (Ac.MenuProcess). The kicker
+            // model went with the keeper's selection; the save still raises the loading bar.
             aRun.Do("send " + Ui + " BackButton", "send " + Ui + " BuildSaveOk").Reach("StartMenu");
+            Assert.DoesNotContain("LineUp coroutine", aRun.Log);
             aRun.Until(() => Ag.net.IsNetworkIdle());
             Ac.MenuProcess();
             aRun.Until(() => Ag.net.IsNetworkIdle()).Do("wait 0.5", "tap Build_LIneUP").Reach("LineUp").Do("wait 0.2");
