@@ -490,7 +490,7 @@ public class Menu_Edit : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows the keeper, applies its first keeper's glove item or the default glove, then reloads
+	/// Shows the keeper, applies the goalkeeper's glove item or the default glove, then reloads
 	/// socks, pants and shirts. Shirts come last, so shirts are the part still selected afterwards.
 	/// </summary>
 	void KeeperButton(){
@@ -500,9 +500,9 @@ public class Menu_Edit : MonoBehaviour {
 				mPlayerKeeper.SetActiveRecursively(true);
 				mPlayerKicker.SetActiveRecursively(false);
 				mSelectedKeeper = true ;
-				// The glove comes from the first keeper in arrGlKper, while the model was
-				// instantiated from mGoalUNO in Gameinit.
-				AmPlayer mAmGlKper = Ag.mySelf.arrGlKper[0];
+				// The glove comes from the keeper found by mGoalUNO, whose model Gameinit
+				// instantiated.
+				AmPlayer mAmGlKper = Ag.mySelf.GetGlkper(Ag.mySelf.mGoalUNO);
 				itmObj = Ag.mySelf.GetAnyItemOfPlayer(mAmGlKper);
 				
 		

@@ -383,11 +383,10 @@ public class Register : MonoBehaviour {
 		// With neither box checked, the previous gender value is kept.
 		if( mFemale.isChecked || mMale.isChecked )
 		{
-			// A checked Female box sets mIsMale to true.
 			if ( mFemale.isChecked )
-				Ag.mySelf.mIsMale = true;
-			else
 				Ag.mySelf.mIsMale = false;
+			else
+				Ag.mySelf.mIsMale = true;
 		}	
 		
 		// With several boxes checked, the highest age group wins because later checks overwrite

@@ -249,6 +249,7 @@ public class TrainingGame: MonoBehaviour
 		// touch on devices. Both assign the same globals.
 		if(Input.GetMouseButtonDown(0) && mStage.TouchProcess())
 		{
+			mStartTime=Time.timeSinceLevelLoad;
 			if(statename=="GameSkl")
 			{					Ag.mgSkill=mCurPlayInList.mPlayerObj.GetPosition(mStage.mCursorPosition);
 					mStatusSkillSound=true;			

@@ -37,6 +37,7 @@ public class AccountTests
             Assert.Equal("STRIKER9", Ag.mySelf.mNick);
             Assert.Equal(410, Ag.mySelf.mRankObj.mCountry);
             Assert.Equal(3, Ag.mySelf.mAge);
+            Assert.False(Ag.mySelf.mIsMale);
         }
     }
 
@@ -211,7 +212,7 @@ public class AccountTests
         return aObj != null && aObj.active;
     }
 
-    /// <summary>From the tap on Login: the nick, a country and an age group, until logged in and the menu data is read.</summary>
+    /// <summary>From the tap on Login: the nick, a country, an age group and Female, until logged in and the menu data is read.</summary>
     internal static void SignUp(Run pRun, string pNick, string pCountry, string pAge)
     {
         pRun.Until(() => Ag.mDebugStr == "Rgst_ NickInput");
@@ -219,7 +220,8 @@ public class AccountTests
         pRun.Until(() => Ag.mDebugStr == "Rgst_ Country");
         pRun.Do("send CountryDataBase " + pCountry, "send Register CountryOk");
         pRun.Until(() => Ag.mDebugStr == "Rgst_ AgeGender");
-        pRun.Do("check UI Root/Anchor/Panel/Menu_Addition_Info/Gender/" + pAge, "send Register OnActivate", "send Register Menu_Addition_Ok");
+        pRun.Do("check UI Root/Anchor/Panel/Menu_Addition_Info/Gender/" + pAge, "check UI Root/Anchor/Panel/Menu_Addition_Info/Age/Female");
+        pRun.Do("send Register OnActivate", "send Register Menu_Addition_Ok");
         pRun.Until(() => Ag.mFBState == "Ready" && Ag.net.IsNetworkIdle(), 30).Do("wait 0.1");
     }
 
