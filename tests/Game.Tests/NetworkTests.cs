@@ -102,8 +102,9 @@ public class NetworkTests
         {
             try
             {
-                for (Socket aSocket; (aSocket = aListener.AcceptSocket()) != null; )
+                while (true)
                 {
+                    Socket aSocket = aListener.AcceptSocket();
                     if (aAccepted++ > 0) { aSocket.Send(aHello); continue; }
                     aSocket.Send(aHello, 9, SocketFlags.None);
                     Thread.Sleep(300);
