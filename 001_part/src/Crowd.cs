@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,8 +28,7 @@ public class Crowd : MonoBehaviour
 			Num++;
 			// Frames cycle 0 to 20, so textrue needs at least 21 textures, swapped every 0.09
 			// seconds.
-			int num = Num % 21;
-			transform.renderer.material.mainTexture = textrue[num];
+			transform.renderer.material.mainTexture = textrue[Num % 21];
 		}
 	}
 

@@ -32,7 +32,7 @@ public class FPS : MonoBehaviour
 		frames++;
 		float realtimeSinceStartup = Time.realtimeSinceStartup;
 		// Recompute only once more than updateInterval real seconds have passed.
-		if (!(realtimeSinceStartup <= lastInterval + updateInterval))
+		if (realtimeSinceStartup > lastInterval + updateInterval)
 		{
 			// Average over the interval, e.g. 30 frames in 0.5 seconds gives 60.
 			fps = (float)(frames / (realtimeSinceStartup - lastInterval));

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -32,7 +30,7 @@ public class SoundPlay : MonoBehaviour
 	{
 		yield return new WaitForSeconds(waitTime);
 		audio.Play();
-		print(RuntimeServices.op_Addition("WaitAndPrint ", Time.time));
+		print("WaitAndPrint " + Time.time);
 	}
 
 	public void Main()
