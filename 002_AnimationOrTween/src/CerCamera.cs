@@ -6,7 +6,7 @@ public class CerCamera : MonoBehaviour
 	void Start ()
 	{
 		Kicker = GameObject.Find( "kicker/Bip001" ).gameObject;
-		kickCerCamera = GameObject.Find( "CerAxis/DefCamera" ).gameObject.camera;
+		kickCerCamera = GameObject.Find( "CerAxis/DefCamera" ).camera;
 		keeper = GameObject.Find( "keeper/Bip001" ).gameObject;
 		CerCamAxis = GameObject.Find( "CerAxis" ).gameObject;
 		

@@ -16,8 +16,7 @@ public class Crowd : MonoBehaviour
 			// Cycles 21 textures, one per NumInterVal seconds. At 3.05 s with 0.1 this gives 30 %
 			// 21 = 9, so textrue needs 21 entries. Num is overwritten every frame.
 			Num = (int)(Time.time / NumInterVal);	
-			int num2 = Num % 21;
-			renderer.material.mainTexture = textrue[ num2];
+			renderer.material.mainTexture = textrue[ Num % 21];
 		}
 	}
 	

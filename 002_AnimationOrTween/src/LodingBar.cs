@@ -10,7 +10,7 @@ public class LodingBar : MonoBehaviour {
 	public GameObject mLodingBar;
 	
 	void Start () {
-		mLodingBar = GameObject.Find("LodingBar").gameObject.gameObject;
+		mLodingBar = GameObject.Find("LodingBar").gameObject;
 		mLodingBar.transform.renderer.enabled = false;
 		mNum = 0.1f;  // seconds per frame; the lower this value is the faster the rotation
 	}

@@ -134,7 +134,7 @@ public class Menu_M1 : MonoBehaviour
 				HelpMenu[5].GetComponent<UITexture>().material.mainTexture=AgUtil.GetMessage("200_Start","help_4");
 				HelpMenu[6].GetComponent<UITexture>().material.mainTexture=AgUtil.GetMessage("200_Start","help_5");
 				HelpMenu[7].GetComponent<UITexture>().material.mainTexture=AgUtil.GetMessage("200_Start","help_6");
-				mFailedBtn = GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_Failed").gameObject.gameObject as GameObject;
+				mFailedBtn = GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_Failed").gameObject;
 				mFailedBtn.SetActiveRecursively(false);
 			
 				allRenderoff();
@@ -550,18 +550,18 @@ public class Menu_M1 : MonoBehaviour
 
   private void GameInit() 
     {
-        mFreeCoin1=GameObject.Find("Axis/Camera/BonusCoinButton1").gameObject.gameObject as GameObject;
-        mFreeCoin2=GameObject.Find("Axis/Camera/BonusCoinButton2").gameObject.gameObject as GameObject;
-        mMyrps=GameObject.Find("Menu_Back_Myrps").gameObject.gameObject as GameObject;
-        mItem=GameObject.Find("Menu_Back_Item").gameObject.gameObject as GameObject;
-        mRank=GameObject.Find("Menu_Back_Rank").gameObject.gameObject as GameObject;
-        mHelp=GameObject.Find("Menu_Back_Help").gameObject.gameObject as GameObject;
-        mOption=GameObject.Find("Menu_Back_Option").gameObject.gameObject as GameObject;
-        mBackbtn=GameObject.Find("Axis/Camera/Match/BackButton").gameObject.gameObject as GameObject;        
-        mBuildL=GameObject.Find("Axis/Camera/Build_LIneUP").gameObject.gameObject as GameObject;
-        mQuickm=GameObject.Find("Axis/Camera/Quickmatch").gameObject.gameObject as GameObject;
-        mTraining=GameObject.Find("Axis/Camera/trainingmode").gameObject.gameObject as GameObject;
-        mMyPhoto=GameObject.Find("Axis/Camera/Menu_Back_Myrps/Menu_Myrps_face").gameObject.gameObject as GameObject;
+        mFreeCoin1=GameObject.Find("Axis/Camera/BonusCoinButton1").gameObject;
+        mFreeCoin2=GameObject.Find("Axis/Camera/BonusCoinButton2").gameObject;
+        mMyrps=GameObject.Find("Menu_Back_Myrps").gameObject;
+        mItem=GameObject.Find("Menu_Back_Item").gameObject;
+        mRank=GameObject.Find("Menu_Back_Rank").gameObject;
+        mHelp=GameObject.Find("Menu_Back_Help").gameObject;
+        mOption=GameObject.Find("Menu_Back_Option").gameObject;
+        mBackbtn=GameObject.Find("Axis/Camera/Match/BackButton").gameObject;        
+        mBuildL=GameObject.Find("Axis/Camera/Build_LIneUP").gameObject;
+        mQuickm=GameObject.Find("Axis/Camera/Quickmatch").gameObject;
+        mTraining=GameObject.Find("Axis/Camera/trainingmode").gameObject;
+        mMyPhoto=GameObject.Find("Axis/Camera/Menu_Back_Myrps/Menu_Myrps_face").gameObject;
         // Indices 0 to 3 must stay in this order. They are turned into the name, accuracy, coin
         // and term labels a few lines below.
         arrItem.Add (GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_InfoName"));
@@ -569,14 +569,14 @@ public class Menu_M1 : MonoBehaviour
         arrItem.Add (GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_Coin_Val"));
         arrItem.Add (GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_Term of Val"));
         
-        mBuyBackGround= GameObject.Find("Axis/Camera/Menu_Item_PopUP").gameObject.gameObject as GameObject;
-        mOKbutton= GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_OkButton").gameObject.gameObject as GameObject;
-        mMenuBack= GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_BackGround").gameObject.gameObject as GameObject;
-        mBuyCancel = GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_BackGround/Item_Buy_CanCel").gameObject.gameObject as GameObject;
+        mBuyBackGround= GameObject.Find("Axis/Camera/Menu_Item_PopUP").gameObject;
+        mOKbutton= GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_OkButton").gameObject;
+        mMenuBack= GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_BackGround").gameObject;
+        mBuyCancel = GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_BackGround/Item_Buy_CanCel").gameObject;
         mMenuBack.transform.renderer.material.mainTexture=AgUtil.GetMessage("200_Start","popup_purchase");
         
-        mMenuInfo=GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_Info").gameObject.gameObject as GameObject;
-        mBtnWorldRank=GameObject.Find("Axis/Camera/Menu_Back_Rank/Menu_rank_Button").gameObject.gameObject as GameObject;
+        mMenuInfo=GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_Info").gameObject;
+        mBtnWorldRank=GameObject.Find("Axis/Camera/Menu_Back_Rank/Menu_rank_Button").gameObject;
 
         // GetComponent is called on each Find result. A missing path here fails at startup instead
         // of on the first item tap.
@@ -584,24 +584,24 @@ public class Menu_M1 : MonoBehaviour
         mItemAccuracy =arrItem[1].GetComponent<UILabel>();
         mItemCoin     =arrItem[2].GetComponent<UILabel>();
         mItemTerm     =arrItem[3].GetComponent<UILabel>();
-        mMainFlag       =GameObject.Find("Axis/Camera/Menu_Back_info/Text_VALUE_Kukki").gameObject.gameObject as GameObject;
-        mRankFlag       =GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_Kukki").gameObject.gameObject as GameObject;
-        mMyRpsFlag      =GameObject.Find("Axis/Camera/Menu_Back_Myrps/Text_VALUE_Kukki").gameObject.gameObject as GameObject;
+        mMainFlag       =GameObject.Find("Axis/Camera/Menu_Back_info/Text_VALUE_Kukki").gameObject;
+        mRankFlag       =GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_Kukki").gameObject;
+        mMyRpsFlag      =GameObject.Find("Axis/Camera/Menu_Back_Myrps/Text_VALUE_Kukki").gameObject;
        
         // Only the first kicker of the player is shown on the menu. Its ball child is destroyed so
         // that the idle animation plays without one.
         mKicker=(GameObject)Instantiate(Ag.mySelf.arrKicker[0].mPoly);
         
-        mDidBuy= GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_BackGround2").gameObject.gameObject as GameObject;
+        mDidBuy= GameObject.Find("Axis/Camera/Menu_Item_PopUP/Item_Buy_BackGround2").gameObject;
         mDidBuy.transform.renderer.material.mainTexture=AgUtil.GetMessage("200_Start","popup_notipurchase");
         mDidBuy.SetActiveRecursively(false);
         mKicker.transform.position=new Vector3(-0.5923237f,0.00654161f,-1.02454f);
         mKicker.transform.localScale=new Vector3(0.4107453f,0.4107453f,0.4107453f);
         mKicker.transform.eulerAngles=new Vector3(0f,34.40542f,0f);
-        DestroyObject(mKicker.transform.FindChild("deleveryBall").gameObject.gameObject as GameObject);
+        DestroyObject(mKicker.transform.FindChild("deleveryBall").gameObject);
         mKicker.animation.Play();
-        mFaceBookLogin=GameObject.Find("Axis/Camera/Menu_Back_Myrps/Menu_Myrps_LogoutButton").gameObject.gameObject as GameObject;
-        KickerUniform=mKicker.transform.FindChild("shirt005").transform.transform;
+        mFaceBookLogin=GameObject.Find("Axis/Camera/Menu_Back_Myrps/Menu_Myrps_LogoutButton").gameObject;
+        KickerUniform=mKicker.transform.FindChild("shirt005").transform;
         // These nine backgrounds land at arrItem indices 4 to 12, after the four labels added
         // above. ItemScaleChanged uses those fixed indices, so the order of these Add calls
         // matters.
@@ -617,14 +617,14 @@ public class Menu_M1 : MonoBehaviour
         arrItem.Add (GameObject.Find("UI Root/Panel/Shoes2/Background"));
         arrItem.Add (GameObject.Find("UI Root/Panel/Shoes3/Background"));
 
-        arrSound.Add(GameObject.Find ("Axis/Camera/Menu_Back_Option/Menu_BGMSlider").gameObject.gameObject as GameObject);
-        arrSound.Add(GameObject.Find ("Axis/Camera/Menu_Back_Option/Menu_FxSlider").gameObject.gameObject as GameObject);
-        arrSound.Add(GameObject.Find ("Sound").gameObject.gameObject as GameObject);
+        arrSound.Add(GameObject.Find ("Axis/Camera/Menu_Back_Option/Menu_BGMSlider").gameObject);
+        arrSound.Add(GameObject.Find ("Axis/Camera/Menu_Back_Option/Menu_FxSlider").gameObject);
+        arrSound.Add(GameObject.Find ("Sound").gameObject);
 
   
-        arrMYRankList.Add (GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_NAME").gameObject.gameObject as GameObject);
-        arrMYRankList.Add (GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_point").gameObject.gameObject as GameObject);
-        arrMYRankList.Add (GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_ranking").gameObject.gameObject as GameObject);
+        arrMYRankList.Add (GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_NAME").gameObject);
+        arrMYRankList.Add (GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_point").gameObject);
+        arrMYRankList.Add (GameObject.Find("Axis/Camera/Menu_Back_Rank/Text_VALUE_ranking").gameObject);
         
         for(int i = 0; i < 10; i++ )
         {
@@ -642,7 +642,7 @@ public class Menu_M1 : MonoBehaviour
         PutOnTex();   
        		GameCountryFlag();
 		if(Ag.mFBState == "Ready")
-			mFaceBookLogin.renderer.material.mainTexture= (Texture2D)Resources.Load("UIsource/LogIn/FacebookLogout") as Texture;
+			mFaceBookLogin.renderer.material.mainTexture= (Texture2D)Resources.Load("UIsource/LogIn/FacebookLogout");
 		// Slot 3 of the shirt005 materials shows the equipped item, or the default shoe texture
 		// when the kicker has no item. ItemEquitSlot maps item numbers 1 to 6; for any other
 		// number mItemTex keeps its previous value.
@@ -652,10 +652,10 @@ public class Menu_M1 : MonoBehaviour
 		{
 		
 			ItemEquitSlot(itmObj.mItemUNO);
-			mKicker.transform.FindChild("shirt005").renderer.materials[3].mainTexture= mItemTex as Texture;
+			mKicker.transform.FindChild("shirt005").renderer.materials[3].mainTexture= mItemTex;
 		
 		} else {
-			mKicker.transform.FindChild("shirt005").renderer.materials[3].mainTexture = (Texture2D)Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal")as Texture;
+			mKicker.transform.FindChild("shirt005").renderer.materials[3].mainTexture = (Texture2D)Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal");
 		}
     }
 
@@ -692,7 +692,7 @@ public class Menu_M1 : MonoBehaviour
         
         if(Ag.mySelf.mNick.Length >= 5 && Ag.mySelf.mNick.Substring(0,5).ToUpper() == "GUEST")
             return;
-        mFaceBookLogin.renderer.material.mainTexture= (Texture2D)Resources.Load("UIsource/LogIn/FacebookLogin") as Texture;
+        mFaceBookLogin.renderer.material.mainTexture= (Texture2D)Resources.Load("UIsource/LogIn/FacebookLogin");
         Ag.mFBobj.Logout();
         Ag.mgFBisValid = false;
         Ac.ServerLogOut();
@@ -768,9 +768,9 @@ public class Menu_M1 : MonoBehaviour
       // sharedMaterials changes the material asset itself. Every renderer that uses these
       // materials gets the textures, not only this kicker. Slot 0 is the shirt, 1 the pants and 2
       // the socks.
-      KickerUniform.GetComponent<Renderer>().sharedMaterials[1].mainTexture=(Texture)mKickerPants;
-      KickerUniform.GetComponent<Renderer>().sharedMaterials[0].mainTexture=(Texture)mKickerShirts;
-      KickerUniform.GetComponent<Renderer>().sharedMaterials[2].mainTexture=(Texture)mKickerSocks;         
+      KickerUniform.GetComponent<Renderer>().sharedMaterials[1].mainTexture=mKickerPants;
+      KickerUniform.GetComponent<Renderer>().sharedMaterials[0].mainTexture=mKickerShirts;
+      KickerUniform.GetComponent<Renderer>().sharedMaterials[2].mainTexture=mKickerSocks;         
     }
   
    /// <summary>
@@ -779,9 +779,9 @@ public class Menu_M1 : MonoBehaviour
    /// </summary>
    private void GameCountryFlag()
    {
-        mMainFlag.transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.mySelf.mRankObj.mCountry as string);
-        mRankFlag.transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.mySelf.mRankObj.mCountry as string);
-        mMyRpsFlag.transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.mySelf.mRankObj.mCountry as string);
+        mMainFlag.transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.mySelf.mRankObj.mCountry);
+        mRankFlag.transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.mySelf.mRankObj.mCountry);
+        mMyRpsFlag.transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.mySelf.mRankObj.mCountry);
    }
       //MenuListOnOff
         public void MenuBack(bool button)
@@ -808,7 +808,7 @@ public class Menu_M1 : MonoBehaviour
                     arrRankText[i].GetComponent<TextMesh>().text=Ag.arrUserRank[i].mScore.ToString();
                     arrRankNickText[i].GetComponent<TextMesh>().text=Ag.arrUserRank[i].mNick.ToString();
                     Debug.Log("WorldRankingScore>>>>>>>>>>>>"+Ag.arrUserRank[i].mScore.ToString()+"WorldRankingNick>>>>>>>>>>>>"+Ag.arrUserRank[i].mNick+"WorldRankingFlag>>>>>>>>>>>>"+Ag.arrUserRank[i].mCountry.ToString());
-                    arrWorldRankFlag[i].transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.arrUserRank[i].mCountry.ToString() as string);          
+                    arrWorldRankFlag[i].transform.renderer.material.mainTexture=(Texture2D)Resources.Load("Kukki/"+Ag.arrUserRank[i].mCountry.ToString());          
                 } catch (System.Exception) {
                     Debug.Log("error");
                 }
@@ -1131,7 +1131,7 @@ public class Menu_M1 : MonoBehaviour
             mItemAccuracy.text=pAccu;
             mItemCoin.text=pCoin;
             mItemTerm.text=pItem;
-            GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_Info").gameObject.gameObject.GetComponent<UILabel>().text= pIteminfo;
+            GameObject.Find("Axis/Camera/Menu_Back_Item/Menu_Item_Info").gameObject.GetComponent<UILabel>().text= pIteminfo;
         }
        /// <summary>
        /// The texture paths are built from the RGB components of each uniform colour. The shirt

@@ -526,7 +526,7 @@ public class PackPlayerList : AmPack
 		
 		Ag.LogString( "Player List : Num " + lTotalPlayer );
 		
-		for( int i=0; i<(int)lTotalPlayer; i++ )
+		for( int i=0; i<lTotalPlayer; i++ )
 		{
 			int lSerial = GetInt32();
 			int lPlayerUNO = GetInt32();

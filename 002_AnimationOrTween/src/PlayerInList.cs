@@ -19,12 +19,12 @@ public class PlayerInList {
 		// Scene rows are named from 1, so the zero-based index is shifted here and restored before
 		// indexing arrKicker.
 		pIdx++;
-		mPhoto = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_PlayerPic").gameObject.gameObject;
-		mMainBar = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx).gameObject.gameObject;
-		mDirect = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_DirectionBar").gameObject.gameObject;
-		mBio = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_Stat").gameObject.gameObject;
-		mItem = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_Item").gameObject.gameObject;
-		mBGimg = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Background").gameObject.gameObject;
+		mPhoto = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_PlayerPic").gameObject;
+		mMainBar = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx).gameObject;
+		mDirect = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_DirectionBar").gameObject;
+		mBio = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_Stat").gameObject;
+		mItem = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Menu_Item").gameObject;
+		mBGimg = GameObject.Find("MenuCamera/Menu_Lineup/UI Root/Panel/KickerPlayer" + pIdx + "/Background").gameObject;
 		pIdx-=1;
 		// When the squad is shorter than the row index, mKickPolyobject stays null.
 		if(Ag.mySelf.arrKicker.Count>pIdx)mKickPolyobject = Ag.mySelf.arrKicker[pIdx].mPoly;

@@ -32,14 +32,14 @@ public class PlayerObj
 	{		
 		// LineUp must hold the selected player before the role-specific branches run; they write
 		// to it again below.
-		GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().ArrPlayerUno = mAmPlayer.mPlayerUNO;
-		GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().AmObj = mAmPlayer;
+		GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().ArrPlayerUno = mAmPlayer.mPlayerUNO;
+		GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().AmObj = mAmPlayer;
 		
 		if(pIskeeper)
 		{ 
 			
 			mPlayerGObj = GameObject.Find("BuildLineUPSubScroll" +
-				"/PlayerPanel/KeeperPlayer"+pPlayerNum).gameObject.gameObject;
+				"/PlayerPanel/KeeperPlayer"+pPlayerNum).gameObject;
 			
 			// Throws before any later step if the card object or its PlayerPic child is missing,
 			// leaving LineUp updated but the card only partly filled.
@@ -51,21 +51,21 @@ public class PlayerObj
 			mPlayerGObj.transform.FindChild ("BioRithym").renderer.material.mainTexture = 
 				(Texture2D) Resources.Load ("UIsource/LogIn/Manage_Stat_Arrow_"+ mAmPlayer.mBio);
 			
-			GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().ArrPlayerUno = mAmPlayer.mPlayerUNO;
+			GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().ArrPlayerUno = mAmPlayer.mPlayerUNO;
 			// Keepers never enable the lineup up/down buttons, whether bought or not; only bought
 			// kickers do.
 			if(!Ag.mySelf.IsThisPurchased(mAmPlayer.mPlayerUNO))
 			{
 				mPlayerGObj.transform.FindChild("Background").gameObject.GetComponent<UISprite>().
 					spriteName = "compete_Bar G_donbuy";
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(false);
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(false);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(false);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(false);
 			}
 			else
 			{
 				
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(false);
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(false);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(false);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(false);
 				// Only the keeper with order 1 gets the selected background; every other bought
 				// keeper gets the non-selected one.
 				if(mAmPlayer.mOrder==1)
@@ -91,7 +91,7 @@ public class PlayerObj
 				mPlayerGObj.transform.FindChild ("PlayerItem").renderer.material.mainTexture = 
 				   (Texture2D) Resources.Load ("UIsource/ItemImageFolder/Item_grove0"+ItmObj.mItemUNO+"_2");
 				
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
 				   (Texture2D) Resources.Load ("UIsource/ItemImageFolder/Item_grove0"+ItmObj.mItemUNO+"_2");
 			}
 			else
@@ -99,14 +99,14 @@ public class PlayerObj
 				mPlayerGObj.transform.FindChild ("PlayerItem").renderer.material.mainTexture = 
 				   (Texture2D) Resources.Load ("UIsource/Manage_ItemSlot_Keeper");	
 				
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
 				   (Texture2D) Resources.Load ("UIsource/Manage_ItemSlot_Keeper");
 			}
 		}
 		else
 		{
 			// Kicker cards also show a kick-direction texture, which keepers do not have.
-			mPlayerGObj = GameObject.Find("BuildLineUPSubScroll/PlayerPanel/Kicker_Player"+(pPlayerNum+1)).gameObject.gameObject;
+			mPlayerGObj = GameObject.Find("BuildLineUPSubScroll/PlayerPanel/Kicker_Player"+(pPlayerNum+1)).gameObject;
 			
 			mPlayerGObj.transform.FindChild ("PlayerPic").renderer.material.mainTexture = mAmPlayer.mPlayerPic;
 			
@@ -116,14 +116,14 @@ public class PlayerObj
 			mPlayerGObj.transform.FindChild ("KickerDir").renderer.material.mainTexture = 
 				mAmPlayer.mPlayerDirBar;
 			 
-			GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().ArrPlayerUno = mAmPlayer.mPlayerUNO;
+			GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().ArrPlayerUno = mAmPlayer.mPlayerUNO;
 			
 			if(!Ag.mySelf.IsThisPurchased(mAmPlayer.mPlayerUNO))
 			{	
 				mPlayerGObj.transform.FindChild("Background").gameObject.GetComponent<UISprite>().
 					spriteName = "compete_Bar donbuy";
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(false);
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(false);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(false);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(false);
 			}
 			else
 			{
@@ -132,8 +132,8 @@ public class PlayerObj
 				// "compete_Bar 3".
 				mPlayerGObj.transform.FindChild("Background").gameObject.GetComponent<UISprite>().
 					spriteName = "compete_Bar "+(pPlayerNum+1);
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(true);
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(true);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineUPbtn.SetActiveRecursively(true);
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mLineDownbtn.SetActiveRecursively(true);
 			}
 				
 			ItmObj = Ag.mySelf.GetAnyItemOfPlayer (mAmPlayer);
@@ -143,7 +143,7 @@ public class PlayerObj
 				// Item_shoose03_2.
 				mPlayerGObj.transform.FindChild ("PlayerItem").renderer.material.mainTexture = 
 					(Texture2D) Resources.Load ("UIsource/ItemImageFolder/Item_shoose0"+ItmObj.mItemUNO+"_2");
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
 				   (Texture2D) Resources.Load ("UIsource/ItemImageFolder/Item_shoose0"+ItmObj.mItemUNO+"_2");
 
 				Debug.Log(ItmObj.mItemUNO+2+"<<<<<<<<<<<<<<<<<<<<<<<ItemName");
@@ -152,7 +152,7 @@ public class PlayerObj
 			{
 				mPlayerGObj.transform.FindChild ("PlayerItem").renderer.material.mainTexture = 
 					(Texture2D) Resources.Load ("UIsource/Manage_ItemSlot_Kicker");
-				GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
+				GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mItemuseslot.renderer.material.mainTexture = 
 				   (Texture2D) Resources.Load ("UIsource/Manage_ItemSlot_Kicker");
 			}
 			
@@ -163,8 +163,8 @@ public class PlayerObj
 		// keepers and kickers.
 		if(!Ag.mySelf.IsThisPurchased(mAmPlayer.mPlayerUNO))
 		{
-			mPlayerGObj.transform.FindChild ("BioRithym").gameObject.gameObject.active = false;
-			mPlayerGObj.transform.FindChild ("PlayerItem").gameObject.gameObject.active = false;
+			mPlayerGObj.transform.FindChild ("BioRithym").gameObject.active = false;
+			mPlayerGObj.transform.FindChild ("PlayerItem").gameObject.active = false;
 			
 			mPlayerGObj.transform.FindChild ("Text_Coin").GetComponent<UILabel>().enabled = true;
 			mPlayerGObj.transform.FindChild ("PlayerPrice").GetComponent<UILabel>().enabled = true;
@@ -173,24 +173,24 @@ public class PlayerObj
 			mPlayerGObj.transform.FindChild ("PlayerPrice").GetComponent<UILabel>().text = (mAmPlayer.mPrice).ToString ();
 			
 			// LineUp keeps the price of the unbought player so the scout action knows its cost.
-			GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mPlayerCoin = mAmPlayer.mPrice;
+			GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mPlayerCoin = mAmPlayer.mPrice;
 			// Scout 버튼도 바꾼다.
 			mPlayerGObj.transform.FindChild("Scout").transform.renderer.enabled = true;
-			GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mScoutBtn.SetActiveRecursively(true);
+			GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mScoutBtn.SetActiveRecursively(true);
 		}
 		else
 		{
 			// Bought players hide price and scout and show condition and item, the reverse of the
 			// branch above.
-			mPlayerGObj.transform.FindChild ("BioRithym").gameObject.gameObject.active = true;
-			mPlayerGObj.transform.FindChild ("PlayerItem").gameObject.gameObject.active = true;
+			mPlayerGObj.transform.FindChild ("BioRithym").gameObject.active = true;
+			mPlayerGObj.transform.FindChild ("PlayerItem").gameObject.active = true;
 			
 			mPlayerGObj.transform.FindChild ("Text_Coin").GetComponent<UILabel>().enabled = false;
 			mPlayerGObj.transform.FindChild ("PlayerPrice").GetComponent<UILabel>().enabled = false;
 			
 		
 			mPlayerGObj.transform.FindChild("Scout").transform.renderer.enabled = false;
-			GameObject.Find("UI_camera/Menu_2").gameObject.GetComponent<LineUp>().mScoutBtn.SetActiveRecursively(false);
+			GameObject.Find("UI_camera/Menu_2").GetComponent<LineUp>().mScoutBtn.SetActiveRecursively(false);
 		}
 		
 	}

@@ -429,15 +429,15 @@ public class Register : MonoBehaviour {
 	{
 		// These lookups replace any objects set in the inspector, so the scene paths must exist
 		// before Start runs.
-		mCountryListItem = GameObject.Find( "CountryListItem/Panel" ).gameObject.gameObject;
-		mCountryBackPanel = GameObject.Find( "UI Root/Anchor/Panel/ContryMenu" ).gameObject.gameObject;
-		mObjInputText = GameObject.Find( "UI Root/Anchor/Panel/InputNick" ).gameObject.gameObject;
-		mGameNichk =GameObject.Find( "UI Root/Anchor/Panel/Menu_NickName_chk" ).gameObject.gameObject;
+		mCountryListItem = GameObject.Find( "CountryListItem/Panel" ).gameObject;
+		mCountryBackPanel = GameObject.Find( "UI Root/Anchor/Panel/ContryMenu" ).gameObject;
+		mObjInputText = GameObject.Find( "UI Root/Anchor/Panel/InputNick" ).gameObject;
+		mGameNichk =GameObject.Find( "UI Root/Anchor/Panel/Menu_NickName_chk" ).gameObject;
 		// The duplicate message is loaded as the default popup texture before any check result is
 		// known.
 		mGameNichk.transform.renderer.material.mainTexture = AgUtil.GetMessage( "000Start","popup_nickduplic" );
-		mInputGenderAge = GameObject.Find( "UI Root/Anchor/Panel/Menu_Addition_Info" ).gameObject.gameObject;
-		mCountryFlag = GameObject.Find( "CountryFlag" ).gameObject.gameObject;
+		mInputGenderAge = GameObject.Find( "UI Root/Anchor/Panel/Menu_Addition_Info" ).gameObject;
+		mCountryFlag = GameObject.Find( "CountryFlag" ).gameObject;
 	}
 
 	

@@ -13,11 +13,11 @@ public class RightAddforce : MonoBehaviour
     /// </summary>
     void OnTriggerEnter()
     {
-        GameObject.Find( "KickBall" ).gameObject.animation.Stop();
-        GameObject.Find( "KickBall" ).gameObject.rigidbody.AddForce( 400, 20, -200 );
-        GameObject.Find( "KickBall" ).gameObject.rigidbody.useGravity = true;
+        GameObject.Find( "KickBall" ).animation.Stop();
+        GameObject.Find( "KickBall" ).rigidbody.AddForce( 400, 20, -200 );
+        GameObject.Find( "KickBall" ).rigidbody.useGravity = true;
         // With isTrigger off, the punched ball collides instead of passing through.
-        GameObject.Find( "KickBall" ).gameObject.collider.isTrigger = false;
+        GameObject.Find( "KickBall" ).collider.isTrigger = false;
 
         SoundManager.Instance.Play_Effect_Sound("punching");
     }
