@@ -174,7 +174,7 @@ public class TrainingGame: MonoBehaviour
 		{
 		arrGameStatusBar.Add(GameObject.Find("UICamera/VsBarPlane/RedDot/RedDot"+i));
 		
-		(((GameObject)arrGameStatusBar[i-1]).transform.renderer).enabled=false;
+		arrGameStatusBar[i-1].transform.renderer.enabled=false;
 		
 		}
 		arrResultBar.Add(GameObject.Find("ResultCam/ScoreGoalTex"));
@@ -333,50 +333,50 @@ void SetPlayerDir2()
 		
 		if(Ag.mgDirection==1)
 		{
-		(arrGameDirBAr[0].transform.renderer).enabled=true;
+		arrGameDirBAr[0].transform.renderer.enabled=true;
 		arrGameDirBAr[0].animation.Play("kickdirec2");
-		((Transform)(((Transform)(arrGameDirBAr[0].transform.renderer.transform)).renderer.transform)).renderer.material.mainTexture=mKickerDirbar2;
+		arrGameDirBAr[0].transform.renderer.transform.renderer.material.mainTexture=mKickerDirbar2;
 		
-		(arrGameDirBAr[1].transform.renderer).enabled=false;
-		(arrGameDirBAr[2].transform.renderer).enabled=false;
-		(arrGameDirBAr[3].transform.renderer).enabled=false;
+		arrGameDirBAr[1].transform.renderer.enabled=false;
+		arrGameDirBAr[2].transform.renderer.enabled=false;
+		arrGameDirBAr[3].transform.renderer.enabled=false;
 		
 		
 		}
 		
 		if(Ag.mgDirection==2)
 		{	
-		(arrGameDirBAr[1].transform.renderer).enabled=true;
+		arrGameDirBAr[1].transform.renderer.enabled=true;
 		arrGameDirBAr[1].animation.Play("kickdirec2");
 		arrGameDirBAr[1].transform.renderer.transform.renderer.material.mainTexture=mKickerDirbar2;
 		
-		(arrGameDirBAr[0].transform.renderer).enabled=false;
-		(arrGameDirBAr[2].transform.renderer).enabled=false;
-		(arrGameDirBAr[3].transform.renderer).enabled=false;
+		arrGameDirBAr[0].transform.renderer.enabled=false;
+		arrGameDirBAr[2].transform.renderer.enabled=false;
+		arrGameDirBAr[3].transform.renderer.enabled=false;
 		}
 		
 		if(Ag.mgDirection==3)
 		{	
-		(arrGameDirBAr[2].transform.renderer).enabled=true;
+		arrGameDirBAr[2].transform.renderer.enabled=true;
 		arrGameDirBAr[2].animation.Play("kickdirec2");
 		arrGameDirBAr[2].transform.renderer.transform.renderer.material.mainTexture=mKickerDirbar2;
 		
 		
-		(arrGameDirBAr[0].transform.renderer).enabled=false;
-		(arrGameDirBAr[1].transform.renderer).enabled=false;
-		(arrGameDirBAr[3].transform.renderer).enabled=false;
+		arrGameDirBAr[0].transform.renderer.enabled=false;
+		arrGameDirBAr[1].transform.renderer.enabled=false;
+		arrGameDirBAr[3].transform.renderer.enabled=false;
 		}
 		
 		if(Ag.mgDirection==4)
 		{	
-		(arrGameDirBAr[3].transform.renderer).enabled=true;
+		arrGameDirBAr[3].transform.renderer.enabled=true;
 		arrGameDirBAr[3].animation.Play("kickdirec2");
 		arrGameDirBAr[3].transform.renderer.transform.renderer.material.mainTexture=mKickerDirbar2;
 		
 		
-		(arrGameDirBAr[0].transform.renderer).enabled=false;
-		(arrGameDirBAr[1].transform.renderer).enabled=false;
-		(arrGameDirBAr[2].transform.renderer).enabled=false;
+		arrGameDirBAr[0].transform.renderer.enabled=false;
+		arrGameDirBAr[1].transform.renderer.enabled=false;
+		arrGameDirBAr[2].transform.renderer.enabled=false;
 		}
 		
 	}	
@@ -387,7 +387,7 @@ void SetKickerDir(bool dir)
 	{
 		arrGameDirBAr[i].active=true;
 		
-		(arrGameDirBAr[i].transform.renderer).enabled=dir;
+		arrGameDirBAr[i].transform.renderer.enabled=dir;
 		
 		arrGameDirBAr[i].animation.Play("UiANI_DirectionBar");
 		arrGameDirBAr[i].transform.renderer.transform.renderer.material.mainTexture=mKickerDirbar1;
@@ -406,7 +406,7 @@ void SelectedBarRender(int BtnNum)
 	for(int i=0;i<totalCour;i++)
 	{
 	
-	 mUisprite=		((PlayerInList)arrPlayerList[i]).mBGimg.GetComponent<UISprite>();
+	 mUisprite=		arrPlayerList[i].mBGimg.GetComponent<UISprite>();
 		if(BtnNum==i)
 		{
 		mUisprite.color=new Color(0.14f,0.67f,1.000f);
@@ -532,9 +532,9 @@ void SelectedBarRender(int BtnNum)
 		AmPlayer pAm=Ag.mySelf.arrKicker[i];
 		Ag.mySelf.arrKicker[i].SetBioRythmStateBar();
 			Ag.LogString(" Player error *** "+i +" and Num "+totalCour);		
-		((Transform)(((PlayerInList)arrPlayerList[i]).mPhoto.transform)).renderer.material.mainTexture=Ag.mySelf.arrKicker[i].mPlayerPic;
-		((PlayerInList)arrPlayerList[i]).mDirect.renderer.material.mainTexture=Ag.mySelf.arrKicker[i].mPlayerDirBar;
-		((PlayerInList)arrPlayerList[i]).mBio.renderer.material.mainTexture=Ag.mySelf.arrKicker[i].mBioRythmStateBar;
+		arrPlayerList[i].mPhoto.transform.renderer.material.mainTexture=Ag.mySelf.arrKicker[i].mPlayerPic;
+		arrPlayerList[i].mDirect.renderer.material.mainTexture=Ag.mySelf.arrKicker[i].mPlayerDirBar;
+		arrPlayerList[i].mBio.renderer.material.mainTexture=Ag.mySelf.arrKicker[i].mBioRythmStateBar;
 	}
 	
 }
@@ -545,7 +545,7 @@ void LineUpPlayerBarView(int Count)
 	int totalCour=arrPlayerList.Count;
 		for(int i=Count;i<totalCour;i++)
 		{
-			((PlayerInList)arrPlayerList[i]).mMainBar.SetActiveRecursively(false);
+			arrPlayerList[i].mMainBar.SetActiveRecursively(false);
 		}
 		
 	}
@@ -569,11 +569,11 @@ void PlayerMiniItem()
 		if(itmObj != null)
 	 	{					
 			ItemEquitSlot(itmObj.mItemUNO);
-			 ((Transform)(((PlayerInList)arrPlayerList[i]).mItem.transform)).renderer.material.mainTexture=mItemSlot;		
+			 arrPlayerList[i].mItem.transform.renderer.material.mainTexture=mItemSlot;		
 			
 		}else
         {
-			 ((Transform)(((PlayerInList)arrPlayerList[i]).mItem.transform)).renderer.material.mainTexture=Resources.Load("UIsource/Manage_ItemSlot_Kicker") as Texture2D;
+			 arrPlayerList[i].mItem.transform.renderer.material.mainTexture=Resources.Load("UIsource/Manage_ItemSlot_Kicker") as Texture2D;
 			
 		}
 	}
@@ -620,7 +620,7 @@ void PlayerMiniItem()
 	{
 		mPlayerUNO=pPlayer;
 		
-		mPlayer=((GameObject)(GameObject)Instantiate(((PlayerInList)arrPlayerList[pPlayer]).mKickPolyobject));
+		mPlayer=(GameObject)Instantiate(arrPlayerList[pPlayer].mKickPolyobject);
 		
 		mPlayer.transform.position=new Vector3(0.5630159f,0.04181999f,-29.08377f);
 		
@@ -628,8 +628,8 @@ void PlayerMiniItem()
 		
 		mPlayer.transform.eulerAngles=new Vector3(0f,64.59584f,0f);
 		
-		mDeleveryBall=((Transform)mPlayer.transform.FindChild("deleveryBall")).gameObject;
-		(mDeleveryBall.transform.renderer).enabled=false;
+		mDeleveryBall=mPlayer.transform.FindChild("deleveryBall").gameObject;
+		mDeleveryBall.transform.renderer.enabled=false;
 		
 	
 
@@ -639,21 +639,21 @@ void PlayerMiniItem()
 		InitMYSelectColor();
 		SelectedBarRender(pPlayer);
 		
-		PlayerInList cur=((PlayerInList)arrPlayerList[pPlayer]);
+		PlayerInList cur=arrPlayerList[pPlayer];
 		AmPlayer curPlayer=cur.mPlayerObj;
-    	mCurPlayInList=((PlayerInList)arrPlayerList[pPlayer]);
+    	mCurPlayInList=arrPlayerList[pPlayer];
 		itmObj=Ag.mySelf.GetAnyItemOfPlayer(curPlayer);
 		
 		
 		if(itmObj != null)
 	 	{	
 			 ItemEquitSlot(itmObj.mItemUNO);	
-			 ((Transform)mPlayer.transform.FindChild("shirt005")).renderer.materials[3].mainTexture=mItemTex;		
+			 mPlayer.transform.FindChild("shirt005").renderer.materials[3].mainTexture=mItemTex;		
 			
 		}else
         {
 			
-			 ((Transform)mPlayer.transform.FindChild("shirt005")).renderer.materials[3].mainTexture=Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal") as Texture2D;
+			 mPlayer.transform.FindChild("shirt005").renderer.materials[3].mainTexture=Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal") as Texture2D;
 			
 		}
 
@@ -668,10 +668,10 @@ void PlayerMiniItem()
 	{
 		string foldepolder1="UIsource/ClothTexture/Kicker";
 		
-		((Transform)mPlayer.transform.FindChild("shirt005")).renderer.sharedMaterials[1].mainTexture=Resources.Load(foldepolder1+"/Pants/Texture_Pants_"+mPants.mR+"_"+mPants.mG+"_"+mPants.mB) as Texture2D;
-		((Transform)mPlayer.transform.FindChild("shirt005")).renderer.sharedMaterials[0].mainTexture=Resources.Load(foldepolder1+"/Shirt/Texture_Shirt "+mShirt.mR+"_"+mShirt.mG+"_"+mShirt.mB) as Texture2D;	
+		mPlayer.transform.FindChild("shirt005").renderer.sharedMaterials[1].mainTexture=Resources.Load(foldepolder1+"/Pants/Texture_Pants_"+mPants.mR+"_"+mPants.mG+"_"+mPants.mB) as Texture2D;
+		mPlayer.transform.FindChild("shirt005").renderer.sharedMaterials[0].mainTexture=Resources.Load(foldepolder1+"/Shirt/Texture_Shirt "+mShirt.mR+"_"+mShirt.mG+"_"+mShirt.mB) as Texture2D;	
 
-		((Transform)mPlayer.transform.FindChild("shirt005")).renderer.sharedMaterials[2].mainTexture=Resources.Load(foldepolder1+"/Socks/Texture_Socks_"+mSocks.mR+"_"+mSocks.mG+"_"+mSocks.mB) as Texture2D;	
+		mPlayer.transform.FindChild("shirt005").renderer.sharedMaterials[2].mainTexture=Resources.Load(foldepolder1+"/Socks/Texture_Socks_"+mSocks.mR+"_"+mSocks.mG+"_"+mSocks.mB) as Texture2D;	
 	}
 	
 
@@ -689,7 +689,7 @@ void PlayerMiniItem()
 
 	void IntroAni()
 	{
-	((Animation)(((Component)mIntroCam).animation)).Play("KickIntro2");
+	mIntroCam.animation.Play("KickIntro2");
 	Debug.Log("KickerAnimation");
 	mPlayer.animation.Play("ballmove");
 	}
@@ -724,8 +724,8 @@ void PlayerMiniItem()
 		mKball.rigidbody.useGravity=false;
 		mKball.transform.position=new Vector3(0.4018516f,0.1229186f,-34.6767f);
 		
-		((Component)mKickViewCam).transform.localPosition=new Vector3(1.747605f,-1.808734f,-29.25965f);
-		((Component)mKickViewCam).transform.eulerAngles=new Vector3(-7.490753f,182.9599f,0f);
+		mKickViewCam.transform.localPosition=new Vector3(1.747605f,-1.808734f,-29.25965f);
+		mKickViewCam.transform.eulerAngles=new Vector3(-7.490753f,182.9599f,0f);
 		mKickViewCam.fieldOfView=37f;
     
 		
@@ -771,7 +771,7 @@ void PlayerMiniItem()
 #region Ani
 	void AnimaPlay()
 	{
-	((Animation)(((Component)mKickViewCam).animation)).Play("KickAni");
+	mKickViewCam.animation.Play("KickAni");
 	mPlayer.transform.position=new Vector3(2.972845f,0.04181999f,-31.94141f);
 	mPlayer.transform.eulerAngles=new Vector3(0f,180f,0f);
 	}
@@ -796,7 +796,7 @@ void PlayerMiniItem()
 		float sx=rat*mSX*(DrawXStart+DrawXWidth*sta/1000);
 		float wx=rat*mSX*(DrawXWidth*(end-sta)/1000);
 						
-		GUI.DrawTexture(new Rect(sx,sy, wx, wy),(Texture)arrTextureDirbar[curCol2],ScaleMode.StretchToFill,true);
+		GUI.DrawTexture(new Rect(sx,sy, wx, wy),arrTextureDirbar[curCol2],ScaleMode.StretchToFill,true);
 	}
 	
 	/// <summary>
@@ -813,15 +813,15 @@ void PlayerMiniItem()
 		
 		 float sx, wx;
  			
-        float místo =mSX*(DrawXStart+DrawXWidth*curPosi/1000f);	
+        float pinX =mSX*(DrawXStart+DrawXWidth*curPosi/1000f);	
 		float size=0.025f;
 		
 		
 		wx=mSX*(size);
-		místo=mSX*(DrawXStart-0.5f*size+DrawXWidth*curPosi/1000f);
+		pinX=mSX*(DrawXStart-0.5f*size+DrawXWidth*curPosi/1000f);
 		float wy2=0.1f;
 					
-		GUI.DrawTexture(new Rect(místo,sy-mSY*0.02f,wx,wy+mSY*0.05f),(Texture)arrTextureDirbar[7],ScaleMode.StretchToFill,true);
+		GUI.DrawTexture(new Rect(pinX,sy-mSY*0.02f,wx,wy+mSY*0.05f),arrTextureDirbar[7],ScaleMode.StretchToFill,true);
 	}
 	void DrawGameDirection()
 	{
@@ -835,11 +835,11 @@ void PlayerMiniItem()
 		float sx=0f; 
 		float rat=1f;	
 		
-		GUI.DrawTexture(new Rect(mSX*DrawXStart-mSX*(0.0067f),sy-mSY*0.01f,mSX*DrawXWidth+mSX*0.0134f, wy+mSY*0.02f),(Texture)arrTextureDirbar[5]
+		GUI.DrawTexture(new Rect(mSX*DrawXStart-mSX*(0.0067f),sy-mSY*0.01f,mSX*DrawXWidth+mSX*0.0134f, wy+mSY*0.02f),arrTextureDirbar[5]
 			,ScaleMode.StretchToFill,true);
 		
 			 
-		GUI.DrawTexture(new Rect(mSX*DrawXStart,mSY*DrawYStart-mSY*0.045f,mSX*0.125f, mSY*0.032774f),(Texture)arrTextureDirbar[9]
+		GUI.DrawTexture(new Rect(mSX*DrawXStart,mSY*DrawYStart-mSY*0.045f,mSX*0.125f, mSY*0.032774f),arrTextureDirbar[9]
 			,ScaleMode.StretchToFill,true);
 		
 		 		 
@@ -896,7 +896,7 @@ void PlayerMiniItem()
 				float sx2=mSX*0.04375f;
 
 		
-		GUI.DrawTexture(new Rect(mSX*(DrawXStart),mSY*DrawYStart-mSY*0.045f,mSX*0.125f, mSY*0.032774f),(Texture)arrTextureDirbar[8]
+		GUI.DrawTexture(new Rect(mSX*(DrawXStart),mSY*DrawYStart-mSY*0.045f,mSX*0.125f, mSY*0.032774f),arrTextureDirbar[8]
 			,ScaleMode.StretchToFill,true);
 		
 		
@@ -906,9 +906,9 @@ void PlayerMiniItem()
  		float rat2=1f;
 		
 		int curMaxCol2=mCurPlayInList.mPlayerObj.arrArea.Count;
-		GUI.DrawTexture(new Rect(mSX*DrawXStart-mSX*(0.0067f),wy3-mSY*0.01f,mSX*DrawXWidth+mSX*0.0134f, wy2+mSY*0.02f),(Texture)arrTextureDirbar[5]
+		GUI.DrawTexture(new Rect(mSX*DrawXStart-mSX*(0.0067f),wy3-mSY*0.01f,mSX*DrawXWidth+mSX*0.0134f, wy2+mSY*0.02f),arrTextureDirbar[5]
 			,ScaleMode.StretchToFill,true);
-		GUI.DrawTexture(new Rect(mSX*DrawXStart,wy3,mSX*DrawXWidth, wy2),(Texture)arrTextureDirbar[6]
+		GUI.DrawTexture(new Rect(mSX*DrawXStart,wy3,mSX*DrawXWidth, wy2),arrTextureDirbar[6]
 			,ScaleMode.StretchToFill,true);
 		// Good and Perfect are each drawn as a band centred on 300, with half of mGood or mPerfect
 		// on each side. Perfect is drawn second so that it lies on top.
@@ -932,13 +932,13 @@ void PlayerMiniItem()
 			if(t<0.2 && Ag.mgSkill==2)
 			{
 				GUI.DrawTexture(new Rect(mEffPosi.x,mEffPosi.y,mEffSize.x,mEffSize.y),
-					(Texture)mEffect,ScaleMode.StretchToFill,true);
+					mEffect,ScaleMode.StretchToFill,true);
 			}	
 			
 			if(t<0.2 && Ag.mgSkill==1)
 			{
 				GUI.DrawTexture(new Rect(mEffPosiGood.x,mEffPosiGood.y,mEffSize.x*0.5f,mEffSize.y*0.5f),
-					(Texture)mEffect2,ScaleMode.StretchToFill,true);
+					mEffect2,ScaleMode.StretchToFill,true);
 			}	
 			
 			Texture2D curTexText=mMissTxr;
@@ -952,7 +952,7 @@ void PlayerMiniItem()
 			}
 		
 			GUI.DrawTexture(new Rect(mSX*0.52f,mSY*0.75f,mSX*0.2f,mSY*0.067f),
-					(Texture)curTexText,ScaleMode.StretchToFill,true);
+					curTexText,ScaleMode.StretchToFill,true);
 		}	
 	}
 	   #endregion
@@ -1038,7 +1038,7 @@ void PlayerMiniItem()
 	
 	 if(Ag.mgSkill==2)
 	{
-	(mKball.GetComponent<TrailRenderer>()).enabled=true;
+	mKball.GetComponent<TrailRenderer>().enabled=true;
 	}
 	}
 	
@@ -1071,7 +1071,7 @@ void PlayerMiniItem()
 	{
 	
 	
-	((Animation)(((Component)mKickViewCam).animation)).Play("KickAni");
+	mKickViewCam.animation.Play("KickAni");
 	mPlayer.transform.position=new Vector3(2.972845f,0.04181999f,-31.94141f);
 	
 	
@@ -1210,7 +1210,7 @@ void PlayerMiniItem()
 				
 				mMainCamera.SetActiveRecursively(false);
 									
-				((((Transform)mPlayer.transform.FindChild("deleveryBall")).gameObject.transform)).renderer.enabled=true;
+				mPlayer.transform.FindChild("deleveryBall").gameObject.transform.renderer.enabled=true;
 				
 				mSkillMenuCam.SetActiveRecursively(true);
 				
@@ -1218,13 +1218,13 @@ void PlayerMiniItem()
 				
 				DestroyObject(mKball);
 				
-				mKball=((GameObject)(GameObject)Instantiate(Resources.Load("prefeb_Polygon/Ball")));
+				mKball=(GameObject)Instantiate(Resources.Load("prefeb_Polygon/Ball"));
 				PreAni();							
 				mSkillMenuCam.SetActiveRecursively(true);
 
-				PlayerInList cur=((PlayerInList)arrPlayerList[mPlayerUNO]);
+				PlayerInList cur=arrPlayerList[mPlayerUNO];
 		AmPlayer curPlayer=cur.mPlayerObj;
-    	mCurPlayInList=((PlayerInList)arrPlayerList[mPlayerUNO]);
+    	mCurPlayInList=arrPlayerList[mPlayerUNO];
 		itmObj=Ag.mySelf.GetAnyItemOfPlayer(curPlayer);
 		
 		
@@ -1232,11 +1232,11 @@ void PlayerMiniItem()
 	 	{	
 				   										
 			 ItemEquitSlot(itmObj.mItemUNO);	
-			 ((Transform)mPlayer.transform.FindChild("shirt005")).renderer.materials[3].mainTexture=mItemTex;		
+			 mPlayer.transform.FindChild("shirt005").renderer.materials[3].mainTexture=mItemTex;		
 			
 		}else
         {
- 			 ((Transform)mPlayer.transform.FindChild("shirt005")).renderer.materials[3].mainTexture=Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal") as Texture2D;
+ 			 mPlayer.transform.FindChild("shirt005").renderer.materials[3].mainTexture=Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal") as Texture2D;
 			
 		}
 				
@@ -1252,9 +1252,8 @@ void PlayerMiniItem()
 		 				// on the direction bar sets it.
 		 				arrState.AddAMember("PosInit",2,"Normal");
 						arrState.AddEntryAction(delegate(){
-							int i=0;
 				
-				Ag.mgSkill=(byte)i;
+				Ag.mgSkill=0;
 				Ag.mgDirection=0;
 				FieldChanged(true);
 				SetKickerDir(true);
@@ -1275,11 +1274,11 @@ void PlayerMiniItem()
 				// The kicker is rebuilt from its prefab on every kick so that no pose or child
 				// object carries over from the previous kick's animation.
 				DestroyObject(mPlayer);
-				mPlayer=((GameObject)(GameObject)Instantiate(((PlayerInList)arrPlayerList[mPlayerUNO]).mKickPolyobject));
+				mPlayer=(GameObject)Instantiate(arrPlayerList[mPlayerUNO].mKickPolyobject);
 				
-				DestroyObject(((Transform)mPlayer.transform.FindChild("deleveryBall")).gameObject);
+				DestroyObject(mPlayer.transform.FindChild("deleveryBall").gameObject);
 				
-				((Renderer)mKball.GetComponent<TrailRenderer>()).enabled=false;
+				mKball.GetComponent<TrailRenderer>().enabled=false;
 				
 				// A new layout for the direction areas is rolled each kick. DrawGameDirection
 				// draws the bar from arrArea.
@@ -1288,16 +1287,16 @@ void PlayerMiniItem()
 				mStage.InitCursorMove(0.8f,800);
 
 				DestroyObject(mKball);
-				mKball=((GameObject)(GameObject)Instantiate(Resources.Load("prefeb_Polygon/Ball")));
+				mKball=(GameObject)Instantiate(Resources.Load("prefeb_Polygon/Ball"));
 				
 		 		mKball.collider.isTrigger=true;				
 				mKball.rigidbody.useGravity=false;				
 				mKball.transform.localPosition=new Vector3(0.4018516f,0.1229186f,-34.6767f);
-				((Transform)mKball.transform).renderer.enabled=true;
+				mKball.transform.renderer.enabled=true;
 				
-				((Component)mKickViewCam).transform.localPosition=new Vector3(2.53522f,-1.694671f,-31.80283f);
+				mKickViewCam.transform.localPosition=new Vector3(2.53522f,-1.694671f,-31.80283f);
 				
-				((Component)mKickViewCam).transform.eulerAngles=new Vector3(7.753433f,175.3553f,-0.4101715f);
+				mKickViewCam.transform.eulerAngles=new Vector3(7.753433f,175.3553f,-0.4101715f);
 				mKickViewCam.fieldOfView=50f;
     
 				mPlayer.transform.position=new Vector3(2.972845f,0.04181999f,-31.94141f);
@@ -1306,25 +1305,25 @@ void PlayerMiniItem()
 				
   				mPlayer.animation.Play("kickPos");
 				
-				((Component)mKickViewCam).animation.Play("training camera");
+				mKickViewCam.animation.Play("training camera");
 				
 				
 				
-				PlayerInList cur=((PlayerInList)arrPlayerList[mPlayerUNO]);
+				PlayerInList cur=arrPlayerList[mPlayerUNO];
 		AmPlayer curPlayer=cur.mPlayerObj;
-    	mCurPlayInList=((PlayerInList)arrPlayerList[mPlayerUNO]);
+    	mCurPlayInList=arrPlayerList[mPlayerUNO];
 		itmObj=Ag.mySelf.GetAnyItemOfPlayer(curPlayer);
 		
 		
 		if(itmObj != null)
 	 	{	
 			 ItemEquitSlot(itmObj.mItemUNO);	
-			 ((Transform)mPlayer.transform.FindChild("shirt005")).renderer.materials[3].mainTexture=mItemTex;		
+			 mPlayer.transform.FindChild("shirt005").renderer.materials[3].mainTexture=mItemTex;		
 			
 		}else
         {
 			
-			 ((Transform)mPlayer.transform.FindChild("shirt005")).renderer.materials[3].mainTexture=Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal") as Texture2D;
+			 mPlayer.transform.FindChild("shirt005").renderer.materials[3].mainTexture=Resources.Load("UIsource/ClothTexture/Shoes/Shoes_Nolmal") as Texture2D;
 			
 		}
 
@@ -1412,7 +1411,7 @@ void PlayerMiniItem()
 				   mDirLight.transform.eulerAngles=new Vector3(20.31f,45.72f,291.99f);
 				   GameObject.Find("SoundWin").gameObject.audio.Play();
 					mResultCam.SetActiveRecursively(true);
-				   ((Behaviour)mKickViewCam).enabled=false;
+				   mKickViewCam.enabled=false;
 					mPlayer.transform.position=new Vector3(0.1637961f,0.04416978f,-28.69333f);
 					mPlayer.transform.localScale=new Vector3(2.679768f,2.679768f,2.6797683f);
 

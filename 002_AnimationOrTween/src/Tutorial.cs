@@ -155,26 +155,26 @@ public class Tutorial : MonoBehaviour
 				mMissTxr = (Texture2D)Resources.Load ("Effect/Text_Miss");
 				mGoodTxr = (Texture2D)Resources.Load("Effect/Text_Good");
 				mPrftTxr = (Texture2D)Resources.Load("Effect/Text_Perfect");
-				mDirLight = GameObject.Find("DirLight").gameObject.gameObject;
-				mPlayer = GameObject.Find("backam").gameObject.gameObject;
-				mDeleveryBall = mPlayer.transform.FindChild("deleveryBall").gameObject.gameObject;
-				mPlayerKeeper = GameObject.Find("Keeper").gameObject.gameObject;
-				mAdv3 = GameObject.Find("Stadium/ADS").gameObject.gameObject;
+				mDirLight = GameObject.Find("DirLight").gameObject;
+				mPlayer = GameObject.Find("backam").gameObject;
+				mDeleveryBall = mPlayer.transform.FindChild("deleveryBall").gameObject;
+				mPlayerKeeper = GameObject.Find("Keeper").gameObject;
+				mAdv3 = GameObject.Find("Stadium/ADS").gameObject;
 				
 				mKeeperUICam.enabled = false;
 				GameObject.Find("Sound").audio.volume= 0f;
 				
-				arrGameDirBAr.Add(GameObject.Find("KickDirBar/LeftUp").gameObject.gameObject);
-				arrGameDirBAr.Add(GameObject.Find("KickDirBar/RightUp").gameObject.gameObject);
-				arrGameDirBAr.Add(GameObject.Find("KickDirBar/LeftDown").gameObject.gameObject);
-				arrGameDirBAr.Add(GameObject.Find("KickDirBar/RightDown").gameObject.gameObject);
-				KickerDirbar = GameObject.Find("TutUICam/GamdDirBar").gameObject.gameObject;
-				mBtnRetry = GameObject.Find("TutUICam/ReadyBtn").gameObject.gameObject;
-				mTutFinished = GameObject.Find("TutUICam/KeeperRetry").gameObject.gameObject;
-				mBallomText = GameObject.Find("TutUICam/malpungsung").gameObject.gameObject;
-				mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_1");
-				mKickerInfo = GameObject.Find("TutUICam/KickerInfo").gameObject.gameObject;
-				mArrow = GameObject.Find("TutUICam/malpungsung/next_alam").gameObject.gameObject;
+				arrGameDirBAr.Add(GameObject.Find("KickDirBar/LeftUp").gameObject);
+				arrGameDirBAr.Add(GameObject.Find("KickDirBar/RightUp").gameObject);
+				arrGameDirBAr.Add(GameObject.Find("KickDirBar/LeftDown").gameObject);
+				arrGameDirBAr.Add(GameObject.Find("KickDirBar/RightDown").gameObject);
+				KickerDirbar = GameObject.Find("TutUICam/GamdDirBar").gameObject;
+				mBtnRetry = GameObject.Find("TutUICam/ReadyBtn").gameObject;
+				mTutFinished = GameObject.Find("TutUICam/KeeperRetry").gameObject;
+				mBallomText = GameObject.Find("TutUICam/malpungsung").gameObject;
+				mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_1");
+				mKickerInfo = GameObject.Find("TutUICam/KickerInfo").gameObject;
+				mArrow = GameObject.Find("TutUICam/malpungsung/next_alam").gameObject;
 				SetArrTexture();
 				
 				int arrKickerNum = Ag.mySelf.arrKicker.Count; 
@@ -182,15 +182,15 @@ public class Tutorial : MonoBehaviour
 				// Should see a mySelf...
 				StateMachineSetup();
 				//Keeper..
-				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/RightUP").gameObject.gameObject);
-				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/LeftUP").gameObject.gameObject);
-				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/RightDown").gameObject.gameObject);
-				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/LeftDown").gameObject.gameObject);
+				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/RightUP").gameObject);
+				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/LeftUP").gameObject);
+				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/RightDown").gameObject);
+				arrKeeperBarF.Add(GameObject.Find("KickerDirbarF/LeftDown").gameObject);
 				
-				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/RightUP").gameObject.gameObject);
-				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/LeftUP").gameObject.gameObject);
-				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/RightDown").gameObject.gameObject);
-				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/LeftDown").gameObject.gameObject);
+				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/RightUP").gameObject);
+				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/LeftUP").gameObject);
+				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/RightDown").gameObject);
+				arrKeeperBarB.Add(GameObject.Find("KickerDirbarB/LeftDown").gameObject);
 				
 				KickerDirbar.SetActiveRecursively(false);
 				mBtnRetry.SetActiveRecursively(false);
@@ -198,8 +198,8 @@ public class Tutorial : MonoBehaviour
 				mKickerInfo.transform.renderer.enabled = false;
 				
 				//KeepTrail...
-				mKpTrailL = (GameObject)mPlayerKeeper.transform.FindChild(mFoldNameL).gameObject.gameObject;
-				mKpTrailR = (GameObject)mPlayerKeeper.transform.FindChild(mFoldNameR).gameObject.gameObject;
+				mKpTrailL = mPlayerKeeper.transform.FindChild(mFoldNameL).gameObject;
+				mKpTrailR = mPlayerKeeper.transform.FindChild(mFoldNameR).gameObject;
 				// Index 1 is read, so Ag.mySelf.arrKicker needs at least two entries or Start
 				// throws.
 				mCurplayerObj = Ag.mySelf.GetPlayerUNOof( Ag.mySelf.arrKicker[1].mPlayerUNO);
@@ -223,7 +223,7 @@ public class Tutorial : MonoBehaviour
 					{
 						mPageNum++;
 						mBallomText.animation.Play("malpung_ani");
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 																mPageNum);
 						if(mPageNum == 4){mArrow.transform.renderer.enabled = false; mDidGameStart = true;}										
 					}
@@ -235,7 +235,7 @@ public class Tutorial : MonoBehaviour
 						// mDidGameStart.
 						if(mPageNum < 5)
 							mPageNum++;
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 														mPageNum);
 						mDidGameStart = true;										
 					}		
@@ -245,7 +245,7 @@ public class Tutorial : MonoBehaviour
 						mBallomText.animation.Play("malpung_ani");
 						if(mPageNum < 5)
 							mPageNum++;
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 																	mPageNum);
 						mDidGameStart = true;										
 					}
@@ -255,7 +255,7 @@ public class Tutorial : MonoBehaviour
 						mBallomText.animation.Play("malpung_ani");
 						if(mPageNum < 5)
 							mPageNum++;
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 																	mPageNum);
 						mDidGameStart = true;										
 					}
@@ -284,7 +284,7 @@ public class Tutorial : MonoBehaviour
 						mBallomText.animation.Play("malpung_ani");
 						if(mPageNum < 8)
 						 	mPageNum++;
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+mPageNum);
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+mPageNum);
 						if(mPageNum == 8){mArrow.transform.renderer.enabled = false; }
 						mDidGameStart = true;										
 					}
@@ -299,7 +299,7 @@ public class Tutorial : MonoBehaviour
 							mPageNum++;
 							mBallomText.animation.Play("malpung_ani");
 						}
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 																mPageNum);
 						if(mPageNum == 10){mKickerInfo.GetComponent<KickerInfo>().mFlag = true;}
 						if(mPageNum == 11)
@@ -323,7 +323,7 @@ public class Tutorial : MonoBehaviour
 						mBallomText.animation.Play("malpung_ani");
 						if(mPageNum < 14)
 						 	mPageNum++;
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 															mPageNum);
 						if(mPageNum == 14 ){mDidGameStart = true;}										
 					}
@@ -335,7 +335,7 @@ public class Tutorial : MonoBehaviour
 						mBallomText.animation.Play("malpung_ani");
 						if(mPageNum < 19)
 						 	mPageNum++;
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_"+
 																	mPageNum);
 						mDidGameStart = true;	
 						if(mPageNum == 19)
@@ -399,20 +399,20 @@ public class Tutorial : MonoBehaviour
 
 			Vector2 mVecSub = mVecFin-mVecInit;
 
-			int num;
+			int direction;
 			if (mVecSub.x > 0)
 			{
 				if(mVecSub.y > 0)
-					num = 1;
-				else num = 3;
+					direction = 1;
+				else direction = 3;
 			}
 			else
 			{	if(mVecSub.y > 0)
-					num = 2;
-				else num = 4;	
+					direction = 2;
+				else direction = 4;	
 
 			}
-			Ag.mgDirection = (byte)num;
+			Ag.mgDirection = (byte)direction;
 			mDidDragStarted = false;
 			mStage.TouchProcess();
 			if(mstatusBar == true)
@@ -512,7 +512,7 @@ public class Tutorial : MonoBehaviour
 			}
 			
 			mDeleveryBall.transform.position = new Vector3(1.350924f,1.283536f,-34.30703f);
-			mPlayer.animation.Play("ballset01".ToString());
+			mPlayer.animation.Play("ballset01");
 			mKball.animation.Play("PutBall");
 			mPlayerKeeper.animation.Play("goalready_1");
 		}
@@ -533,13 +533,13 @@ public class Tutorial : MonoBehaviour
 			float YStart = mSY * 0.873438f;
 			float dy = mSY * 0.076563f;
 		
-			float barX = 1;
-			float barW = barX * mSX * (DrawXStart + DrawXWidth * sta/1000.0f);
-			float barWW = barX * mSX * (DrawXWidth * (end-sta) /1000.0f);
+			float scale = 1;
+			float barX = scale * mSX * (DrawXStart + DrawXWidth * sta/1000.0f);
+			float barW = scale * mSX * (DrawXWidth * (end-sta) /1000.0f);
 			
 			// curCol2 indexes arrTextureDirbar, so it must stay within the 15 textures added by
 			// SetArrTexture.
-			GUI.DrawTexture (new Rect(barW,YStart,barWW,dy), arrTextureDirbar[curCol2], ScaleMode.StretchToFill,true);
+			GUI.DrawTexture (new Rect(barX,YStart,barW,dy), arrTextureDirbar[curCol2], ScaleMode.StretchToFill,true);
 			
 		}
 		
@@ -617,13 +617,13 @@ public class Tutorial : MonoBehaviour
 			float barHeight = mSY * 0.076563f;
 			float curPosi =  mStage.GetCursorPosition();
 			float BigW = mSX * ( DrawXStart + DrawXWidth * curPosi/1000.0f);
-			float cursorCenterX = mSY * 0.9f;
+			float cursorCenterY = mSY * 0.9f;
 			
 			float dt = Time.timeSinceLevelLoad - mStartTime;		// count the number of times
 			float BigW2 = mSX * 0.1f;
 			float DrawH2 = mSY * 0.2f;
 			float EffCornerX = BigW - (BigW2 * 0.5f);
-			float EffCornerY = cursorCenterX - (DrawH2 * 0.5f);
+			float EffCornerY = cursorCenterY - (DrawH2 * 0.5f);
 			float xC = mSX * 3;
 			float yC = mSY * 3;
 			GUI.DrawTexture(new Rect(mSX *(DrawXStart), mSY*(DrawYStart)-mSY*0.045f,mSX*(0.125f), mSY*0.032774f), 
@@ -1082,13 +1082,13 @@ public class Tutorial : MonoBehaviour
 					// drag shows page 12 and sends the flow back to GameDir to drag again.
 					if(Ag.mgDirection == 2)
 					{
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_13");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_13");
 						mBallomText.animation.Play();
 						mDidGameStart = true;
 						mstatusBar = false;
 					}else{
 						
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_12");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_12");
 						mBallomText.animation.Play();
 						DragPositionF(false);
 						DragPosition(false);
@@ -1123,14 +1123,14 @@ public class Tutorial : MonoBehaviour
 					{
 						KickerDirbar.SetActiveRecursively(false);
 						mBallomText.transform.renderer.enabled = true;
-						mBallomText.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_5");
+						mBallomText.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_5");
 						mBallomText.animation.Play();
 						// Page numbers are reset here so taps continue from the page shown (5 for
 						// the kicker, 14 for the keeper).
 						mPageNum = 5;
 					}else{
 							DragPosition(false);
-						mBallomText.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_14");
+						mBallomText.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_14");
 						mBallomText.animation.Play();
 						mPageNum = 14;
 					}
@@ -1176,7 +1176,7 @@ public class Tutorial : MonoBehaviour
 					if(Ag.mgSkill == 0)	//마구찬다정도 
 					{
 						
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_6_miss");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_6_miss");
 						mBallomText.animation.Play();
 						// A miss (skill 0) sends the flow straight back to GameSkl, so the player
 						// repeats the accuracy bar until a good or perfect result; mDidGameStart
@@ -1185,13 +1185,13 @@ public class Tutorial : MonoBehaviour
 					}
 					if(Ag.mgSkill == 1)	// 완전강하지는 않음
 					{
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_6_good");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_6_good");
 						mBallomText.animation.Play();
 						mDidGameStart = true;
 					}
 					if(Ag.mgSkill == 2)	// 킥스킬
 					{
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_6_Perfect");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_6_Perfect");
 						mBallomText.animation.Play();
 						mDidGameStart = true;
 					}
@@ -1200,20 +1200,20 @@ public class Tutorial : MonoBehaviour
 					if(Ag.mgSkill == 0)	//마구찬다정도 
 					{
 						
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_15_miss");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_15_miss");
 						mBallomText.animation.Play();
 						// Same retry loop for the keeper half: a miss re-enters GameSkl.
 						arrState.SetStateWithNameOf("GameSkl");
 					}
 					if(Ag.mgSkill == 1)	// 완전강하지는 않음
 					{
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_15_good");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_15_good");
 						mBallomText.animation.Play();
 						mDidGameStart = true;
 					}
 					if(Ag.mgSkill == 2)	// 킥스킬
 					{
-						mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_15_Perfect");
+						mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_15_Perfect");
 						mBallomText.animation.Play();
 						mDidGameStart = true;
 					}
@@ -1258,7 +1258,7 @@ public class Tutorial : MonoBehaviour
 			}
 				mKball.GetComponent<TrailRenderer>().enabled = false;
 				mBallomText.renderer.enabled = true;
-				mBallomText.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_7");
+				mBallomText.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_7");
 				mBallomText.animation.Play();
 				mArrow.transform.renderer.enabled = true;
 				mTutorStartAlready = true;
@@ -1284,7 +1284,7 @@ public class Tutorial : MonoBehaviour
 			arrState.AddEntryAction(()=>{
 			mBallomText.renderer.enabled = true;
 			mArrow.transform.renderer.enabled = true;
-			mBallomText.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_16");
+			mBallomText.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_16");
 			mBallomText.animation.Play();
 			mPageNum = 16;
 			});
@@ -1305,7 +1305,7 @@ public class Tutorial : MonoBehaviour
 		    yield return new WaitForSeconds(waitTime);   
 			mBallomText.renderer.enabled = true;
 			mArrow.transform.renderer.enabled = true;
-			mBallomText.transform.renderer.material.mainTexture = (Texture)AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_9");
+			mBallomText.transform.renderer.material.mainTexture = AgUtil.GetMessage("260_Tutorial/UI","tutorial_speech_9");
 			mBallomText.animation.Play();
 			mPageNum = 9;
 			DragPosition(false);
