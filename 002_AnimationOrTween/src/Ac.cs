@@ -61,8 +61,8 @@ public class Ac
     
     public static bool ServerLogOut()
     {
-        PackLogOut loginPack = new PackLogOut();
-        return Ag.net.SetCurrentPacket( loginPack );        
+        PackLogOut logoutPack = new PackLogOut();
+        return Ag.net.SetCurrentPacket( logoutPack );        
     }
 
     public static bool UserRegister(  )
@@ -76,8 +76,8 @@ public class Ac
 
     public static bool UserRemove( )
     {      
-        PackRemoveUser regiPack = new PackRemoveUser();
-        return Ag.net.SetCurrentPacket( regiPack );        
+        PackRemoveUser removePack = new PackRemoveUser();
+        return Ag.net.SetCurrentPacket( removePack );        
     }
 
     public static bool UpdateUserInfo()
@@ -216,8 +216,8 @@ public class Ac
 		if( itemP == null ) return false;
 		// Kickers accept only item numbers 4 and up, others only numbers below 4. For example,
 		// item 2 on a kicker is refused.
-		if( ( playerP.mIsKicker == true && pItemNo < 4 ) 
-		|| ( playerP.mIsKicker == false && pItemNo > 3 ) ) return false;
+		if( ( playerP.mIsKicker == true && pItemNo < (int)ItemType.GoldShose ) 
+		|| ( playerP.mIsKicker == false && pItemNo > (int)ItemType.BronzeGlove ) ) return false;
 
 		// An item of the same kind is cleared from the player before the new one is bound.
 		Ag.mySelf.RemoveItem( AgUtil.WhatKindOfItem( pItemNo ), playerP );

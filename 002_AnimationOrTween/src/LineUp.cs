@@ -654,10 +654,10 @@ public class LineUp : MonoBehaviour
     }
     void LineChangeDown()
     {
-        int siiiiz = Ag.mySelf.arrKicker.Count;
+        int kickerCount = Ag.mySelf.arrKicker.Count;
         // Stops at the last kicker, since ++mTouchN would go past the end of the list after
         // RemoveAt. A keeper row has no kicker place.
-        if (mTouchN == siiiiz - 1 || KeeperMode)
+        if (mTouchN == kickerCount - 1 || KeeperMode)
         {
             return;
         }
