@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
-/// Base of every packet. Wire format (PROTOCOL.md §4): an 8-byte little-endian header
+/// Base of every packet. Wire format: an 8-byte little-endian header
 /// [u16 size of the whole message incl. header][u16 PID][u32 UNO], then the body from offset 8.
 /// Numbers are little-endian, no padding. Strings are UTF-8 (ids and nicks kept ASCII): a fixed
 /// field is n bytes padded with 0x00 and cut at the first 0x00 on read; a length-prefixed string is

@@ -1,4 +1,3 @@
-using SimpleJSON;
 using A=AnimationOrTween;
 
 /// <summary>
